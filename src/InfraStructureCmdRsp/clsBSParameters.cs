@@ -1,0 +1,6 @@
+namespace InfraStructureCmdRsp {
+    // Base Station Parameters
+	internal class clsBSParameters
+	{
+	}
+}

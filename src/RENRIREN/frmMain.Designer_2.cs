@@ -1,0 +1,391 @@
+using System;
+using System.Diagnostics;
+using System.Runtime.CompilerServices;
+using System.Windows.Forms;
+using Microsoft.VisualBasic.CompilerServices;
+
+namespace RENRIREN
+{
+public partial class frmMain : Form
+{
+/// <summary>
+/// Each member has an explicit integer value; renumbering or reordering changes what any code
+/// casting these to or from int receives.
+/// </summary>
+private enum TABS : int
+{
+BEACON = 0,
+TRX = 1,
+FAT = 2,
+IRLT = 3,
+IPREG = 4,
+FWUPGRADE = 5,
+LOG = 6
+}
+
+/// <summary>
+/// Plain store: this column has no event to move, unlike the menu item and button properties below.
+/// </summary>
+internal virtual DataGridViewTextBoxColumn DataGridViewTextBoxColumn24
+{
+    get
+{
+DataGridViewTextBoxColumn result = this._DataGridViewTextBoxColumn24;
+return result;
+}
+// Synchronized locks this form instance for the setter only, so two assignments cannot interleave
+// the unhook and rehook steps; the getter takes no lock.
+[MethodImpl(MethodImplOptions.Synchronized)]
+    set
+{
+this._DataGridViewTextBoxColumn24 = value;
+}
+}
+
+internal virtual DataGridViewButtonColumn DataGridViewButtonColumn1
+{
+    get
+{
+DataGridViewButtonColumn result = this._DataGridViewButtonColumn1;
+return result;
+}
+[MethodImpl(MethodImplOptions.Synchronized)]
+    set
+{
+this._DataGridViewButtonColumn1 = value;
+}
+}
+
+internal virtual ToolStripMenuItem HighSpeedFELToolStripMenuItem
+{
+    get
+{
+ToolStripMenuItem result = this._HighSpeedFELToolStripMenuItem;
+return result;
+}
+[MethodImpl(MethodImplOptions.Synchronized)]
+    set
+{
+    // The old item is unhooked before the field changes, so a replaced item stops raising this
+    // handler. Assigning null only unhooks. Assigning the same item again still leaves exactly one
+    // subscription.
+    EventHandler handler = this.HighSpeedFELToolStripMenuItem_Click;
+    ToolStripMenuItem item = this._HighSpeedFELToolStripMenuItem;
+if (item != null)
+{
+item.Click -= handler;
+}
+this._HighSpeedFELToolStripMenuItem = value;
+item = this._HighSpeedFELToolStripMenuItem;
+if (item != null)
+{
+item.Click += handler;
+}
+}
+}
+
+internal virtual ToolStripMenuItem EnableBeaconSupportToolStripMenuItem
+{
+    get
+{
+ToolStripMenuItem result = this._EnableBeaconSupportToolStripMenuItem;
+return result;
+}
+[MethodImpl(MethodImplOptions.Synchronized)]
+    set
+{
+    EventHandler handler = this.EnableBeaconSupportToolStripMenuItem_Click;
+    ToolStripMenuItem item = this._EnableBeaconSupportToolStripMenuItem;
+if (item != null)
+{
+item.Click -= handler;
+}
+this._EnableBeaconSupportToolStripMenuItem = value;
+item = this._EnableBeaconSupportToolStripMenuItem;
+if (item != null)
+{
+item.Click += handler;
+}
+}
+}
+
+internal virtual Button btnRebootTrx
+{
+    get
+{
+Button result = this._btnRebootTrx;
+return result;
+}
+[MethodImpl(MethodImplOptions.Synchronized)]
+    set
+{
+    // Same replace-and-rehook pattern as the menu items, so setting btnRebootTrx to a new Button
+    // moves the reboot handler with it.
+    EventHandler handler = this.btnRebootTrx_Click;
+    Button item = this._btnRebootTrx;
+if (item != null)
+{
+item.Click -= handler;
+}
+this._btnRebootTrx = value;
+item = this._btnRebootTrx;
+if (item != null)
+{
+item.Click += handler;
+}
+}
+}
+
+internal virtual ToolStripMenuItem GetStatisticsToolStripMenuItem
+{
+    get
+{
+ToolStripMenuItem result = this._GetStatisticsToolStripMenuItem;
+return result;
+}
+[MethodImpl(MethodImplOptions.Synchronized)]
+    set
+{
+    EventHandler handler = this.GetStatisticsToolStripMenuItem_Click;
+    ToolStripMenuItem item = this._GetStatisticsToolStripMenuItem;
+if (item != null)
+{
+item.Click -= handler;
+}
+this._GetStatisticsToolStripMenuItem = value;
+item = this._GetStatisticsToolStripMenuItem;
+if (item != null)
+{
+item.Click += handler;
+}
+}
+}
+
+internal virtual ToolStripMenuItem UTRXToolStripMenuItem
+{
+    get
+{
+ToolStripMenuItem result = this._UTRXToolStripMenuItem;
+return result;
+}
+[MethodImpl(MethodImplOptions.Synchronized)]
+    set
+{
+this._UTRXToolStripMenuItem = value;
+}
+}
+
+internal virtual ToolStripMenuItem APSettingsToolStripMenuItem
+{
+    get
+{
+ToolStripMenuItem result = this._APSettingsToolStripMenuItem;
+return result;
+}
+[MethodImpl(MethodImplOptions.Synchronized)]
+    set
+{
+    EventHandler handler = this.APSettingsToolStripMenuItem_Click;
+    ToolStripMenuItem item = this._APSettingsToolStripMenuItem;
+if (item != null)
+{
+item.Click -= handler;
+}
+this._APSettingsToolStripMenuItem = value;
+item = this._APSettingsToolStripMenuItem;
+if (item != null)
+{
+item.Click += handler;
+}
+}
+}
+
+internal virtual ToolStripMenuItem IPSettingsToolStripMenuItem
+{
+    get
+{
+ToolStripMenuItem result = this._IPSettingsToolStripMenuItem;
+return result;
+}
+[MethodImpl(MethodImplOptions.Synchronized)]
+    set
+{
+    EventHandler handler = this.IPSettingsToolStripMenuItem_Click;
+    ToolStripMenuItem item = this._IPSettingsToolStripMenuItem;
+if (item != null)
+{
+item.Click -= handler;
+}
+this._IPSettingsToolStripMenuItem = value;
+item = this._IPSettingsToolStripMenuItem;
+if (item != null)
+{
+item.Click += handler;
+}
+}
+}
+
+internal virtual ToolStripSeparator ToolStripSeparator1
+{
+    get
+{
+ToolStripSeparator result = this._ToolStripSeparator1;
+return result;
+}
+[MethodImpl(MethodImplOptions.Synchronized)]
+    set
+{
+this._ToolStripSeparator1 = value;
+}
+}
+
+internal virtual ToolStripMenuItem IRLTE5ToolStripMenuItem
+{
+    get
+{
+ToolStripMenuItem result = this._IRLTE5ToolStripMenuItem;
+return result;
+}
+[MethodImpl(MethodImplOptions.Synchronized)]
+    set
+{
+    // Shares IRLTToolStripMenuItem_Click with IRLTDefaultToolStripMenuItem, so the handler can
+    // tell the two items apart only through its sender.
+    EventHandler handler = this.IRLTToolStripMenuItem_Click;
+    ToolStripMenuItem item = this._IRLTE5ToolStripMenuItem;
+if (item != null)
+{
+item.Click -= handler;
+}
+this._IRLTE5ToolStripMenuItem = value;
+item = this._IRLTE5ToolStripMenuItem;
+if (item != null)
+{
+item.Click += handler;
+}
+}
+}
+
+internal virtual ToolStripMenuItem IRLTDefaultToolStripMenuItem
+{
+    get
+{
+ToolStripMenuItem result = this._IRLTDefaultToolStripMenuItem;
+return result;
+}
+[MethodImpl(MethodImplOptions.Synchronized)]
+    set
+{
+    // Same handler as IRLTE5ToolStripMenuItem. Unhooking here leaves the other item's subscription
+    // in place, because each item keeps its own Click list.
+    EventHandler handler = this.IRLTToolStripMenuItem_Click;
+    ToolStripMenuItem item = this._IRLTDefaultToolStripMenuItem;
+if (item != null)
+{
+item.Click -= handler;
+}
+this._IRLTDefaultToolStripMenuItem = value;
+item = this._IRLTDefaultToolStripMenuItem;
+if (item != null)
+{
+item.Click += handler;
+}
+}
+}
+
+internal virtual ToolStripMenuItem SetServerAddressToolStripMenuItem
+{
+    get
+{
+ToolStripMenuItem result = this._SetServerAddressToolStripMenuItem;
+return result;
+}
+[MethodImpl(MethodImplOptions.Synchronized)]
+    set
+{
+    EventHandler handler = this.SetServerAddressToolStripMenuItem_Click;
+    ToolStripMenuItem item = this._SetServerAddressToolStripMenuItem;
+if (item != null)
+{
+item.Click -= handler;
+}
+this._SetServerAddressToolStripMenuItem = value;
+item = this._SetServerAddressToolStripMenuItem;
+if (item != null)
+{
+item.Click += handler;
+}
+}
+}
+
+/// <summary>
+/// AccessedThroughProperty ties the designer's name to this backing field, and DebuggerBrowsable
+/// hides the field so the debugger shows only the property. Assign through the property, never the
+/// field, or the Click handler is not moved to the new item.
+/// </summary>
+[DebuggerBrowsable(DebuggerBrowsableState.Never)]
+[AccessedThroughProperty("DataGridViewTextBoxColumn24")]
+private DataGridViewTextBoxColumn _DataGridViewTextBoxColumn24;
+
+[DebuggerBrowsable(DebuggerBrowsableState.Never)]
+[AccessedThroughProperty("DataGridViewButtonColumn1")]
+private DataGridViewButtonColumn _DataGridViewButtonColumn1;
+
+[DebuggerBrowsable(DebuggerBrowsableState.Never)]
+[AccessedThroughProperty("HighSpeedFELToolStripMenuItem")]
+private ToolStripMenuItem _HighSpeedFELToolStripMenuItem;
+
+[DebuggerBrowsable(DebuggerBrowsableState.Never)]
+[AccessedThroughProperty("EnableBeaconSupportToolStripMenuItem")]
+private ToolStripMenuItem _EnableBeaconSupportToolStripMenuItem;
+
+[DebuggerBrowsable(DebuggerBrowsableState.Never)]
+[AccessedThroughProperty("btnRebootTrx")]
+private Button _btnRebootTrx;
+
+[DebuggerBrowsable(DebuggerBrowsableState.Never)]
+[AccessedThroughProperty("GetStatisticsToolStripMenuItem")]
+private ToolStripMenuItem _GetStatisticsToolStripMenuItem;
+
+[DebuggerBrowsable(DebuggerBrowsableState.Never)]
+[AccessedThroughProperty("UTRXToolStripMenuItem")]
+private ToolStripMenuItem _UTRXToolStripMenuItem;
+
+[DebuggerBrowsable(DebuggerBrowsableState.Never)]
+[AccessedThroughProperty("APSettingsToolStripMenuItem")]
+private ToolStripMenuItem _APSettingsToolStripMenuItem;
+
+[DebuggerBrowsable(DebuggerBrowsableState.Never)]
+[AccessedThroughProperty("IPSettingsToolStripMenuItem")]
+private ToolStripMenuItem _IPSettingsToolStripMenuItem;
+
+[DebuggerBrowsable(DebuggerBrowsableState.Never)]
+[AccessedThroughProperty("ToolStripSeparator1")]
+private ToolStripSeparator _ToolStripSeparator1;
+
+[DebuggerBrowsable(DebuggerBrowsableState.Never)]
+[AccessedThroughProperty("IRLTE5ToolStripMenuItem")]
+private ToolStripMenuItem _IRLTE5ToolStripMenuItem;
+
+[DebuggerBrowsable(DebuggerBrowsableState.Never)]
+[AccessedThroughProperty("IRLTDefaultToolStripMenuItem")]
+private ToolStripMenuItem _IRLTDefaultToolStripMenuItem;
+
+[DebuggerBrowsable(DebuggerBrowsableState.Never)]
+[AccessedThroughProperty("SetServerAddressToolStripMenuItem")]
+private ToolStripMenuItem _SetServerAddressToolStripMenuItem;
+
+
+
+/// <summary>
+/// Values are fixed explicitly; code that passes or stores these as int relies on BS being 0, TRX 1
+/// and BEACON 2.
+/// </summary>
+public enum eReboot : int
+{
+BS = 0,
+TRX = 1,
+BEACON = 2
+}
+}
+}
