@@ -606,6 +606,7 @@ namespace LowLevelComm
                             case ParseStatus.ParseInProgress:
                                 break;
                             case ParseStatus.ParseFail:
+                                moParser.ResetParser();
                                 break;
                             case ParseStatus.ParseSuccess:
 

@@ -1,0 +1,9 @@
+namespace CommPackets
+{
+	public enum ParseStatus
+	{
+		ParseInProgress,
+		ParseFail,
+		ParseSuccess
+	}
+}
