@@ -1,8 +1,8 @@
-using MigraDoc.DocumentObjectModel;
-using MigraDoc.DocumentObjectModel.Tables;
-using MigraDoc.Rendering;
-using PdfSharp.Pdf;
-using PdfSharp.Pdf.Security;
+using MigraDocCore.DocumentObjectModel;
+using MigraDocCore.DocumentObjectModel.Tables;
+using MigraDocCore.Rendering;
+using PdfSharpCore.Pdf;
+using PdfSharpCore.Pdf.Security;
 using System;
 using System.Collections.Generic;
 using System.Drawing;
@@ -109,7 +109,7 @@ namespace PDFReport.FAT
 
             // The true argument asks for Unicode output, and the fonts are always embedded, so the
             // report looks the same on machines that lack the fonts.
-            PdfDocumentRenderer pdfRenderer = new PdfDocumentRenderer(true, PdfFontEmbedding.Always);
+            PdfDocumentRenderer pdfRenderer = new PdfDocumentRenderer(true);
             pdfRenderer.Document = document;
             pdfRenderer.RenderDocument();
 

@@ -1,8 +1,8 @@
-using MigraDoc.DocumentObjectModel;
-using MigraDoc.DocumentObjectModel.Tables;
-using MigraDoc.Rendering;
-using PdfSharp.Pdf;
-using PdfSharp.Pdf.Security;
+using MigraDocCore.DocumentObjectModel;
+using MigraDocCore.DocumentObjectModel.Tables;
+using MigraDocCore.Rendering;
+using PdfSharpCore.Pdf;
+using PdfSharpCore.Pdf.Security;
 using System.Collections.Generic;
 using PDFReport.FAT;
 using PDFReport.IRLT;
@@ -166,7 +166,7 @@ namespace PDFReport.Infra
                 result.AddIRLTEvents(document);
             }
 
-            renderer = new PdfDocumentRenderer(true, PdfFontEmbedding.Always);
+            renderer = new PdfDocumentRenderer(true);
             renderer.Document = document;
             renderer.RenderDocument();
 

@@ -1,8 +1,8 @@
-using MigraDoc.DocumentObjectModel;
-using MigraDoc.DocumentObjectModel.Tables;
-using MigraDoc.Rendering;
-using PdfSharp.Pdf;
-using PdfSharp.Pdf.Security;
+using MigraDocCore.DocumentObjectModel;
+using MigraDocCore.DocumentObjectModel.Tables;
+using MigraDocCore.Rendering;
+using PdfSharpCore.Pdf;
+using PdfSharpCore.Pdf.Security;
 using System;
 using System.Collections.Generic;
 
