@@ -590,7 +590,7 @@ namespace InfraStructureComponent
             get
             {
                 byte[] source = null;
-                this.MyTransceiver.Commmands.GetParam(TRX_PARAM_ID.TRXPAR_STAT7A, ref source);
+                this.MyTransceiver.Commmands.GetParam(TRX_PARAM_ID.TRXPAR_STAT12A, ref source);
                 int[] numArray = this.ConvertToU32Array(source, 3);
                 Stat12aValue value2 = new Stat12aValue {
                     nofRejAcksCode0Dis = numArray[0],
@@ -606,7 +606,7 @@ namespace InfraStructureComponent
             get
             {
                 byte[] source = null;
-                this.MyTransceiver.Commmands.GetParam(TRX_PARAM_ID.TRXPAR_STAT7B, ref source);
+                this.MyTransceiver.Commmands.GetParam(TRX_PARAM_ID.TRXPAR_STAT12B, ref source);
                 int[] numArray = this.ConvertToU32Array(source, 2);
                 Stat12bValue value2 = new Stat12bValue {
                     nofRejAcksCode3Dis = numArray[0],

@@ -96,7 +96,8 @@ namespace InfraStructureUtility
 		}
 
 		/// <summary>
-		/// The bytes as characters; with stopAtZero the text ends at the first 0x00.
+		/// One character per byte (Latin-1, so 0xFF reads "ÿ"); with stopAtZero the text ends at the
+		/// first 0x00.
 		/// </summary>
 		public static string ByteArrayToString(byte[] data, bool stopAtZero)
 		{
@@ -109,15 +110,15 @@ namespace InfraStructureUtility
 				if (zero >= 0)
 					length = zero;
 			}
-			return Encoding.ASCII.GetString(data, 0, length);
+			return Encoding.GetEncoding("iso-8859-1").GetString(data, 0, length);
 		}
 
 		/// <summary>
-		/// The characters as bytes, the inverse of ByteArrayToString.
+		/// One byte per character (Latin-1), the inverse of ByteArrayToString.
 		/// </summary>
 		public static byte[] StringToByteArray(string text)
 		{
-			return Encoding.ASCII.GetBytes(text);
+			return Encoding.GetEncoding("iso-8859-1").GetBytes(text);
 		}
 
 		/// <summary>

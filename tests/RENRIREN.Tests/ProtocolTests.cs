@@ -1,8 +1,6 @@
 using System;
 using System.Collections;
 using System.IO;
-using System.Net;
-using System.Net.Sockets;
 using System.Threading;
 using CommPackets;
 using InfraStructureUtility;
@@ -11,96 +9,61 @@ using Xunit;
 
 public class ProtocolTests
 {
-	/// <summary>
-	/// A device on a loopback TCP port: answers each request with [id] echoed and the request's
-	/// data reversed, after sending what before(request) returns.
-	/// </summary>
-	static TcpListener Device(Func<BSRequestFrame, byte[]> before)
-	{
-		var listener = new TcpListener(IPAddress.Loopback, 0);
-		listener.Start();
-		new Thread(() =>
-		{
-			using (var client = listener.AcceptTcpClient())
-			{
-				var stream = client.GetStream();
-				var parser = new SerCommFrameParser();
-				int b;
-				while ((b = stream.ReadByte()) >= 0)
-				{
-					if (!parser.ParseByte((byte)b) || parser.ParseResult != ParseStatus.ParseSuccess)
-						continue;
-					var request = ((SerCommFrame)parser.ParsedFrame).CreateBSRequest();
-					parser.ResetParser();
-					var raw = before(request);
-					stream.Write(raw, 0, raw.Length);
-					var response = new BSResponseFrame { Response = request.Command, FrameID = request.FrameID };
-					var data = request.AsByteBuffer();
-					Array.Reverse(data);
-					response.DataBytes = data;
-					var wrapped = new SerCommFrame { BSFrame = response }.AsByteBuffer();
-					stream.Write(wrapped, 0, wrapped.Length);
-				}
-			}
-		}) { IsBackground = true }.Start();
-		return listener;
-	}
-
-	static CommQueue Connect(TcpListener device, out MoxaCommInterface link)
-	{
-		link = new MoxaCommInterface { ServerName = "127.0.0.1", ServerPort = ((IPEndPoint)device.LocalEndpoint).Port };
-		link.Open();
-		return new CommQueue(link, new SerCommFrameParser());
-	}
-
 	[Fact]
 	public void RequestIsAnsweredAndMatchedById_AfterACorruptFrame()
 	{
-		var device = Device(r => new byte[] { 0x02, 0x01, 0x01, 0x55, 0x00 });  // bad checksum
-		var queue = Connect(device, out var link);
-		int corrupt = 0;
-		queue.Exception += (v, d) => corrupt++;
-		try
+		using (var device = new LoopbackDevice())
 		{
-			for (int n = 0; n < 3; n++)
+			device.Raw = new byte[] { 0x02, 0x01, 0x01, 0x55, 0x00 };  // bad checksum
+			device.Answer = r => { var d = r.AsByteBuffer(); Array.Reverse(d); return LoopbackDevice.Data(d); };
+			var link = device.Link();
+			link.Open();
+			var queue = new CommQueue(link, new SerCommFrameParser());
+			int corrupt = 0;
+			queue.Exception += (v, d) => corrupt++;
+			try
 			{
-				var request = new BSRequestFrame { Command = (byte)BS_COMMANDS.TD_GETPAR };
-				request.AddDataByte((byte)(10 + n));
-				byte id = 0;
-				var response = queue.EnqueueBSRequest(request, true, ref id);
-				Assert.Equal(id, response.ResponseID);
-				Assert.Equal((byte)BS_COMMANDS.TD_GETPAR, response.Response);
-				Assert.Equal(Exceptions.None, response.Exception);
-				Assert.Equal(new byte[] { (byte)(10 + n), id, 1, (byte)BS_COMMANDS.TD_GETPAR }, response.DataBytes);
-				Assert.Equal(10 + n, response[0]);
+				for (int n = 0; n < 3; n++)
+				{
+					var request = new BSRequestFrame { Command = (byte)BS_COMMANDS.TD_GETPAR };
+					request.AddDataByte((byte)(10 + n));
+					byte id = 0;
+					var response = queue.EnqueueBSRequest(request, true, ref id);
+					Assert.Equal(id, response.ResponseID);
+					Assert.Equal((byte)BS_COMMANDS.TD_GETPAR, response.Response);
+					Assert.Equal(Exceptions.None, response.Exception);
+					Assert.Equal(new byte[] { (byte)(10 + n), id, 1, (byte)BS_COMMANDS.TD_GETPAR }, response.DataBytes);
+					Assert.Equal(10 + n, response[0]);
+				}
+				Assert.Equal(3, corrupt);
 			}
-			Assert.Equal(3, corrupt);
-		}
-		finally
-		{
-			queue.Close();
-			link.Close();
-			device.Stop();
+			finally
+			{
+				queue.Close();
+				link.Close();
+			}
 		}
 	}
 
 	[Fact]
 	public void UnansweredRequestTimesOut()
 	{
-		var device = Device(r => { Thread.Sleep(Timeout.Infinite); return null; });
-		var queue = Connect(device, out var link);
-		queue.Timeout = 300;
-		try
+		using (var device = new LoopbackDevice { Answer = r => null })
 		{
-			byte id = 0;
-			var ex = Assert.Throws<QueueTimeoutException>(() => queue.EnqueueBSRequest(new BSRequestFrame(), true, ref id));
-			Assert.Equal("Timeout", ex.Message);
-		}
-		finally
-		{
-			queue.Close();
-			link.Close();
-			device.Stop();
+			var link = device.Link();
+			link.Open();
+			var queue = new CommQueue(link, new SerCommFrameParser()) { Timeout = 300 };
+			try
+			{
+				byte id = 0;
+				var ex = Assert.Throws<QueueTimeoutException>(() => queue.EnqueueBSRequest(new BSRequestFrame(), true, ref id));
+				Assert.Equal("Timeout", ex.Message);
+			}
+			finally
+			{
+				queue.Close();
+				link.Close();
+			}
 		}
 	}
 
