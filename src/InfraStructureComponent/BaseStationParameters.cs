@@ -126,6 +126,24 @@ namespace InfraStructureComponent
 			}
 		}
 
+		/// <summary>The SSID and the passphrase, each NUL-terminated.</summary>
+		public ApSettingsBS ApSettings
+		{
+			get
+			{
+				string[] texts = Utility.ByteArrayToString(this.GetParameter(BS_PARAMIDENUM.TD_PARAPSETTINGS), false).Split('\0');
+				return new ApSettingsBS
+				{
+					Ssid = texts[0],
+					Passphrase = texts.Length > 1 ? texts[1] : ""
+				};
+			}
+			set
+			{
+				this.SetText(BS_PARAMIDENUM.TD_PARAPSETTINGS, value.Ssid + "\0" + value.Passphrase);
+			}
+		}
+
 		public PpmProtValueBS PpmProt
 		{
 			set

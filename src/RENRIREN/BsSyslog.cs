@@ -159,6 +159,8 @@ namespace RENRIREN
                         break;
                     }
                 }
+                // Leaving on a syslog message frees UDP 514 for the next connect.
+                _UDPClient.Close();
             }
             catch (Exception ex)
             {

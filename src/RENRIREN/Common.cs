@@ -243,6 +243,9 @@ namespace RENRIREN
             }
 
             MyProject.Forms.frmMain.TRXToolStripMenuItem.Enabled = true;
+            MyProject.Forms.frmMain.PPM4ToolStripMenuItem.Enabled = true;
+            MyProject.Forms.frmMain.PPM16ToolStripMenuItem.Enabled = true;
+            MyProject.Forms.frmMain.MCMIToolStripMenuItem.Enabled = true;
 
             // The TRX50 menu is only enabled here; it is disabled again only by
             // SetDisconnectedState.

@@ -2,7 +2,7 @@ using System;
 using System.Windows.Forms;			// For Windows Forms
 using System.Drawing;				// For Point
 using RENRIREN.My;
-using RENRIREN.InfraStructureComponent;
+using InfraStructureComponent;
 using Microsoft.VisualBasic;
 using Microsoft.VisualBasic.CompilerServices;
 
@@ -185,7 +185,7 @@ namespace RENRIREN
                 }
 
                 // Check whether the BS type is nTRX
-                if (Common.mInfra.mBasestation.Type == RENRIREN.InfraStructureComponent.eBSTYPE.NTRX)
+                if (Common.mInfra.mBasestation.Type == InfraStructureComponent.eBSTYPE.NTRX)
                 {
                     // On an nTRX base station, the multiplier is refused before any validation,
                     // and the box is put back to the stored value.
@@ -278,7 +278,7 @@ namespace RENRIREN
                 {
                     // TRX50
                     Common.mInfra.mTrxParams[index].SNRMult = mult;
-                    Common.mTransceiversForm.dgvTrx.Rows[index].Cells[10].Value = mult;
+                    Common.mTransceiversForm.dgvTrx.Rows[index].Cells[11].Value = mult;
                     for (int i = 0; i <= Common.mTransceiversForm.dgvTrx.Rows.Count - 1; i++)
                     {
                         // Grid rows are matched by column 0, which holds the one-based port number
@@ -286,7 +286,7 @@ namespace RENRIREN
                         // equals 4.
                         if (Operators.ConditionalCompareObjectEqual(Common.mTransceiversForm.dgvTrx.Rows[i].Cells[0].Value, port + 1, false))
                         {
-                            Common.mTransceiversForm.dgvTrx[10, i].Value = mult;
+                            Common.mTransceiversForm.dgvTrx[11, i].Value = mult;
                             break;
                         }
                     }
@@ -302,7 +302,7 @@ namespace RENRIREN
                     Common.mTransceiversForm.dgvTrx.Rows[index].Cells[6].Value = mult;
                     for (int i = 0; i <= Common.mTransceiversForm.dgvTrx.Rows.Count - 1; i++)
                     {
-                        // Column 6 holds the threshold multiplier; column 10 holds the SNR
+                        // Column 6 holds the threshold multiplier; column 11 holds the SNR
                         // multiplier for TRX50.
                         if (Operators.ConditionalCompareObjectEqual(Common.mTransceiversForm.dgvTrx.Rows[i].Cells[0].Value, port + 1, false))
                         {

@@ -650,7 +650,7 @@ namespace RENRIREN
 			{
 				if ( mTxMask[i] == false )
 				{ //In range
-					Transceiver lvalTrx = new Transceiver(i);
+					PDFReport.Transceiver lvalTrx = new PDFReport.Transceiver(i);
 
 					int lvalTrxIndex;
 					// A selected port with no matching entry in mTrxParams is left out of the

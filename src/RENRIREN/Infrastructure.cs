@@ -604,17 +604,15 @@ namespace RENRIREN
 						}
 						catch (System.Exception ex2)
 						{
-                            // Checks the first exception, not the retry exception, so this branch
-                            // always reports no base station found.
-                            if (Operators.CompareString(ex.Message, "Timeout", false) == 0)
+                            if (Operators.CompareString(ex2.Message, "Timeout", false) == 0)
                             {
-                                Common.AppendStatus("Exception: " + ex.Message, false);
+                                Common.AppendStatus("Exception: " + ex2.Message, false);
                                 Common.AppendStatusDelimiter();
                                 Common.AppendStatus("No base station found on port '" + comPort + "'...", true);
                             }
                             else
                             {
-                                Common.AppendStatus("Exception: " + ex.Message, true);
+                                Common.AppendStatus("Exception: " + ex2.Message, true);
                             }
 							return false;
 						}
@@ -1438,6 +1436,9 @@ namespace RENRIREN
 				Common.mTransceiversForm.dgvTrx[9, rowIndex].Value = RuntimeHelpers.GetObjectValue(newRow[9]);
 				Common.mTransceiversForm.dgvTrx[10, rowIndex].Value = RuntimeHelpers.GetObjectValue(newRow[10]);
 				Common.mTransceiversForm.dgvTrx[11, rowIndex].Value = RuntimeHelpers.GetObjectValue(newRow[11]);
+				Common.mTransceiversForm.dgvTrx[12, rowIndex].Value = RuntimeHelpers.GetObjectValue(newRow[12]);
+				Common.mTransceiversForm.dgvTrx[13, rowIndex].Value = RuntimeHelpers.GetObjectValue(newRow[13]);
+				Common.mTransceiversForm.dgvTrx[14, rowIndex].Value = RuntimeHelpers.GetObjectValue(newRow[14]);
 			}
 			else
 			{
@@ -1491,35 +1492,35 @@ namespace RENRIREN
 			
 			// Format depending on state, hardware status
 			if (this.mTrxParams[index].HwStatusState == TrxParams.eTRX_PARAM_STATE.WARNING){
-				Common.mTransceiversForm.dgvTrx[8, rowIndex].Style.BackColor = System.Drawing.Color.Orange;
+				Common.mTransceiversForm.dgvTrx[12, rowIndex].Style.BackColor = System.Drawing.Color.Orange;
 			}
 			else if (this.mTrxParams[index].HwStatusState == TrxParams.eTRX_PARAM_STATE.FAULTY){
-				Common.mTransceiversForm.dgvTrx[8, rowIndex].Style.BackColor = System.Drawing.Color.Red;
+				Common.mTransceiversForm.dgvTrx[12, rowIndex].Style.BackColor = System.Drawing.Color.Red;
 			}
 			else{
-				Common.mTransceiversForm.dgvTrx[8, rowIndex].Style.BackColor = System.Drawing.SystemColors.Window;
+				Common.mTransceiversForm.dgvTrx[12, rowIndex].Style.BackColor = System.Drawing.SystemColors.Window;
 			}
 			
 			// Format depending on state, software status
 			if (this.mTrxParams[index].SwStatusState == TrxParams.eTRX_PARAM_STATE.WARNING){
-				Common.mTransceiversForm.dgvTrx[9, rowIndex].Style.BackColor = System.Drawing.Color.Orange;
+				Common.mTransceiversForm.dgvTrx[13, rowIndex].Style.BackColor = System.Drawing.Color.Orange;
 			}
 			else if (this.mTrxParams[index].SwStatusState == TrxParams.eTRX_PARAM_STATE.FAULTY){
-				Common.mTransceiversForm.dgvTrx[9, rowIndex].Style.BackColor = System.Drawing.Color.Red;
+				Common.mTransceiversForm.dgvTrx[13, rowIndex].Style.BackColor = System.Drawing.Color.Red;
 			}
 			else{
-				Common.mTransceiversForm.dgvTrx[9, rowIndex].Style.BackColor = System.Drawing.SystemColors.Window;
+				Common.mTransceiversForm.dgvTrx[13, rowIndex].Style.BackColor = System.Drawing.SystemColors.Window;
 			}
 			
 			// Format depending on state, Trx Type
 			if (this.mTrxParams[index].TypeState == TrxParams.eTRX_PARAM_STATE.WARNING){
-				Common.mTransceiversForm.dgvTrx[10, rowIndex].Style.BackColor = System.Drawing.Color.Orange;
+				Common.mTransceiversForm.dgvTrx[14, rowIndex].Style.BackColor = System.Drawing.Color.Orange;
 			}
 			else if (this.mTrxParams[index].TypeState == TrxParams.eTRX_PARAM_STATE.FAULTY){
-				Common.mTransceiversForm.dgvTrx[10, rowIndex].Style.BackColor = System.Drawing.Color.Red;
+				Common.mTransceiversForm.dgvTrx[14, rowIndex].Style.BackColor = System.Drawing.Color.Red;
 			}
 			else{
-				Common.mTransceiversForm.dgvTrx[10, rowIndex].Style.BackColor = System.Drawing.SystemColors.Window;
+				Common.mTransceiversForm.dgvTrx[14, rowIndex].Style.BackColor = System.Drawing.SystemColors.Window;
 			}
 			
 			// Format depending on state, Port
@@ -1590,10 +1591,7 @@ namespace RENRIREN
 								Common.AppendStatusDelimiter();
 							}
 							
-							// The status byte is passed as the type argument, and status stays
-							// null. The HWID is then read from the device, and a non-508 variant
-							// drops the entry.
-							this.ReadBeaconParams((int)next_beacon_index, port, null, p_status);
+							this.ReadBeaconParams((int)next_beacon_index, port, null, status: Conversions.ToString(p_status));
 							if (this.mBeaconParams[next_beacon_index] == null)
 							{
 								// Removes the entry just added so list positions stay in step with

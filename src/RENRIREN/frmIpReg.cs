@@ -62,8 +62,8 @@ namespace RENRIREN
         {
             get
             {
-                // Throws if no IPv4 network interface was found, because mNicItems is then empty.
-                return mNicItems[mSelectedNicItemIndex].IPAddress;
+                // Null when no IPv4 network interface was found.
+                return mNicItems.Count == 0 ? null : mNicItems[mSelectedNicItemIndex].IPAddress;
             }
         }
 
@@ -71,8 +71,8 @@ namespace RENRIREN
         {
             // Both listeners are created only when a NIC exists. With no NIC, both fields are
             // null.
-            mIpRegOld.Cancel();
-            mIpRegNew.Cancel();
+            mIpRegOld?.Cancel();
+            mIpRegNew?.Cancel();
         }
 
         public string GetMacAddress( string _ipaddr,  string _hostname)

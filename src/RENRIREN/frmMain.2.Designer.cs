@@ -568,19 +568,5 @@ namespace RENRIREN
             RENRIREN.My.MyProject.Forms.frmIpSettings.ShowDialog(this);
         }
 
-        [DebuggerNonUserCode()]
-        protected override void Dispose(bool disposing)
-        {
-            try
-            {
-                if (disposing && components != null)
-                    components.Dispose();
-            }
-            finally
-            {
-                base.Dispose(disposing);
-            }
-        }
-
     }
 }

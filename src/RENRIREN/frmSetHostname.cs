@@ -26,9 +26,7 @@ namespace RENRIREN
 			try
 			{
 				My.MyProject.Forms.frmMain.txtBsHostname.Text = Common.mInfra.mBasestation.Parameters.Hostname;
-				// This tests the Get box, not the value just read. Load clears that box, so unless
-				// Get was clicked the main window shows the hardware ID.
-				if (Operators.CompareString(txtGet.Text, "", false) == 0)
+				if (Operators.CompareString(My.MyProject.Forms.frmMain.txtBsHostname.Text, "", false) == 0)
 				{
 					My.MyProject.Forms.frmMain.txtBsHostname.Text = Common.mInfra.mBasestation.Parameters.HwID.Trim();
 				}

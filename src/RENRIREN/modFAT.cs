@@ -31,7 +31,7 @@ namespace RENRIREN
 			{
 				mFATresult = Common.Test_Status.NOT_STARTED;
 
-				Common.SetProgressValue(0L, 100L);
+				Common.SetProgressValue(0, 100);
 
 				for (subidx = 0; subidx <= 31; subidx++)
 					TrxMask[subidx] = RENRIREN.My.MyProject.Forms.frmMain.cbTrx[subidx].Checked;
