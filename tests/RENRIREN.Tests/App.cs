@@ -1,0 +1,84 @@
+using System;
+using System.Diagnostics;
+using System.Linq;
+using System.Net;
+using System.Threading;
+using System.Windows.Forms;
+using RENRIREN;
+using Xunit;
+
+/// <summary>
+/// The program, started once through Program.Main on its own UI thread with the user dialog
+/// answered, and the device stand-in it connects to. The program broadcasts for IP
+/// registration, so it only starts inside a network namespace (tests/netns-run).
+/// </summary>
+public class App : IDisposable
+{
+	public static frmMain Main => RENRIREN.My.MyProject.Forms.frmMain;
+	public StandIn.Station Device;
+
+	public App()
+	{
+		var identify = Process.Start(new ProcessStartInfo("ip", "netns identify") { RedirectStandardOutput = true, UseShellExecute = false });
+		if (identify.StandardOutput.ReadToEnd().Trim() == "")
+			throw new InvalidOperationException("The program broadcasts: run the tests through tests/netns-run.");
+		var ui = new Thread(() => typeof(Program).GetMethod("Main", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).Invoke(null, null));
+		ui.SetApartmentState(ApartmentState.STA);
+		ui.IsBackground = true;
+		ui.Start();
+		var user = WaitFor(() => Application.OpenForms.OfType<frmUser>().FirstOrDefault());
+		Run(() =>
+		{
+			user.txtUser.Text = "Tess Tester";
+			user.txtStore.Text = "Store 12";
+			user.butOk.PerformClick();
+		});
+	}
+
+	public static T WaitFor<T>(Func<T> found, int seconds = 20)
+	{
+		for (var end = DateTime.Now.AddSeconds(seconds); DateTime.Now < end; Thread.Sleep(100))
+		{
+			T value = found();
+			if (value != null && !value.Equals(false))
+				return value;
+		}
+		throw new TimeoutException("Waited in vain");
+	}
+
+	public T Run<T>(Func<T> f) => (T)Main.Invoke(f);
+	public void Run(Action a) => Main.Invoke(a);
+
+	/// <summary>A new stand-in with these transceivers, and the program connected to it.</summary>
+	public void Connect(string trx, string type = "BSE3")
+	{
+		Disconnect();
+		Device = new StandIn.Station { Type = (InfraStructureComponent.eBSTYPE)Enum.Parse(typeof(InfraStructureComponent.eBSTYPE), type), SyslogPort = 0 };
+		foreach (string spec in trx.Split(','))
+			Device.AddTrx(spec);
+		Device.Start(IPAddress.Loopback, 0);
+		Run(() =>
+		{
+			Main.cbBsConnection.Text = "127.0.0.1:" + Device.Port;
+			Main.btnBaseStationConnect.PerformClick();
+		});
+	}
+
+	public void Disconnect()
+	{
+		if (Run(() => Main.btnBaseStationConnect.Text) != "Connect")
+			Run(() => Main.btnBaseStationConnect.PerformClick());
+		Device?.Stop();
+		Device = null;
+	}
+
+	public void Dispose()
+	{
+		Disconnect();
+	}
+}
+
+[CollectionDefinition("App")]
+public class AppCollection : ICollectionFixture<App>
+{
+}
