@@ -39,15 +39,34 @@ public class App : IDisposable
 	{
 		for (var end = DateTime.Now.AddSeconds(seconds); DateTime.Now < end; Thread.Sleep(100))
 		{
-			T value = found();
-			if (value != null && !value.Equals(false))
-				return value;
+			try
+			{
+				T value = found();
+				if (value != null && !value.Equals(false))
+					return value;
+			}
+			catch (InvalidOperationException)
+			{
+				// Application.OpenForms changed while it was read.
+			}
 		}
 		throw new TimeoutException("Waited in vain");
 	}
 
 	public T Run<T>(Func<T> f) => (T)Main.Invoke(f);
 	public void Run(Action a) => Main.Invoke(a);
+
+	/// <summary>Starts an action on the UI thread without waiting: it may open a modal dialog.</summary>
+	public IAsyncResult Begin(Action a) => Main.BeginInvoke(a);
+
+	/// <summary>Waits for a message box, closes it and returns its text.</summary>
+	public static string AnswerMessageBox()
+	{
+		var box = WaitFor(() => Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "MessageBoxForm"));
+		string text = (string)box.GetType().GetField("msgbox_text", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(box);
+		box.Invoke(new Action(box.Close));
+		return text;
+	}
 
 	/// <summary>A new stand-in with these transceivers, and the program connected to it.</summary>
 	public void Connect(string trx, string type = "BSE3")
