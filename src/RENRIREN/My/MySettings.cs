@@ -15,6 +15,19 @@ namespace RENRIREN.My
             get { return defaultInstance; }
         }
 
+        /// <summary>
+        /// Mono writes a setting that still holds its default as an empty value, which loses
+        /// sentinels such as "COMdefault" and "n/a"; a value assigned to itself is written as it is.
+        /// </summary>
+        public override void Save()
+        {
+            foreach (SettingsPropertyValue value in PropertyValues)
+            {
+                value.PropertyValue = value.PropertyValue;
+            }
+            base.Save();
+        }
+
         [UserScopedSetting(), DefaultSettingValue("")]
         public string BsName
         {
