@@ -452,6 +452,7 @@ namespace RENRIREN
                 mBsIpConfigs[mSelectedRowIndex].UserInterval = mBsIpConfigs[mSelectedRowIndex].BsInterval;
                 mBsIpConfigs[mSelectedRowIndex].UserStatic = mBsIpConfigs[mSelectedRowIndex].BsStatic;
                 dgvIpReg.Refresh();
+                FormatTableRow(mSelectedRowIndex);
             }
         }
 

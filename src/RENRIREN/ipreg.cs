@@ -90,12 +90,6 @@ namespace RENRIREN
                 this._UDPClient.Client.Bind(this._Client);
 
                 this._Broadcast = new IPEndPoint(IPAddress.Parse("255.255.255.255"), transmitPort);
-                // When both directions share one port, a discovery request is broadcast at once so
-                // base stations answer straight away.
-                if (recievePort == transmitPort)
-                {
-                    this.SendDiscoverPacket();
-                }
                 //Create and run background worker to listen for incomming packets.
                 this.mWorker = new BackgroundWorker();
 
@@ -118,6 +112,14 @@ namespace RENRIREN
         {
             try
             {
+                // When both directions share one port, a discovery request is broadcast at once so
+                // base stations answer straight away. It goes from here, not from the constructor:
+                // the owner subscribes to DhcpPacketReceived only after the constructor returns, and
+                // SendDiscoverPacket first waits 100 ms, so the answers are not dropped.
+                if (this.mPort == this._Broadcast.Port)
+                {
+                    this.SendDiscoverPacket();
+                }
 
                 while (true)
                 {
@@ -165,8 +167,9 @@ namespace RENRIREN
 
         /// <summary>
         /// Safe to call more than once; after the first call the worker is null and nothing more is
-        /// done.
+        /// done. Synchronized, because closing the socket makes the listener thread call it too.
         /// </summary>
+        [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
         public void Cancel()
         {
             if (this.mWorker != null)

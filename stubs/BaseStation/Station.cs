@@ -35,7 +35,7 @@ namespace StandIn
 	}
 
 	/// <summary>Bytes by memory type and address; what was never written reads 0xFF.</summary>
-	class Memory
+	public class Memory
 	{
 		readonly Dictionary<long, byte> bytes = new Dictionary<long, byte>();
 
@@ -75,12 +75,14 @@ namespace StandIn
 		public readonly SortedDictionary<byte, Trx> Transceivers = new SortedDictionary<byte, Trx>();
 		readonly Dictionary<BS_PARAMIDENUM, byte[]> par = new Dictionary<BS_PARAMIDENUM, byte[]>();
 		readonly Memory mem = new Memory();
+		/// <summary>The firmware images taken whole with a good CRC, by TD_IMAGE type.</summary>
+		public readonly Dictionary<byte, byte[]> Images = new Dictionary<byte, byte[]>();
 		OPERSTATE_ENUM state;
 		byte[] txMask = new byte[16], rxMask = new byte[16];
 		bool wakeup;
 		MemoryStream image;
 		int imageSize, imageCrc;
-		byte imageTransaction;
+		byte imageTransaction, imageType;
 		bool imageOk;
 		TcpListener listener;
 		TcpClient client;
@@ -103,6 +105,11 @@ namespace StandIn
 			string[] part = spec.Split(':');
 			byte address = (byte)(int.Parse(part[0]) - 1);
 			Transceivers[address] = new Trx(address, part[1].ToUpperInvariant(), part.Contains("false"), part.Contains("boot"));
+		}
+
+		public Memory Memory
+		{
+			get { return mem; }
 		}
 
 		public int Port
@@ -318,6 +325,7 @@ namespace StandIn
 				case (byte)BS_COMMANDS.TD_CABLELEN:
 					return TrxCommand(d[0], TRX_COMMANDS.TRXCMD_GETPARAM, new[] { (byte)TRX_PARAM_ID.TRXPAR_DELAY }, ref restart);
 				case 32: // TD_IMAGE [type, transaction, size (4, low byte first), CRC (2)]
+					imageType = d[0];
 					imageTransaction = d[1];
 					imageSize = BitConverter.ToInt32(d, 2);
 					imageCrc = d[6] | d[7] << 8;
@@ -335,6 +343,7 @@ namespace StandIn
 						image = null;
 						if (!imageOk)
 							throw new Fault(34);
+						Images[imageType] = bytes.Take(imageSize).ToArray();
 					}
 					return null;
 				case 34: // TD_SWITCHENV

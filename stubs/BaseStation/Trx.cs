@@ -57,6 +57,11 @@ namespace StandIn
 			}
 		}
 
+		public Memory Memory
+		{
+			get { return mem; }
+		}
+
 		public bool Running
 		{
 			get { return par[TRX_PARAM_ID.TRXPAR_STATUS][0] == 5; }

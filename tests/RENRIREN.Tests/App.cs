@@ -22,6 +22,7 @@ public class App : IDisposable
 		var identify = Process.Start(new ProcessStartInfo("ip", "netns identify") { RedirectStandardOutput = true, UseShellExecute = false });
 		if (identify.StandardOutput.ReadToEnd().Trim() == "")
 			throw new InvalidOperationException("The program broadcasts: run the tests through tests/netns-run.");
+		MakeNics();
 		var ui = new Thread(() => typeof(Program).GetMethod("Main", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).Invoke(null, null));
 		ui.SetApartmentState(ApartmentState.STA);
 		ui.IsBackground = true;
@@ -94,6 +95,31 @@ public class App : IDisposable
 	public void Dispose()
 	{
 		Disconnect();
+		// As on closing: the IP-reg listeners stop and report it to the window, which must still run.
+		Run(() => Common.mIpRegForm.Cancel());
+		WaitFor(() => new[] { 67, 2032 }.All(port => Run(() => Main.txtConnectionStatus.Text).Contains("IP reg thread " + port + " stopped")));
+		Ip("netns del " + PeerNs);
+	}
+
+	/// <summary>The program reads its NICs once, on start. Two it can choose from: PcIp, joined by a
+	/// veth pair to PeerIp in a namespace of its own (PeerNs) for IP-registration peers, and
+	/// OtherIp, a veth pair with no peer.</summary>
+	public static readonly string PeerNs = "renriren-peer-" + Process.GetCurrentProcess().Id, PcIp = "10.209.33.1", PeerIp = "10.209.33.2", OtherIp = "10.209.34.1";
+
+	public static void Ip(string args) => Process.Start(new ProcessStartInfo("ip", args) { UseShellExecute = false }).WaitForExit();
+
+	static void MakeNics()
+	{
+		Ip("netns add " + PeerNs);
+		Ip("link add rrpc type veth peer name rrbs netns " + PeerNs);
+		Ip("link add rrx1 type veth peer name rrx2");
+		Ip($"addr add {PcIp}/24 dev rrpc");
+		Ip($"addr add {OtherIp}/24 dev rrx1");
+		foreach (string nic in new[] { "rrpc", "rrx1", "rrx2" })
+			Ip($"link set {nic} up");
+		Ip($"-n {PeerNs} addr add {PeerIp}/24 dev rrbs");
+		Ip($"-n {PeerNs} link set rrbs up");
+		Ip($"-n {PeerNs} route add default dev rrbs");
 	}
 }
 
