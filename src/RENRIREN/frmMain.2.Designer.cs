@@ -423,6 +423,9 @@ namespace RENRIREN
                 i += 1;
             }
             while (i <= 3);
+            // Cleared first, so that restoring this subcell never counts the last one's boxes.
+            foreach (CheckBox cb in cbTrx)
+                cb.Checked = false;
             i = 0;
             do
             {

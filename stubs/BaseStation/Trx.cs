@@ -36,7 +36,8 @@ namespace StandIn
 			byte[] hwid = Utility.StringToByteArray("RENR" + address.ToString("D8") + code + "0100");
 			par[TRX_PARAM_ID.TRXPAR_HWID_REAL] = hwid;
 			par[TRX_PARAM_ID.TRXPAR_HWID] = hwid.Concat(new byte[32 - hwid.Length]).ToArray();
-			par[TRX_PARAM_ID.TRXPAR_SWID] = Utility.StringToByteArray(model + " SW 05.04\0");
+			// At least 17 characters: the program's report prints the first 17.
+			par[TRX_PARAM_ID.TRXPAR_SWID] = Utility.StringToByteArray(model + " SW 05.04 R0001\0");
 			par[TRX_PARAM_ID.TRXPAR_TYPE] = new byte[] { (byte)(trx50 ? 18 : model == "TRX45" ? 14 : 8) };
 			par[TRX_PARAM_ID.TRXPAR_STATUS] = new byte[] { (byte)(boot ? 4 : 5) };
 			par[TRX_PARAM_ID.TRXPAR_ADDR] = new[] { address };
@@ -101,7 +102,7 @@ namespace StandIn
 		}
 
 		/// <summary>One IR frame sent: the [port|ACK, strength] pair when this transceiver hears an
-		/// ACK (from a label, or a false one), else nothing.</summary>
+		/// ACK (from a label, or a false one: one frame in 64), else nothing.</summary>
 		public byte[] Frame(bool labelAcks, int frameBits)
 		{
 			if (!Running)
@@ -109,7 +110,7 @@ namespace StandIn
 			frames++;
 			bits += (uint)frameBits;
 			StoreStatistics();
-			if (!labelAcks && !FalseAck)
+			if (!labelAcks && !(FalseAck && frames % 64 == 0))
 				return new byte[0];
 			acks++;
 			return new byte[] { (byte)(0x80 | Address & 0x1F), Level };
