@@ -55,9 +55,12 @@ public class FwUpgradeTests
 			Field<Button>(dialog, "openSaveButton").PerformClick();
 		});
 		App.WaitFor(() => app.Run(() => Fw.lvFwUpgrade.Items.Count == 1 && Fw.lvFwUpgrade.Items[0].SubItems[1].Text == "Selected file: " + file));
-		app.Run(() => Fw.btnStartFwUpgrade.PerformClick());
-		if (cancel)
-			app.Run(() => Fw.btnStartFwUpgrade.PerformClick());
+		app.Run(() =>
+		{
+			Fw.btnStartFwUpgrade.PerformClick();
+			if (cancel)
+				Fw.btnStartFwUpgrade.PerformClick();
+		});
 		var log = App.WaitFor(() =>
 		{
 			var lines = app.Run(() => Fw.lvFwUpgrade.Items.Cast<ListViewItem>().Select(i => i.SubItems[1].Text).ToArray());
