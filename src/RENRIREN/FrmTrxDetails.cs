@@ -278,7 +278,6 @@ namespace RENRIREN
                 {
                     // TRX50
                     Common.mInfra.mTrxParams[index].SNRMult = mult;
-                    Common.mTransceiversForm.dgvTrx.Rows[index].Cells[11].Value = mult;
                     for (int i = 0; i <= Common.mTransceiversForm.dgvTrx.Rows.Count - 1; i++)
                     {
                         // Grid rows are matched by column 0, which holds the one-based port number
@@ -299,7 +298,6 @@ namespace RENRIREN
                     // TRX
                     Common.mInfra.mTrxParams[index].Multiplier = mult;
                     // Update output grid with the (verified) multiplier
-                    Common.mTransceiversForm.dgvTrx.Rows[index].Cells[6].Value = mult;
                     for (int i = 0; i <= Common.mTransceiversForm.dgvTrx.Rows.Count - 1; i++)
                     {
                         // Column 6 holds the threshold multiplier; column 11 holds the SNR
