@@ -34,10 +34,8 @@ namespace CommPackets
 		/// </summary>
 		public void AddChecksum()
 		{
-			moData.Insert(0, Command);
 			byte[] bytes = moData.ToArray();
-			moData.RemoveAt(0);
-			moData.Add(InfraStructureUtility.Utility.CalculateChecksum(ref bytes, bytes.Length));
+			moData.Add(unchecked((byte)(Command + InfraStructureUtility.Utility.CalculateChecksum(ref bytes, bytes.Length))));
 		}
 	}
 }
