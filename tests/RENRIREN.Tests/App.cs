@@ -94,6 +94,12 @@ public class App : IDisposable
 
 	public void Dispose()
 	{
+		// After an exit (ExitTests) the program has stopped all this itself.
+		if (!Application.OpenForms.OfType<frmMain>().Any())
+		{
+			Ip("netns del " + PeerNs);
+			return;
+		}
 		Disconnect();
 		// As on closing: the IP-reg listeners stop and report it to the window, which must still run.
 		Run(() => Common.mIpRegForm.Cancel());

@@ -196,6 +196,23 @@ public class Jobs7Tests
 	}
 
 	[Fact]
+	public void SyslogChangedIpDisconnectsAndTheNextConnectListensAgain()
+	{
+		string at = Start(new StandIn.Station { Type = InfraStructureComponent.eBSTYPE.UTRX }, "1:TRX50");
+		Type(at);
+		Assert.Contains("Syslog listener thread started...", Status);
+		var ip = Open<frmIpSettings>(Main.IPSettingsToolStripMenuItem);
+		app.Run(() => { ip.btnGet.PerformClick(); ip.cbStatic.Checked = true; ip.txtIpAddress.Text = "10.9.8.7"; ip.btnSet.PerformClick(); });
+		const string lost = "Lost connection with base station. Base station got new connection from IP address 10.9.8.7.";
+		Assert.Equal(lost, App.AnswerMessageBox());
+		App.WaitFor(() => StatusBar == "Disconnected...");
+		app.Run(ip.Close);
+		Type(at);
+		Assert.Contains("Syslog listener thread started...", Status);
+		Assert.DoesNotContain("Another syslog listener", Status);
+	}
+
+	[Fact]
 	public void Trx50ModesShowInTheTableAfterTheirRefresh()
 	{
 		app.Connect("1:TRX45,3:TRX50");
@@ -297,5 +314,32 @@ public class Jobs7Tests
 			app.Run(() => Main.txtBsName.Text = "");
 			Directory.Delete(root, true);
 		}
+	}
+}
+
+/// <summary>Exit ends the program, so this runs in a test process of its own (README: Category=Exit).
+/// The final close runs while idle, the path of an exit while idle.</summary>
+[Collection("App"), Trait("Category", "Exit")]
+public class ExitTests
+{
+	readonly App app;
+
+	public ExitTests(App app)
+	{
+		this.app = app;
+	}
+
+	[Fact]
+	public void ExitDuringATestStopsTheTestFirstThenClosesOnceIdle()
+	{
+		var main = App.Main;
+		app.Connect("1:TRX45");
+		app.Run(() => { main.txtBsName.Text = "Shelf 3"; main.tabTrxAndConn.SelectedTab = main.tabFAT; main.cbTrx[0].Checked = true; main.txtFATframesToSend.Text = "1000000"; main.btnFalseAckTest.PerformClick(); });
+		App.WaitFor(() => Common.mStatus == Common.App_Status.FAT_RUNNING);
+		Assert.True(app.Run(() => { main.bntExit.PerformClick(); return main.Visible; }));
+		// Program.Main returns then when started as the exe; on a test thread Mono's loop waits on.
+		App.WaitFor(() => main.IsDisposed, 30);
+		Assert.Equal("False ACK test cancelled...", main.lvFAT.Items[main.lvFAT.Items.Count - 1].SubItems[1].Text);
+		Assert.Null(Common.mInfra);
 	}
 }
