@@ -37,9 +37,9 @@ public class FwUpgradeTests
 		return file;
 	}
 
-	/// <summary>Picks the target and the file in the tab's own dialog, starts,
-	/// and returns the log once the run has ended.</summary>
-	string[] Upgrade(Func<RadioButton> target, string file)
+	/// <summary>Picks the target and the file in the tab's own dialog, starts (and cancels while
+	/// the station holds its answer to the first packet), and returns the log once the run has ended.</summary>
+	string[] Upgrade(Func<RadioButton> target, string file, bool cancel = false)
 	{
 		app.Run(() =>
 		{
@@ -55,7 +55,16 @@ public class FwUpgradeTests
 			Field<Button>(dialog, "openSaveButton").PerformClick();
 		});
 		App.WaitFor(() => app.Run(() => Fw.lvFwUpgrade.Items.Count == 1 && Fw.lvFwUpgrade.Items[0].SubItems[1].Text == "Selected file: " + file));
-		app.Run(() => Fw.btnStartFwUpgrade.PerformClick());
+		if (cancel)
+			System.Threading.Monitor.Enter(app.Device);
+		app.Run(() =>
+		{
+			Fw.btnStartFwUpgrade.PerformClick();
+			if (cancel)
+				Fw.btnStartFwUpgrade.PerformClick();
+		});
+		if (cancel)
+			System.Threading.Monitor.Exit(app.Device);
 		var log = App.WaitFor(() =>
 		{
 			var lines = app.Run(() => Fw.lvFwUpgrade.Items.Cast<ListViewItem>().Select(i => i.SubItems[1].Text).ToArray());
@@ -87,6 +96,9 @@ public class FwUpgradeTests
 		File.WriteAllText(bad, File.ReadAllText(bad).Replace(":1000", ":1001"));
 		Assert.Contains("Firmware upgrade stopped with exception: Intel HEX checksum error on line 1", Upgrade(() => Fw.rbBS, bad)[1]);
 		byte[] bs = Image(300, 1), trx = Image(100, 2), utrx = Image(200, 3);
+		var cancelled = Upgrade(() => Fw.rbBS, HexFile(bs), true);
+		Assert.Equal(new[] { "Download cancelled", "Firmware upgrade cancelled..." }, cancelled.Skip(cancelled.Length - 2));
+		Assert.NotEqual(bs, app.Device.Memory.Read((byte)InfraStructureCmdRsp.BS_MEMTYPE.MEM_FWUPGRADE_BSE3, 0, 300));
 		Assert.Equal(new[] { "Firmware size is 300 bytes", "Downloading firmware to BSE3", "Download complete", "Firmware upgrade completed, rebooting...", "Reboot completed..." }, Upgrade(() => Fw.rbBS, HexFile(bs)).Skip(1));
 		Assert.Equal(bs, app.Device.Memory.Read((byte)InfraStructureCmdRsp.BS_MEMTYPE.MEM_FWUPGRADE_BSE3, 0, 300));
 		Assert.Equal("Reboot completed...", Upgrade(() => Fw.rbTRX50, HexFile(trx)).Last());
