@@ -60,13 +60,28 @@ public class App : IDisposable
 	/// <summary>Starts an action on the UI thread without waiting: it may open a modal dialog.</summary>
 	public IAsyncResult Begin(Action a) => Main.BeginInvoke(a);
 
+	const System.Reflection.BindingFlags Hidden = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance;
+
+	public static Form WaitForMessageBox() => WaitFor(() => Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "MessageBoxForm"));
+
 	/// <summary>Waits for a message box, closes it and returns its text.</summary>
 	public static string AnswerMessageBox()
 	{
-		var box = WaitFor(() => Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "MessageBoxForm"));
-		string text = (string)box.GetType().GetField("msgbox_text", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(box);
+		var box = WaitForMessageBox();
+		string text = (string)box.GetType().GetField("msgbox_text", Hidden).GetValue(box);
 		box.Invoke(new Action(box.Close));
 		return text;
+	}
+
+	/// <summary>Waits for Mono's file dialog, types the path and clicks Open/Save.</summary>
+	public static void AnswerFileDialog(FileDialog dialog, string path)
+	{
+		var form = WaitFor(() => typeof(CommonDialog).GetField("form", Hidden).GetValue(dialog) is Form f && f.Visible ? f : null);
+		form.Invoke(new Action(() =>
+		{
+			((ComboBox)typeof(FileDialog).GetField("fileNameComboBox", Hidden).GetValue(dialog)).Text = path;
+			((Button)typeof(FileDialog).GetField("openSaveButton", Hidden).GetValue(dialog)).PerformClick();
+		}));
 	}
 
 	/// <summary>A new stand-in with these transceivers, and the program connected to it.</summary>
@@ -95,15 +110,13 @@ public class App : IDisposable
 	public void Dispose()
 	{
 		// After an exit (ExitTests) the program has stopped all this itself.
-		if (!Application.OpenForms.OfType<frmMain>().Any())
+		if (Application.OpenForms.OfType<frmMain>().Any())
 		{
-			Ip("netns del " + PeerNs);
-			return;
+			Disconnect();
+			// As on closing: the IP-reg listeners stop and report it to the window, which must still run.
+			Run(() => Common.mIpRegForm.Cancel());
+			WaitFor(() => new[] { 67, 2032 }.All(port => Run(() => Main.txtConnectionStatus.Text).Contains("IP reg thread " + port + " stopped")));
 		}
-		Disconnect();
-		// As on closing: the IP-reg listeners stop and report it to the window, which must still run.
-		Run(() => Common.mIpRegForm.Cancel());
-		WaitFor(() => new[] { 67, 2032 }.All(port => Run(() => Main.txtConnectionStatus.Text).Contains("IP reg thread " + port + " stopped")));
 		Ip("netns del " + PeerNs);
 	}
 

@@ -47,21 +47,9 @@ public class Jobs8Tests
 		return p.StandardOutput.ReadToEnd();
 	}
 
-	/// <summary>Waits for Mono's file dialog, types the path and clicks Open/Save.</summary>
-	static void AnswerFileDialog(FileDialog dialog, string path)
-	{
-		var form = (Form)typeof(CommonDialog).GetField("form", Hidden).GetValue(dialog);
-		App.WaitFor(() => form.Visible);
-		form.Invoke(new Action(() =>
-		{
-			((ComboBox)typeof(FileDialog).GetField("fileNameComboBox", Hidden).GetValue(dialog)).Text = path;
-			((Button)typeof(FileDialog).GetField("openSaveButton", Hidden).GetValue(dialog)).PerformClick();
-		}));
-	}
-
 	static void AnswerNo()
 	{
-		var box = App.WaitFor(() => Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "MessageBoxForm"));
+		var box = App.WaitForMessageBox();
 		box.Invoke(new Action(() => box.DialogResult = DialogResult.No));
 	}
 
@@ -216,13 +204,13 @@ public class Jobs8Tests
 		app.Run(() => { batch.ListBoxBatch.SelectedIndex = 2; batch.ButtonDelete.PerformClick(); });
 		string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".eslb");
 		app.Begin(() => batch.ButtonSave.PerformClick());
-		AnswerFileDialog(batch.SaveFileDialog, file);
+		App.AnswerFileDialog(batch.SaveFileDialog, file);
 		Assert.Equal("ESL batch\r\n2\r\n" + codes[0] + "\r\n" + codes[1] + "\r\n", App.WaitFor(() => File.Exists(file) ? File.ReadAllText(file) : null));
 		app.Begin(() => batch.ButtonNew.PerformClick());
 		AnswerNo();
 		App.WaitFor(() => app.Run(() => batch.ListBoxBatch.Items.Count) == 0);
 		app.Begin(() => batch.ButtonLoad.PerformClick());
-		AnswerFileDialog(batch.OpenFileDialog, file);
+		App.AnswerFileDialog(batch.OpenFileDialog, file);
 		App.WaitFor(() => app.Run(() => batch.ListBoxBatch.Items.Count) == 2);
 		File.Delete(file);
 		app.Run(() => batch.ButtonOK.PerformClick());

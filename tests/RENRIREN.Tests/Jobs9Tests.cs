@@ -47,16 +47,10 @@ public class FwUpgradeTests
 			target().Checked = true;
 		});
 		app.Begin(() => Fw.btnSelectFw.PerformClick());
-		var dialog = Fw.OpenFwFileDialog;
-		App.WaitFor(() => Field<Form>(dialog, "form")?.Visible);
-		app.Run(() =>
-		{
-			Field<ComboBox>(dialog, "fileNameComboBox").Text = file;
-			Field<Button>(dialog, "openSaveButton").PerformClick();
-		});
+		App.AnswerFileDialog(Fw.OpenFwFileDialog, file);
 		App.WaitFor(() => app.Run(() => Fw.lvFwUpgrade.Items.Count == 1 && Fw.lvFwUpgrade.Items[0].SubItems[1].Text == "Selected file: " + file));
 		if (cancel)
-			System.Threading.Monitor.Enter(app.Device);
+			Monitor.Enter(app.Device);
 		app.Run(() =>
 		{
 			Fw.btnStartFwUpgrade.PerformClick();
@@ -64,7 +58,7 @@ public class FwUpgradeTests
 				Fw.btnStartFwUpgrade.PerformClick();
 		});
 		if (cancel)
-			System.Threading.Monitor.Exit(app.Device);
+			Monitor.Exit(app.Device);
 		var log = App.WaitFor(() =>
 		{
 			var lines = app.Run(() => Fw.lvFwUpgrade.Items.Cast<ListViewItem>().Select(i => i.SubItems[1].Text).ToArray());
@@ -73,8 +67,6 @@ public class FwUpgradeTests
 		File.Delete(file);
 		return log;
 	}
-
-	static T Field<T>(object o, string name) => (T)typeof(FileDialog).GetField(name, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(o);
 
 	static string Zip(params string[] entries)
 	{
