@@ -60,6 +60,14 @@ namespace RENRIREN
         // Append string to txtConnectionStatus
         public static void AppendStatus(string s, bool showOnStatusBar)
         {
+            // A worker thread hands the write to the UI thread: Mono's X11 driver can hang on a
+            // control written from another thread. Invoke waits, so the log keeps its order.
+            if (MyProject.Forms.frmMain.InvokeRequired)
+            {
+                MyProject.Forms.frmMain.Invoke(new Action(() => AppendStatus(s, showOnStatusBar)));
+                return;
+            }
+
             // Timestamp is the long time string plus milliseconds, e.g. "14:03:07.045".
             var mDateTime = DateTime.Now;
             var mTimeStamp = mDateTime.ToLongTimeString() + "." + mDateTime.Millisecond.ToString("000");
@@ -84,6 +92,11 @@ namespace RENRIREN
 
         public static void AppendStatusDelimiter()
         {
+            if (MyProject.Forms.frmMain.InvokeRequired)
+            {
+                MyProject.Forms.frmMain.Invoke(new Action(AppendStatusDelimiter));
+                return;
+            }
             MyProject.Forms.frmMain.txtConnectionStatus.AppendText("-----\r\n");
             if (mConnLog != null)
                 mConnLog.AddOutput("-----\r\n");
@@ -92,6 +105,12 @@ namespace RENRIREN
 
         public static void SetProgressValue(int currentValue, int maximumValue = 100)
         {
+            if (MyProject.Forms.frmMain.InvokeRequired)
+            {
+                MyProject.Forms.frmMain.Invoke(new Action(() => SetProgressValue(currentValue, maximumValue)));
+                return;
+            }
+
             // Maximum is set before Value, and Value is clamped to it, so assigning Value does not
             // throw when it exceeds the old maximum.
             MyProject.Forms.frmMain.ProgBar.Maximum = maximumValue;

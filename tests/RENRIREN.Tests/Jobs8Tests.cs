@@ -76,6 +76,10 @@ public class Jobs8Tests
 	{
 		app.Connect("1:TRX45,2:TRX40,3:TRX45");
 		Check(1, 3);
+		// The worker writes the log through the UI thread: Mono can hang on a write from another.
+		bool otherThread = false;
+		EventHandler written = (s, e) => otherThread |= M.InvokeRequired;
+		app.Run(() => M.txtConnectionStatus.TextChanged += written);
 		app.Run(() => M.btnCalibrate.PerformClick());
 		Assert.Equal("Cancel calibration", app.Run(() => M.btnCalibrate.Text));
 		Done(() => M.btnCalibrate.Text == "Calibrate transceivers", 30);
@@ -84,6 +88,8 @@ public class Jobs8Tests
 		var thresholds = app.Run(() => Common.mTransceiversForm.dgvTrx.Rows.Cast<DataGridViewRow>().Select(r => r.Cells[5].Value).ToArray());
 		Assert.Equal(new object[] { "160", "300", "165" }, thresholds);
 		Assert.Contains("Calibrating TRX on ports: 1, 3", app.Run(() => M.txtConnectionStatus.Text));
+		app.Run(() => M.txtConnectionStatus.TextChanged -= written);
+		Assert.False(otherThread);
 
 		app.Run(() => M.btnCalibrate.PerformClick());
 		app.Run(() => M.btnCalibrate.PerformClick());
