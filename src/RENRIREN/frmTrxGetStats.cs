@@ -227,7 +227,9 @@ namespace RENRIREN
 
 		private void frmTrxGetStats_Shown(object sender, EventArgs e)
 		{
-			GetStats();
+			// Mono raises Shown before the modal loop runs, and that loop sees the DialogResult
+			// only after a message: posted, GetStats runs inside the loop, as on .NET.
+			BeginInvoke(new Action(GetStats));
 		}
 	}
 }
