@@ -236,8 +236,7 @@ namespace RENRIREN
 			{
 				btnEditTestLabels.Enabled = true;
 				mTestLabels = new List<TestLabelBase>();
-				foreach ( ListViewItem item in lvTestLabels.Items )
-				item.Remove();
+				lvTestLabels.Items.Clear();
 
 				if ( My.MyProject.Forms.frmMain.mBatch.BatchSize > 0 )
 				{
@@ -256,8 +255,7 @@ namespace RENRIREN
 			catch (Exception exc)
 			{
 				Interaction.MsgBox(exc.Message, MsgBoxStyle.OkOnly, null);
-				foreach ( ListViewItem item in lvTestLabels.Items )
-				item.Remove();
+				lvTestLabels.Items.Clear();
 				btnIrLinkTest.Enabled = false;
 			}
 		}

@@ -221,6 +221,8 @@ public class Jobs8Tests
 		File.Delete(file);
 		app.Run(() => batch.ButtonOK.PerformClick());
 		App.WaitFor(() => !batch.Visible);
+		// Choosing the labels again lists the batch once.
+		app.Run(() => M.IRLTE5ToolStripMenuItem.PerformClick());
 		Assert.Equal(codes.Take(2), app.Run(() => irlt.lvTestLabels.Items.Cast<ListViewItem>().Select(i => i.SubItems[1].Text).ToArray()));
 
 		foreach (string code in codes.Take(2))
