@@ -129,6 +129,8 @@ namespace StandIn
 			par[BS_PARAMIDENUM.TD_PARSWID] = Text("SW_STANDIN__0180");
 			par[BS_PARAMIDENUM.TD_PARHOSTNAME] = Text("standin-" + Port);
 			par[BS_PARAMIDENUM.TD_PARSERVERADDRESS] = Text("");
+			// The SSID and the passphrase (empty), each NUL-terminated.
+			par[BS_PARAMIDENUM.TD_PARAPSETTINGS] = Text("standin-" + Port + "\0");
 			par[BS_PARAMIDENUM.TD_PARIPSETTINGS] = new byte[] { 1, 0, 60 }.Concat(address.GetAddressBytes()).Concat(new byte[] { 255, 255, 255, 0, 0, 0, 0, 0 }).ToArray();
 			par[BS_PARAMIDENUM.TD_PARPPMPROT] = BaseStationParameters.DefaultD1Protocol.AsByteBuffer;
 			par[BS_PARAMIDENUM.TD_PARPPMPROTBSE32] = BaseStationParameters.DefaultPP16Protocol.AsByteBuffer;

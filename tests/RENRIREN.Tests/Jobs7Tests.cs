@@ -190,6 +190,8 @@ public class Jobs7Tests
 		Assert.Equal("True 120 10.9.8.7 255.255.0.0 10.9.0.1", app.Run(() => string.Join(" ", ip.cbStatic.Checked, ip.txtInterval.Text, ip.txtIpAddress.Text, ip.txtSubmask.Text, ip.txtGateway.Text)));
 		app.Run(ip.Close);
 		var ap = Open<frmApSettings>(Main.APSettingsToolStripMenuItem);
+		app.Begin(ap.btnGet.PerformClick);
+		Assert.Equal("standin-" + app.Device.Port + "//Get AP settings OK!", app.Run(() => ap.txtSsid.Text + "/" + ap.txtPassphrase.Text + "/" + ap.StatusBar.Text));
 		app.Run(() => { ap.txtSsid.Text = "shelf-net"; ap.txtPassphrase.Text = "s3cret pass"; ap.btnSet.PerformClick(); ap.txtSsid.Text = ap.txtPassphrase.Text = ""; ap.btnGet.PerformClick(); });
 		Assert.Equal("shelf-net/s3cret pass/Get AP settings OK!", app.Run(() => ap.txtSsid.Text + "/" + ap.txtPassphrase.Text + "/" + ap.StatusBar.Text));
 		app.Run(ap.Close);
