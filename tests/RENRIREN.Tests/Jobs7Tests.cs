@@ -106,18 +106,20 @@ public class Jobs7Tests
 	}
 
 	[Fact]
-	public void SerialLineEndsInTheCodesMessageWhereMonoCannotOpenThePty()
+	public void ConnectsOverASerialLineThroughAPty()
 	{
 		app.Connect("1:TRX45");
 		app.Run(Main.btnBaseStationConnect.PerformClick);
+		// The run preloads stubs/ModemLines, without which Mono cannot open a pty.
 		var socat = Process.Start("socat", "pty,link=" + Path.GetFullPath("COM7") + ",raw,echo=0 tcp:127.0.0.1:" + app.Device.Port);
 		try
 		{
 			App.WaitFor(() => File.Exists("COM7"));
 			Type("COM7");
 			Assert.Contains("Trying to connect on COM7 ...", Status);
-			Assert.Equal("Exception: Inappropriate ioctl for device", StatusBar);
-			Assert.Equal("Connect", app.Run(() => Main.btnBaseStationConnect.Text));
+			Assert.Equal("Infrastructure scan completed...", StatusBar);
+			Assert.Equal("COM7", app.Run(() => Main.txtBsConnection.Text));
+			app.Run(Main.btnBaseStationConnect.PerformClick);
 		}
 		finally
 		{
