@@ -187,6 +187,9 @@ public class Jobs7Tests
 		var ip = Open<frmIpSettings>(Main.IPSettingsToolStripMenuItem);
 		app.Run(() => { ip.cbStatic.Checked = true; ip.txtInterval.Text = "120"; ip.txtIpAddress.Text = "10.9.8.7"; ip.txtSubmask.Text = "255.255.0.0"; ip.txtGateway.Text = "10.9.0.1"; ip.btnSet.PerformClick(); });
 		app.Run(ip.Close);
+		// Mono runs an Invoke inside the dialog's wait for a message and leaves the dialog's loop
+		// only after the next message: reopened before that, ShowDialog throws.
+		App.WaitFor(() => !app.Run(() => ip.Modal));
 		ip = Open<frmIpSettings>(Main.IPSettingsToolStripMenuItem);
 		app.Run(ip.btnGet.PerformClick);
 		Assert.Equal("True 120 10.9.8.7 255.255.0.0 10.9.0.1", app.Run(() => string.Join(" ", ip.cbStatic.Checked, ip.txtInterval.Text, ip.txtIpAddress.Text, ip.txtSubmask.Text, ip.txtGateway.Text)));
