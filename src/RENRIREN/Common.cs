@@ -57,14 +57,21 @@ namespace RENRIREN
         // Min firmware versions for changing server address
         public const int MinFwServerAddrBSE32 = 1000;
 
+        // The main window, taken once: after it has closed, MyProject.Forms.frmMain would build a
+        // new one, so a status write that runs after the close is dropped.
+        private static frmMain mMainWindow;
+        private static frmMain MainWindow => mMainWindow ?? (mMainWindow = MyProject.Forms.frmMain);
+
         // Append string to txtConnectionStatus
         public static void AppendStatus(string s, bool showOnStatusBar)
         {
+            if (MainWindow.IsDisposed)
+                return;
             // A worker thread hands the write to the UI thread: Mono's X11 driver can hang on a
             // control written from another thread. Invoke waits, so the log keeps its order.
-            if (MyProject.Forms.frmMain.InvokeRequired)
+            if (MainWindow.InvokeRequired)
             {
-                MyProject.Forms.frmMain.Invoke(new Action(() => AppendStatus(s, showOnStatusBar)));
+                MainWindow.Invoke(new Action(() => AppendStatus(s, showOnStatusBar)));
                 return;
             }
 
@@ -92,9 +99,11 @@ namespace RENRIREN
 
         public static void AppendStatusDelimiter()
         {
-            if (MyProject.Forms.frmMain.InvokeRequired)
+            if (MainWindow.IsDisposed)
+                return;
+            if (MainWindow.InvokeRequired)
             {
-                MyProject.Forms.frmMain.Invoke(new Action(AppendStatusDelimiter));
+                MainWindow.Invoke(new Action(AppendStatusDelimiter));
                 return;
             }
             MyProject.Forms.frmMain.txtConnectionStatus.AppendText("-----\r\n");
@@ -105,9 +114,11 @@ namespace RENRIREN
 
         public static void SetProgressValue(int currentValue, int maximumValue = 100)
         {
-            if (MyProject.Forms.frmMain.InvokeRequired)
+            if (MainWindow.IsDisposed)
+                return;
+            if (MainWindow.InvokeRequired)
             {
-                MyProject.Forms.frmMain.Invoke(new Action(() => SetProgressValue(currentValue, maximumValue)));
+                MainWindow.Invoke(new Action(() => SetProgressValue(currentValue, maximumValue)));
                 return;
             }
 

@@ -16,6 +16,8 @@ public class App : IDisposable
 {
 	public static frmMain Main => RENRIREN.My.MyProject.Forms.frmMain;
 	public StandIn.Station Device;
+	/// <summary>The thread Program.Main runs on: it ends when the program does.</summary>
+	public static Thread Ui;
 
 	public App()
 	{
@@ -23,7 +25,7 @@ public class App : IDisposable
 		if (identify.StandardOutput.ReadToEnd().Trim() == "")
 			throw new InvalidOperationException("The program broadcasts: run the tests through tests/netns-run.");
 		MakeNics();
-		var ui = new Thread(() => typeof(Program).GetMethod("Main", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).Invoke(null, null));
+		var ui = Ui = new Thread(() => typeof(Program).GetMethod("Main", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).Invoke(null, null));
 		ui.SetApartmentState(ApartmentState.STA);
 		ui.IsBackground = true;
 		ui.Start();

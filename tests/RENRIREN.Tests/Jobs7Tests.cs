@@ -344,8 +344,8 @@ public class ExitTests
 		app.Run(() => { main.txtBsName.Text = "Shelf 3"; main.tabTrxAndConn.SelectedTab = main.tabFAT; main.cbTrx[0].Checked = true; main.txtFATframesToSend.Text = "1000000"; main.btnFalseAckTest.PerformClick(); });
 		App.WaitFor(() => Common.mStatus == Common.App_Status.FAT_RUNNING);
 		Assert.True(app.Run(() => { main.bntExit.PerformClick(); return main.Visible; }));
-		// Program.Main returns then when started as the exe; on a test thread Mono's loop waits on.
-		App.WaitFor(() => main.IsDisposed, 30);
+		// Program.Main returns: no status write after the close builds a new main window.
+		Assert.True(App.Ui.Join(TimeSpan.FromSeconds(30)));
 		Assert.Equal("False ACK test cancelled...", main.lvFAT.Items[main.lvFAT.Items.Count - 1].SubItems[1].Text);
 		Assert.Null(Common.mInfra);
 	}
