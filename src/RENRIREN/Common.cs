@@ -62,18 +62,26 @@ namespace RENRIREN
         private static frmMain mMainWindow;
         private static frmMain MainWindow => mMainWindow ?? (mMainWindow = MyProject.Forms.frmMain);
 
+        // True when a status write is to go on here: on the UI thread, while the main window is
+        // open. A worker thread hands the write to the UI thread: Mono's X11 driver can hang on a
+        // control written from another thread. Invoke waits, so the log keeps its order.
+        private static bool WriteHere(Action write)
+        {
+            if (MainWindow.IsDisposed)
+                return false;
+            if (MainWindow.InvokeRequired)
+            {
+                MainWindow.Invoke(write);
+                return false;
+            }
+            return true;
+        }
+
         // Append string to txtConnectionStatus
         public static void AppendStatus(string s, bool showOnStatusBar)
         {
-            if (MainWindow.IsDisposed)
+            if (!WriteHere(() => AppendStatus(s, showOnStatusBar)))
                 return;
-            // A worker thread hands the write to the UI thread: Mono's X11 driver can hang on a
-            // control written from another thread. Invoke waits, so the log keeps its order.
-            if (MainWindow.InvokeRequired)
-            {
-                MainWindow.Invoke(new Action(() => AppendStatus(s, showOnStatusBar)));
-                return;
-            }
 
             // Timestamp is the long time string plus milliseconds, e.g. "14:03:07.045".
             var mDateTime = DateTime.Now;
@@ -99,13 +107,8 @@ namespace RENRIREN
 
         public static void AppendStatusDelimiter()
         {
-            if (MainWindow.IsDisposed)
+            if (!WriteHere(AppendStatusDelimiter))
                 return;
-            if (MainWindow.InvokeRequired)
-            {
-                MainWindow.Invoke(new Action(AppendStatusDelimiter));
-                return;
-            }
             MyProject.Forms.frmMain.txtConnectionStatus.AppendText("-----\r\n");
             if (mConnLog != null)
                 mConnLog.AddOutput("-----\r\n");
@@ -114,13 +117,8 @@ namespace RENRIREN
 
         public static void SetProgressValue(int currentValue, int maximumValue = 100)
         {
-            if (MainWindow.IsDisposed)
+            if (!WriteHere(() => SetProgressValue(currentValue, maximumValue)))
                 return;
-            if (MainWindow.InvokeRequired)
-            {
-                MainWindow.Invoke(new Action(() => SetProgressValue(currentValue, maximumValue)));
-                return;
-            }
 
             // Maximum is set before Value, and Value is clamped to it, so assigning Value does not
             // throw when it exceeds the old maximum.
