@@ -44,7 +44,7 @@ namespace InfraStructureCmdRsp
 				// entries. The array is kept by reference, so changing it later does not update
 				// the wire bytes.
 				for (int i = 0; i <= 31; i++) {
-					bool blnEnable = !mbitMask.Get(i);
+					bool blnEnable = mbitMask.Get(i);
 					int nByteIndex = i / 8;
 					int nBitIndex = i - (nByteIndex * 8);
 					byte bitvalue = System.Convert.ToByte(System.Math.Round(System.Math.Pow(2, nBitIndex)));

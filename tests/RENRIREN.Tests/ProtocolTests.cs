@@ -1,6 +1,7 @@
 using System;
 using System.Collections;
 using System.IO;
+using System.Linq;
 using System.Threading;
 using CommPackets;
 using InfraStructureUtility;
@@ -65,6 +66,19 @@ public class ProtocolTests
 				link.Close();
 			}
 		}
+	}
+
+	[Fact]
+	public void Is2TxMaskClearsTheWireBitOfEachEnabledPort_ThroughEnableAsThroughTheIndexer()
+	{
+		var enabled = new BitArray(32);
+		enabled[10] = true;
+		var viaEnable = new InfraStructureCmdRsp.BSIrTxIS2Mask { Enable = enabled };
+		var viaIndexer = new InfraStructureCmdRsp.BSIrTxIS2Mask();
+		viaIndexer[10] = true;
+		var wire = new byte[] { 0xFF, 0xFB, 0xFF, 0xFF };   // port 10 is byte 1, bit 2
+		Assert.Equal(wire, viaEnable.AsBSRequestFrame.AsByteBuffer().Skip(3));
+		Assert.Equal(wire, viaIndexer.AsBSRequestFrame.AsByteBuffer().Skip(3));
 	}
 
 	[Fact]
