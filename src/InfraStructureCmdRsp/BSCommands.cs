@@ -424,49 +424,52 @@ namespace InfraStructureCmdRsp
 
 			// UBound is -1 for an empty array, so no frame is sent, but the wakeup stop is still
 			// sent when a wakeup frame was given.
-			for (int IRI = 0; IRI <= Information.UBound(irFrames, 1); IRI++) {
-				//check for holdoff
-				if (irFrames [IRI].HoldOff > 0) {
-					// wait for pending ops
-					CommandQueue.WaitForAllPendingOperations();
-					// wait for the appropriate time
-					Thread.Sleep(irFrames [IRI].HoldOff);
-				}
-				//check if reqid is nothing
-				if (reqID == null) {
-					//no reqid given, use a temporary reqid
-					byte reqTemp = 0;
-					// When reqID is given it must have at least as many entries as irFrames, since
-					// entry IRI receives that frame's request id.
-					IRTransmitSingle(irFrames [IRI], ref reqTemp);
-				} else {
-					//reqid given, use pre reqid
-					IRTransmitSingle(irFrames [IRI], ref reqID [IRI]);
-				}
-				// put a command int every 10 commands
-				if ((IRI + 1) % 10 == 0 ) {
-					//command interception
-					CommandQueue.WaitForPendingQueue();
-				}
-				// if cancel is invoked, break the loop.
-				if (worker != null) {
-					// Cancelling here still restores the hi-speed settings and sends the wakeup
-					// stop, and the method returns true.
-					if (worker.CancellationPending) {
-						break;
+			try {
+				for (int IRI = 0; IRI <= Information.UBound(irFrames, 1); IRI++) {
+					//check for holdoff
+					if (irFrames [IRI].HoldOff > 0) {
+						// wait for pending ops
+						CommandQueue.WaitForAllPendingOperations();
+						// wait for the appropriate time
+						Thread.Sleep(irFrames [IRI].HoldOff);
+					}
+					//check if reqid is nothing
+					if (reqID == null) {
+						//no reqid given, use a temporary reqid
+						byte reqTemp = 0;
+						// When reqID is given it must have at least as many entries as irFrames, since
+						// entry IRI receives that frame's request id.
+						IRTransmitSingle(irFrames [IRI], ref reqTemp);
+					} else {
+						//reqid given, use pre reqid
+						IRTransmitSingle(irFrames [IRI], ref reqID [IRI]);
+					}
+					// put a command int every 10 commands
+					if ((IRI + 1) % 10 == 0 ) {
+						//command interception
+						CommandQueue.WaitForPendingQueue();
+					}
+					// if cancel is invoked, break the loop.
+					if (worker != null) {
+						// Cancelling here still restores the hi-speed settings and sends the wakeup
+						// stop, and the method returns true.
+						if (worker.CancellationPending) {
+							break;
+						}
 					}
 				}
-			}
-			// check to see if it is hi speed
-			if (hiSpeed) {
-				// wait for all pending ops again
-				CommandQueue.WaitForAllPendingOperations();
-				// restore old waitnforresponse
-				WaitForResponse = hspOld;
-				// restore old depth
-				CommandQueue.CommandDepth = cmdDepthOld;
-				// Restore Tracelevel
-				MyTrace.Trace.Switch.Level = oldTraceLevel;
+			} finally {
+				// check to see if it is hi speed
+				if (hiSpeed) {
+					// wait for all pending ops again
+					CommandQueue.WaitForAllPendingOperations();
+					// restore old waitnforresponse
+					WaitForResponse = hspOld;
+					// restore old depth
+					CommandQueue.CommandDepth = cmdDepthOld;
+					// Restore Tracelevel
+					MyTrace.Trace.Switch.Level = oldTraceLevel;
+				}
 			}
 			// only send wakeup if it passed
 			if (wakeupFrame != null) {
@@ -660,7 +663,7 @@ namespace InfraStructureCmdRsp
 			bsSetPar.DataBytes = parameterData;
 
 			//check for test cmds that need higher timeout
-			if (parameterData [0] > 0) {
+			if (parameterData.Length > 0 && parameterData [0] > 0) {
 				switch ((BS_TESTCOMMANDS) parameterData [0]) {
 					//selftest
 					case BS_TESTCOMMANDS.HWTEST_3:
@@ -915,7 +918,9 @@ namespace InfraStructureCmdRsp
 		{
 			get { return mbitMask[port]; }
 			set {
-				mbitMask [port] = value;
+				// The BitArray stores the inverse of the value given, as Enable reads it: true
+				// for a disabled port.
+				mbitMask [port] = !value;
 				// Port p maps to byte p / 8 and bit p % 8. For example, port 13 is byte 1, bit 5,
 				// mask 0x20.
 				int mLogicByteNumber = port / 8;
@@ -933,8 +938,8 @@ namespace InfraStructureCmdRsp
 		public BitArray Enable {
 			set {
 				mbitMask = value;
-				// The BitArray must hold at least 128 entries. Here a true entry sets the port's
-				// bit and a false entry clears it, which is the reverse of the indexer.
+				// The BitArray must hold at least 128 entries. A true entry sets the port's bit
+				// (disabled) and a false entry clears it, as the indexer stores them.
 				for (int i = 0; i <= 127; i++) {
 					bool isEnabled = !mbitMask[i];
 					int mLogicByteNumber = i / 8;

@@ -116,6 +116,8 @@ public class ComponentTests
 
 			bs.Parameters.PpmProt = BaseStationParameters.DefaultD1Protocol;
 			Assert.Equal(new byte[] { (byte)BS_COMMANDS.TD_SETPAR, 25 }, Sent(device).Take(2));
+			bs.Commands.SetParameter(BS_PARAMIDENUM.TD_PARPPMPROT);
+			Assert.Equal(new byte[] { (byte)BS_COMMANDS.TD_SETPAR, 1 }, Sent(device).Take(2));
 			Assert.Throws<InfraStructureException>(() => bs.Parameters.SwID);
 			bs.Disconnect();
 		}
