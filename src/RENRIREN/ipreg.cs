@@ -66,9 +66,8 @@ namespace RENRIREN
         {
             get
             {
-                // Throws NullReferenceException once Cancel has run, since the worker is then
-                // null.
-                return this.mWorker.IsBusy;
+                // False once Cancel has run, since the worker is then null.
+                return this.mWorker?.IsBusy ?? false;
             }
         }
 
