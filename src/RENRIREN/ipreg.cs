@@ -100,6 +100,8 @@ namespace RENRIREN
             }
             catch (Exception ex)
             {
+                // The socket may already be bound; nothing could close it later.
+                this._UDPClient?.Close();
                 throw ex;
             }
         }
