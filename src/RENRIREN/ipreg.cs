@@ -153,7 +153,8 @@ namespace RENRIREN
             }
             catch (Exception ex)
             {
-                if (ExceptionOccured != null)
+                // Cancel closing the socket under a blocked Receive is a normal stop, not an error.
+                if (ExceptionOccured != null && !((BackgroundWorker)sender).CancellationPending)
                 {
                     ExceptionOccured(this.mPort, ex);
                 }
@@ -175,8 +176,10 @@ namespace RENRIREN
         {
             if (this.mWorker != null)
             {
-                this._UDPClient.Close();
+                // Cancellation is flagged before the socket is closed, so the listener sees it when
+                // Receive throws.
                 this.mWorker.CancelAsync();
+                this._UDPClient.Close();
                 this.mWorker.Dispose();
                 this.mWorker = null;
 

@@ -115,9 +115,8 @@ public class App : IDisposable
 		if (Application.OpenForms.OfType<frmMain>().Any())
 		{
 			Disconnect();
-			// As on closing: the IP-reg listeners stop and report it to the window, which must still run.
+			// As on closing: the IP-reg listeners stop, without reporting the cancel as an error.
 			Run(() => Common.mIpRegForm.Cancel());
-			WaitFor(() => new[] { 67, 2032 }.All(port => Run(() => Main.txtConnectionStatus.Text).Contains("IP reg thread " + port + " stopped")));
 		}
 		Ip("netns del " + PeerNs);
 	}
