@@ -791,10 +791,9 @@ namespace RENRIREN
             for (int i = 0; i <= mNicItems.Count - 1; i++)
             {
                 mNicItems[i].MenuItem.Checked = false;
-                // Menu items are matched by Name, which holds the MAC address. An adapter with
-                // several IPv4 addresses therefore ends up with all its items checked and selects
-                // the last one.
-                if (string.Compare(mNicItems[i].MenuItem.Name, ((ToolStripItem)sender).Name, false) == 0)
+                // The clicked item itself is matched, not its Name (the MAC address), so of several
+                // IPv4 addresses on one adapter only the chosen one is checked and selected.
+                if (mNicItems[i].MenuItem == sender)
                 {
                     mNicItems[i].MenuItem.Checked = true;
                     My.MySettingsProperty.Settings.NIC = mNicItems[i].MenuItem.Name;
