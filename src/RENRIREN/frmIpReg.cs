@@ -840,7 +840,8 @@ namespace RENRIREN
             }
 
             // Change hostname to italic for new UI (yellow cells) mainly in order to differentiate between head and tail end entries
-            if (mBsIpConfigs[row].Port == cIpRegNewPort)
+            // The font is made once per cell; every announcement formats the row again.
+            if (mBsIpConfigs[row].Port == cIpRegNewPort && dgvIpReg[(int)COL.HOSTNAME, row].Style.Font == null)
             {
                 dgvIpReg[(int)COL.HOSTNAME, row].Style.Font = new Font(dgvIpReg[(int)COL.HOSTNAME, row].InheritedStyle.Font, FontStyle.Italic);
             }
