@@ -572,7 +572,7 @@ namespace RENRIREN
                     int j = i;
                     // Searches for the cookie from the end of the file field. If it is never
                     // found, the option copy starts right after the file field's terminator.
-                    while (j <= packet.Length)
+                    while (j <= packet.Length - 4)
                     {
                         if ( packet[j] == this.MagicCookie[0])
                         {
