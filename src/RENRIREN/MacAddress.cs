@@ -81,7 +81,8 @@ namespace RENRIREN
 		}
 		/// <summary>
 		/// The connection text is cut at the first ':', so "host:port" becomes "host". With no
-		/// connection text the MAC box is cleared. Errors are swallowed.
+		/// connection text the MAC box is cleared. When the lookup fails the box shows "n/a", so the
+		/// previous station's address is not left there for the report.
 		/// </summary>
 		private void ProgressChanged(System.Object sender, System.ComponentModel.ProgressChangedEventArgs e)
 		{
@@ -107,6 +108,7 @@ namespace RENRIREN
 			}
 			catch (Exception ex)
 			{
+				My.MyProject.Forms.frmMain.txtBsMacAddress.Text = "n/a";
 			}
 		}
 		/// <summary>
