@@ -74,6 +74,7 @@ namespace InfraStructureComponent
                     Response.Exception = 255;
                     Response.DataBytes = new byte[1];
                 }
+                moColl.Add(Response);
             }
             else
             {

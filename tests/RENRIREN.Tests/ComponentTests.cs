@@ -83,6 +83,22 @@ public class ComponentTests
 	}
 
 	[Fact]
+	public void ABroadcastToTheTransceiversOrBeaconsReturnsItsOneResponse()
+	{
+		using (var device = new LoopbackDevice { Answer = r => new BSResponseFrame { Exception = 2, DataBytes = new byte[] { 7 } } })
+		{
+			var bs = Connect(device);
+			foreach (var responses in new[] { bs.Transceivers.SendCommand(new TRXGo { Broadcast = true }), bs.Beacons.SendCommand(new TRXGo { Broadcast = true }) })
+			{
+				TRXResponse response = Assert.Single(responses);
+				Assert.Equal(2, response.Exception);
+				Assert.Equal(new byte[] { 7 }, response.DataBytes);
+			}
+			bs.Disconnect();
+		}
+	}
+
+	[Fact]
 	public void BaseStationParametersSetTypeAndRoundTripTheHostname()
 	{
 		using (var device = new LoopbackDevice())
