@@ -239,7 +239,7 @@ namespace InfraStructureComponent
 					{
 						// Byte 0 lands in the top eight bits, so bytes 01 02 03 04 05 06 07 08
 						// give 0x0102030405060708.
-						num += (ulong)((long)generalValue[num2] << (7 - num2) * 8);
+						num += (ulong)generalValue[num2] << (7 - num2) * 8;
 						num2++;
 					}
 					while (num2 <= 7);

@@ -99,6 +99,18 @@ public class ComponentTests
 	}
 
 	[Fact]
+	public void Trx45ReadsTheWholeCoefficientAsOneNumber()
+	{
+		using (var device = new LoopbackDevice { Answer = r => LoopbackDevice.Data(0x80, 2, 3, 4, 5, 6, 7, 8) })
+		{
+			var bs = Connect(device);
+			bs.AddTransceiver45(Port, Port);
+			Assert.Equal(0x8002030405060708UL, ((Transceiver45)bs.Transceivers[0]).Parameters.CoeffAsU64);
+			bs.Disconnect();
+		}
+	}
+
+	[Fact]
 	public void BaseStationParametersSetTypeAndRoundTripTheHostname()
 	{
 		using (var device = new LoopbackDevice())
