@@ -196,7 +196,7 @@ namespace InfraStructureComponent
                 {
                     hwid = HwID;
                 }
-                if (hwid.Length >= 17)
+                if (hwid != null && hwid.Length >= 17)
                 {
                     // Mid is 1-based, so this takes characters 13 to 16. With "5081" there the
                     // result is "BB1".
@@ -215,7 +215,7 @@ namespace InfraStructureComponent
                     }
                 }
                 else
-                { //hwid len is < 17 -> can't determine variant from ID
+                { //no hwid or hwid len is < 17 -> can't determine variant from ID
                     byte type = Type;
                     retVal = "Unknown BB";
                 }

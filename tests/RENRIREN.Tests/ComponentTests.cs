@@ -111,6 +111,19 @@ public class ComponentTests
 	}
 
 	[Fact]
+	public void ABeaconWithoutAHardwareIdIsAnUnknownBb()
+	{
+		using (var device = new LoopbackDevice())
+		{
+			device.Answer = r => (TRX_PARAM_ID)r.AsByteBuffer()[4] == TRX_PARAM_ID.TRXPAR_TYPE ? LoopbackDevice.Data(1) : new BSResponseFrame();
+			var bs = Connect(device);
+			bs.AddBeacon(Port, Port);
+			Assert.Equal("Unknown BB", ((Beacon)bs.Beacons[0]).Parameters[null]);
+			bs.Disconnect();
+		}
+	}
+
+	[Fact]
 	public void BaseStationParametersSetTypeAndRoundTripTheHostname()
 	{
 		using (var device = new LoopbackDevice())
