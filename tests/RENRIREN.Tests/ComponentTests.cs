@@ -35,6 +35,7 @@ public class ComponentTests
 				{
 					case TRX_PARAM_ID.TRXPAR_IQOFFSET: return LoopbackDevice.Data(0xFF, 0x38, 0x00, 0x64);
 					case TRX_PARAM_ID.TRXPAR_STAT12A: return LoopbackDevice.Data(0, 0, 0, 1, 0, 0, 1, 0, 1, 0, 0, 0);
+					case TRX_PARAM_ID.TRXPAR_STAT12B: return LoopbackDevice.Data(0, 0, 0, 3, 0, 0, 0, 4);
 					case TRX_PARAM_ID.TRXPAR_PROT: return LoopbackDevice.Data(prot);
 					default: return new BSResponseFrame { Exception = 1 };
 				}
@@ -51,6 +52,8 @@ public class ComponentTests
 
 			Stat12aValue stat = parameters.Stat12a;
 			Assert.Equal(new[] { 1, 256, 0x1000000 }, new[] { stat.nofRejAcksCode0Dis, stat.nofRejAcksCode1Dis, stat.nofRejAcksCode2Dis });
+			Stat12bValue stat12b = parameters.Stat12b;
+			Assert.Equal(new[] { 3, 4 }, new[] { stat12b.nofRejAcksCode3Dis, stat12b.nofRejAcksCode4Dis });
 
 			PpmProtValueTRX value = parameters.Prot;
 			Assert.Equal(new byte[] { 1, 9, 15, 21, 24 }, new[] { value.protId, value.ppmDuty, value.plPar.tx2Ack, value.plPar.scTx2Tx, value.plPar.res24 });
