@@ -591,6 +591,7 @@ namespace InfraStructureComponent
 		public bool BootReportProgress(string fileName, bool waitForInfrastructure, BackgroundWorker worker, DoWorkEventArgs e)
 		{
 			bool result;
+			SourceLevels level = MyTrace.Trace.Switch.Level;
 			try
 			{
 				int num = 0;
@@ -612,10 +613,8 @@ namespace InfraStructureComponent
 				this.moQueue.Timeout = 5000L;
 				MyTrace.TraceEvent(TraceEventType.Warning, 1, "Minimizing trace output during TRXD boot");
 				MyTrace.Trace.Flush();
-				SourceLevels level = MyTrace.Trace.Switch.Level;
-				// Tracing is lowered to errors only while records are written. Both the normal
-				// path and the cancel path restore the saved level, but an exception thrown during
-				// the download leaves it lowered.
+				// Tracing is lowered to errors only while records are written. The normal path,
+				// the cancel path and an exception all restore the level saved on entry.
 				MyTrace.Trace.Switch.Level = SourceLevels.Error;
 				double num2 = (double)arrayList.Count;
 				double num3 = 0.0;
@@ -704,6 +703,7 @@ namespace InfraStructureComponent
 			{
 				ProjectData.SetProjectError(ex);
 				MyTrace.TraceEvent(TraceEventType.Error, 1, "Boot failed, exception=" + ex.Message);
+				MyTrace.Trace.Switch.Level = level;
 				throw ex;
 			}
 			result = true;

@@ -113,6 +113,9 @@ namespace InfraStructureComponent
         public bool BootReportProgress(string fileName, System.ComponentModel.BackgroundWorker worker, System.ComponentModel.DoWorkEventArgs e)
         {
             int lStartAddress = 0;
+            // The current level is saved so it can be put back after the download loop, on
+            // cancel and on failure.
+            System.Diagnostics.SourceLevels lOldLevel = InfraStructureUtility.MyTrace.Trace.Switch.Level;
             try
             {
                 InfraStructureUtility.MyTrace.TraceEvent(System.Diagnostics.TraceEventType.Information, 1, "Booting TRX:es");
@@ -142,8 +145,6 @@ namespace InfraStructureComponent
                 //' Lower the trace level to Error during the download.
                 InfraStructureUtility.MyTrace.TraceEvent(System.Diagnostics.TraceEventType.Warning, 1, "Minimizing trace output during TRXC boot");
                 InfraStructureUtility.MyTrace.Trace.Flush();
-                // The current level is saved so it can be put back after the download loop.
-                System.Diagnostics.SourceLevels lOldLevel = InfraStructureUtility.MyTrace.Trace.Switch.Level;
                 InfraStructureUtility.MyTrace.Trace.Switch.Level = System.Diagnostics.SourceLevels.Error;
                 // ' Write data
                 double lNrOfLines = lDataFile.Count;
@@ -171,6 +172,7 @@ namespace InfraStructureComponent
                             // Setting e.Cancel lets the worker's completion see a cancel rather
                             // than a normal finish.
                             e.Cancel = true;
+                            InfraStructureUtility.MyTrace.Trace.Switch.Level = lOldLevel;
                             return false;
                         }
                     }
@@ -195,6 +197,7 @@ namespace InfraStructureComponent
                 System.Exception ex = e2;
                 // Any exception during the boot is logged and turned into a false result.
                 InfraStructureUtility.MyTrace.TraceEvent(System.Diagnostics.TraceEventType.Error, 1, "Boot failed, exception=" + ex.Message);
+                InfraStructureUtility.MyTrace.Trace.Switch.Level = lOldLevel;
                 return false;
             }
             return true;
