@@ -174,8 +174,8 @@ namespace PDFReport.IRLT
                 row.Cells[2].AddParagraph(transceiver.Type);
                 row.Cells[3].AddParagraph(transceiver.ReceivedACKS.ToString());
                 // Gives this transceiver's share of all ACKs received. For example, 30 out of 120
-                // is 0.25, shown by "P0" as 25 %.
-                double ackpercentage1 = (double)transceiver.ReceivedACKS / (double)FramesReceived;
+                // is 0.25, shown by "P0" as 25 %. With no ACKs received at all it shows 0.
+                double ackpercentage1 = FramesReceived == 0 ? 0 : (double)transceiver.ReceivedACKS / (double)FramesReceived;
                 row.Cells[4].AddParagraph(ackpercentage1.ToString("P0"));
                 // Gives this transceiver's ACKs as a share of all ACK frames sent. With 30 ACKs
                 // and 200 frames this shows 15 %.
