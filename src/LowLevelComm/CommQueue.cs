@@ -751,7 +751,8 @@ namespace LowLevelComm
 
         /// <summary>
         /// Each thread gets 500 ms to stop; Join is not retried, so a thread busy past that limit
-        /// keeps running. The end-flag mutexes are closed even if the stop fails.
+        /// keeps running. An end-flag mutex is closed only once its thread has stopped, as a
+        /// thread still busy reads its end flag again when it is done.
         /// </summary>
         public void Close()
         {
@@ -768,7 +769,10 @@ namespace LowLevelComm
             }
             finally
             {
-                mEndTxThreadMutex.Close();
+                if (!moTransmitThread.IsAlive)
+                {
+                    mEndTxThreadMutex.Close();
+                }
             }
 
             try
@@ -784,7 +788,10 @@ namespace LowLevelComm
             }
             finally
             {
-                mEndRxThreadMutex.Close();
+                if (!moReceiveThread.IsAlive)
+                {
+                    mEndRxThreadMutex.Close();
+                }
             }
         }
 
