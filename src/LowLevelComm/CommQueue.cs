@@ -228,7 +228,9 @@ namespace LowLevelComm
         /// <summary>
         /// Ids roll through 0..255, matching the 256 slots of the response arrays, so the byte cast
         /// never overflows. Example: after id 255 the generator goes to 256 and is reset to 0.
+        /// Synchronized so concurrent callers get distinct ids and the reset is never skipped.
         /// </summary>
+        [MethodImpl(MethodImplOptions.Synchronized)]
         private void GenerateRequestID(CommFrame frame)
         {
             // With auto generation off the caller's FrameID is used as is, and callers must keep
