@@ -471,13 +471,15 @@ namespace LowLevelComm
                 int uBound = Information.UBound(moPendingResponses, 1);
                 for (index = 0; index <= uBound; index++)
                 {
+                    // Cleared before the handle is set, so a woken caller cannot read an
+                    // earlier response still in its slot.
+                    moPendingResponseFrame[index] = null;
+
                     System.Threading.EventWaitHandle e = moPendingResponses[index];
                     if (e != null)
                     {
                         e.Set();
                     }
-
-                    moPendingResponseFrame[index] = null;
                 }
 
             }
