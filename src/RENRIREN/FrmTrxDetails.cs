@@ -413,9 +413,9 @@ namespace RENRIREN
                 Common.AppendStatus(ex.Message, false);
                 StatusBar.Text = ex.Message;
 
-                // Select the threshold multiplier and keep the focus in the text box
-                txtMultiplier.Focus();
-                txtMultiplier.SelectAll();
+                // Select the IQ-offset and keep the focus in the text box
+                txtIqOffset.Focus();
+                txtIqOffset.SelectAll();
             }
             finally
             {
