@@ -546,11 +546,13 @@ namespace RENRIREN
                 }
                 else if (mTarget == eTarget.BEACON)
                 {
-                    // The beacon steps are not gated by mCancelled; only the write loop in
-                    // UpgradeBeacon checks for cancellation.
+                    // Flashing is gated by mCancelled, so it does not run after a failed erase.
                     ResetToBoot();
                     FillMem();
-                    UpgradeBeacon();
+                    if (!mCancelled)
+                    {
+                        UpgradeBeacon();
+                    }
                 }
                 else
                 {
@@ -850,7 +852,7 @@ namespace RENRIREN
             catch (System.Exception ex)
             {
                 mException = ex;
-                mWorker.CancelAsync();
+                StopFwUpgrade();
             }
             if (mCancelled)
             {
@@ -903,7 +905,7 @@ namespace RENRIREN
                 catch (System.Exception ex)
                 {
                     mException = ex;
-                    mWorker.CancelAsync();
+                    StopFwUpgrade();
                     goto ABORT;
                 }
                 i += buf.Length;
@@ -986,7 +988,7 @@ namespace RENRIREN
             catch (System.Exception ex)
             {
                 mException = ex;
-                mWorker.CancelAsync();
+                StopFwUpgrade();
             }
 
             ABORT:
