@@ -932,12 +932,18 @@ namespace RENRIREN
                 if (mTarget == eTarget.UTRX)
                 {
                     // The erase is given a 20 s queue timeout, and the previous timeout is put
-                    // back once FillMem returns.
+                    // back once FillMem returns or throws.
                     int timeout = System.Convert.ToInt32(mBasestation.CommandQueue.Timeout);
                     mWorker.ReportProgress(0, "Erasing flash...");
                     mBasestation.CommandQueue.Timeout = 20000; // 20 sec
-                    mBasestation.Commands.FillMem(InfraStructureCmdRsp.BS_MEMTYPE.MEM_FWUPGRADE_UTRX_0, 0, 0, 0);
-                    mBasestation.CommandQueue.Timeout = timeout;
+                    try
+                    {
+                        mBasestation.Commands.FillMem(InfraStructureCmdRsp.BS_MEMTYPE.MEM_FWUPGRADE_UTRX_0, 0, 0, 0);
+                    }
+                    finally
+                    {
+                        mBasestation.CommandQueue.Timeout = timeout;
+                    }
                     mWorker.ReportProgress(0, "Writing flash...");
                 }
 
