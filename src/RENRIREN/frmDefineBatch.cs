@@ -128,12 +128,12 @@ namespace RENRIREN
                     var rc = Interaction.MsgBox("Do you want to save present batch?", MsgBoxStyle.YesNoCancel);
                     if (rc == MsgBoxResult.Yes)
                     {
-                        // After a successful save, this path goes on to open the load dialog, just
-                        // as Load does.
+                        // After a successful save, the list is cleared for the new batch.
                         bool ok = SaveBatchFromFile();
                         if (ok)
                         {
-                            LoadBatchFromFile();
+                            ListBoxBatch.Items.Clear();
+                            TextBoxBarCode.Focus();
                         }
                         else
                         {
