@@ -848,7 +848,7 @@ namespace RENRIREN
                         bool flag3 = this.mTrxDetails != null;
                         if (flag3)
                         {
-                            mTrxDetails = null;
+                            mTrxDetails.Dispose();
                         }
                         mTrxDetails = new frmTrxDetails();
                         // The Port cell holds a one-based port number, so subtracting 1 gives the
