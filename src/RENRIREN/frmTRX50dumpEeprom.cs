@@ -278,9 +278,15 @@ namespace RENRIREN
             }
             BinaryWriter oBW = new BinaryWriter(oFS);
 
-            oBW.Write(data);
-            oBW.Close();
-            oFS.Close();
+            try
+            {
+                oBW.Write(data);
+            }
+            finally
+            {
+                oBW.Close();
+                oFS.Close();
+            }
         }
 
         private void Zip()
