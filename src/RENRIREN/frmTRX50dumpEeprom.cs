@@ -302,6 +302,7 @@ namespace RENRIREN
                                   + t.Day.ToString("00") + "_" + t.Hour.ToString("00")
                                   + t.Minute.ToString("00") + t.Second.ToString("00");
 
+            var CurrentDirPath = MyProject.Computer.FileSystem.CurrentDirectory;
             try
             {
                 // The zip name uses the hardware id of the transceiver entry whose Port equals the
@@ -320,7 +321,6 @@ namespace RENRIREN
                         }
                     }
                 }
-                var CurrentDirPath = MyProject.Computer.FileSystem.CurrentDirectory;
                 // The current directory is switched to the dump folder so that AddFile can take
                 // bare file names, which keeps the entries in the zip free of folder paths.
                 MyProject.Computer.FileSystem.CurrentDirectory = txtPath.Text;
@@ -356,6 +356,7 @@ namespace RENRIREN
             }
             catch (Exception ex)
             {
+                MyProject.Computer.FileSystem.CurrentDirectory = Conversions.ToString(CurrentDirPath);
                 throw new Exception("Zip failed with exception: " + ex.Message);
             }
         }
