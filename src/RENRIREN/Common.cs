@@ -221,7 +221,7 @@ namespace RENRIREN
             try
             {
                 // Characters 12 to 15 of the software id are taken as the firmware build; on a
-                // shorter string FirmwareVersion stays null.
+                // shorter string FirmwareVersion stays null, and the build checks below fail.
                 FirmwareVersion = MyProject.Forms.frmMain.txtBsSwid.Text.Substring(12, 4);
             }
             catch (Exception ex)
@@ -233,9 +233,8 @@ namespace RENRIREN
 
             if (mInfra.mBasestation.Type == InfraStructureComponent.eBSTYPE.BSE3)
             {
-                // int.Parse throws if the build was not found or is not numeric, so a short or odd
-                // software id aborts the rest of this method for BSE3 and BSE32.
-                if (int.Parse(FirmwareVersion) >= MinFwHostnameBSE3)
+                // A build that was not found or is not numeric leaves the hostname menu disabled.
+                if (int.TryParse(FirmwareVersion, out int build) && build >= MinFwHostnameBSE3)
                 {
                     MyProject.Forms.frmMain.SetHostnameToolStripMenuItem.Enabled = true;
                     MyProject.Forms.frmMain.SetHostnameToolStripMenuItem.ToolTipText = "";
@@ -243,7 +242,7 @@ namespace RENRIREN
             }
             else if (mInfra.mBasestation.Type == InfraStructureComponent.eBSTYPE.BSE32)
             {
-                if (int.Parse(FirmwareVersion) >= MinFwHostnameBSE32)
+                if (int.TryParse(FirmwareVersion, out int build32) && build32 >= MinFwHostnameBSE32)
                 {
                     MyProject.Forms.frmMain.SetHostnameToolStripMenuItem.Enabled = true;
                     MyProject.Forms.frmMain.SetHostnameToolStripMenuItem.ToolTipText = "";
