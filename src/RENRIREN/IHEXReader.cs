@@ -156,16 +156,14 @@ namespace RENRIREN
 									IHEXReader.CreateError(file, UPA, "Data error.");
 									ProjectData.ClearProjectError();
 								}
-								// currentAddress is advanced but never read. Only pos decides
-								// where bytes land.
+								// currentAddress is advanced but never read.
 								if (currentAddress < 0)
 								{
 									currentAddress = address;
 								}
-								// Gaps up to the record address are filled with fillByte. A record
-								// whose address is below pos is written at pos instead, which
-								// means overlapping or backward records are packed on, not placed
-								// at their address.
+								// Gaps up to the record address are filled with fillByte. Each record
+								// is written at its own address, so records out of address order or
+								// overlapping land where they belong; pos is the end of the image.
 								while (pos < address)
 								{
 									targetData[pos] = fillByte;
@@ -175,10 +173,10 @@ namespace RENRIREN
 								int lastIndex = byteCount - 1;
 								for (int i = 0; i <= lastIndex; i += 1)
 								{
-									targetData[pos] = bytes[i];
-									pos += 1;
+									targetData[address + i] = bytes[i];
 									currentAddress += 1;
 								}
+								pos = Math.Max(pos, address + byteCount);
 							}
 						}
 					}

@@ -103,6 +103,16 @@ public class ProtocolTests
 	}
 
 	[Fact]
+	public void HexImagePlacesEachRecordAtItsAddress()
+	{
+		string file = Path.GetTempFileName();
+		// Two bytes at 4, then two at 0, then one at 5 over the first record.
+		File.WriteAllLines(file, new[] { ":02000400AABB95", ":020000001122CB", ":01000500CC2E", ":00000001FF" });
+		Assert.Equal(new byte[] { 0x11, 0x22, 0xFF, 0xFF, 0xAA, 0xCC, 0xFF, 0xFF }, RENRIREN.IHEXReader.ReadFile(file, 0xFF));
+		File.Delete(file);
+	}
+
+	[Fact]
 	public void CcittCrcOfCheckString()
 	{
 		var stream = new MemoryStream(System.Text.Encoding.ASCII.GetBytes("xx123456789"));
