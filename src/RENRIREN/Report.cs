@@ -26,17 +26,17 @@ namespace RENRIREN
 		public Report(DateTime _date)
 		{
 			string reportRootDir = null;
-			// When the path check fails, mFilename and the lists stay null, and any later Add or
-			// View call fails on them.
+			mTrxStatReports = new List<FENLEVEL_TRXStatsLog>();
+			mFatReports = new List<FENLEVEL_FATLog>();
+			mIrltReports = new List<FENLEVEL_IRLTLog>();
+			// When the path check fails, mFilename and mPdfReport stay null: a later Add keeps its
+			// entry, and its save fails with a message.
 			if (!ValidateReportPath(ref reportRootDir))
 				return;
 			// Name format is yyyyMMdd_HHmmss_BS_<name>.pdf, e.g. 20240105_093012_BS_Main.pdf. The
 			// base station name goes in unfiltered.
 			mFilename = _date.Year.ToString("0000") + _date.Month.ToString("00") + _date.Day.ToString("00") + "_" + _date.Hour.ToString("00") + _date.Minute.ToString("00") + _date.Second.ToString("00") + "_BS_" + RENRIREN.My.MyProject.Forms.frmMain.txtBsName.Text + ".pdf";
 			mFilename = reportRootDir + mFilename;
-			mTrxStatReports = new List<FENLEVEL_TRXStatsLog>();
-			mFatReports = new List<FENLEVEL_FATLog>();
-			mIrltReports = new List<FENLEVEL_IRLTLog>();
 			mPdfReport = null;
 			mPdfReport = new FENLEVEL_AutoCompleteLog();
 			mPdfReport.Username = RENRIREN.My.MySettingsProperty.Settings.User;

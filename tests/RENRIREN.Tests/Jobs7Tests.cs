@@ -336,6 +336,31 @@ public class Jobs7Tests
 			Directory.Delete(root, true);
 		}
 	}
+
+	[Fact]
+	public void MissingReportRootIsReportedAndTheFalseAckTestStillEnds()
+	{
+		string root = Path.Combine(Path.GetTempPath(), "renriren-missing-" + Guid.NewGuid()) + "\\";
+		try
+		{
+			RENRIREN.My.MySettingsProperty.Settings.ReportRootDir = root;
+			app.Run(() => Main.txtBsName.Text = "North 1");
+			string at = Start(new StandIn.Station { SyslogPort = 0 }, "1:TRX45");
+			app.Begin(() => { Main.cbBsConnection.Text = at; Main.btnBaseStationConnect.PerformClick(); });
+			Assert.Equal("Report root directory does not exist: " + root, App.AnswerMessageBox());
+			App.WaitFor(() => app.Run(() => Main.btnBaseStationConnect.Text == "Disconnect"));
+			app.Run(() => { Main.tabTrxAndConn.SelectedTab = Main.tabFAT; Main.cbTrx[0].Checked = true; Main.txtFATframesToSend.Text = "100"; Main.btnFalseAckTest.PerformClick(); });
+			Assert.StartsWith("Create FAT report exception: ", App.AnswerMessageBox());
+			App.WaitFor(() => Common.mStatus == Common.App_Status.READY, 60);
+			Assert.Equal("False ACK test finished...", app.Run(() => Main.lvFAT.Items[Main.lvFAT.Items.Count - 1].SubItems[1].Text));
+		}
+		finally
+		{
+			RENRIREN.My.MySettingsProperty.Settings.ReportRootDir = "";
+			RENRIREN.My.MySettingsProperty.Settings.Save();
+			app.Run(() => Main.txtBsName.Text = "");
+		}
+	}
 }
 
 /// <summary>Exit ends the program, so this runs in a test process of its own (README: Category=Exit).
