@@ -355,6 +355,7 @@ namespace RENRIREN
 				miTotalAckFramesSent = 0;
 				miTotalAckResponses = 0;
 				miTrxAcks = new int[32];
+				mException = null;
 
 				mWorker = new BackgroundWorker();
 				mWorker.WorkerReportsProgress = true;

@@ -188,6 +188,28 @@ public class Jobs8Tests
 	}
 
 	[Fact]
+	public void IrLinkTestAfterALostLinkRunsAgainAndStopsConnected()
+	{
+		var irlt = Common.mIrLinkTestForm;
+		for (int run = 0; run < 2; run++)
+		{
+			app.Connect("1:TRX45");
+			Check(1);
+			app.Run(() => { M.IRLTDefaultToolStripMenuItem.PerformClick(); M.tabTrxAndConn.SelectedTab = M.tabIRL; irlt.btnIrLinkTest.PerformClick(); });
+			App.WaitFor(() => app.Run(() => irlt.btnIrLinkTest.Text == "Stop test" && irlt.txtIRLtrxAckCount.Text == "1"), 30);
+			if (run == 0)
+			{
+				app.Device.Stop();
+				Assert.StartsWith("IR link test thread stopped with exception: ", App.AnswerMessageBox());
+				Done(() => M.btnBaseStationConnect.Text == "Connect");
+			}
+		}
+		app.Run(() => irlt.btnIrLinkTest.PerformClick());
+		Done(() => irlt.btnIrLinkTest.Text == "Start test");
+		Assert.Equal("IR link test stopped...|Disconnect", app.Run(() => M.StatusBar.Text + "|" + M.btnBaseStationConnect.Text));
+	}
+
+	[Fact]
 	public void IrLinkTestE5RunsOverALabelBatchEditedSavedAndLoadedBack()
 	{
 		app.Connect("1:TRX45,3:TRX50");
