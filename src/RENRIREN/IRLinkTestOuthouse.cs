@@ -181,8 +181,13 @@ namespace RENRIREN
 			My.MyProject.Forms.frmMain.testTimeoutTimer.Enabled = false;
 
 			// The log is added to the report before the status branches, so every completion is
-			// recorded, even the disconnect path that returns early.
-			Common.mReport.AddIRLTreport(mIrltLog);
+			// recorded, even the disconnect path that returns early. A start refused before its log
+			// was made adds none, and a log is added only once.
+			if ( mIrltLog != null )
+			{
+				Common.mReport.AddIRLTreport(mIrltLog);
+			}
+			mIrltLog = null;
 
 			string lvalTimestampAsString = lvalTimestamp.ToLongTimeString() + "." + (lvalTimestamp.Millisecond).ToString("000");
 
