@@ -111,6 +111,8 @@ namespace RENRIREN
 
 				miTotalResponses = 0;
 				miAckResponses = 0;
+				miFalseAcks = new int[32];
+				mException = null;
 
 				Common.SetProgressValue(0, 100);
 
