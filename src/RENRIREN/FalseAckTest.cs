@@ -162,8 +162,10 @@ namespace RENRIREN
 		private void mWorker_DoWork(object sender, DoWorkEventArgs e)
 		{
 			int i = 0;
-			bool responses = false;
-			int cmdDepth = 0;
+			// Taken before anything is sent, so the error path restores the original values even
+			// when the wakeup start fails.
+			bool responses = mBasestation.Commands.WaitForResponse;
+			int cmdDepth = mBasestation.CommandQueue.CommandDepth;
 
 			try
 			{
