@@ -105,7 +105,7 @@ namespace RENRIREN
 					Common.SetConnectedState();
 					Common.mStatus = Common.App_Status.READY;
 				}
-				else FalseAckTestCompleted(Common.Test_Status.EXCEPTION);
+				else FalseAckTestCompleted(Common.Test_Status.EXCEPTION, ex.Message);
 			}
 		}
 
