@@ -158,9 +158,8 @@ namespace RENRIREN
 				Common.AppendStatus(statusString, true);
 			}
 
-			// The second constructor argument is the image index, and it is given the
-			// frames-to-send value. A non-numeric text box throws here.
-			var lvi = new ListViewItem(Timestamp, Conversions.ToInteger(RENRIREN.My.MyProject.Forms.frmMain.txtFATframesToSend.Text));
+			// The second constructor argument is the image index, 0 as for the other rows.
+			var lvi = new ListViewItem(Timestamp, 0);
 			lvi.SubItems.Add(statusString);
 			if (reason == Common.Test_Status.FAILED)
 			{
