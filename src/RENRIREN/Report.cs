@@ -33,9 +33,9 @@ namespace RENRIREN
 			// entry, and its save fails with a message.
 			if (!ValidateReportPath(ref reportRootDir))
 				return;
-			// Name format is yyyyMMdd_HHmmss_BS_<name>.pdf, e.g. 20240105_093012_BS_Main.pdf. The
-			// base station name goes in unfiltered.
-			mFilename = _date.Year.ToString("0000") + _date.Month.ToString("00") + _date.Day.ToString("00") + "_" + _date.Hour.ToString("00") + _date.Minute.ToString("00") + _date.Second.ToString("00") + "_BS_" + RENRIREN.My.MyProject.Forms.frmMain.txtBsName.Text + ".pdf";
+			// Name format is yyyyMMdd_HHmmss_BS_<name>.pdf, e.g. 20240105_093012_BS_Main.pdf. A
+			// character of the base station name that no file name may hold becomes '_'.
+			mFilename = _date.Year.ToString("0000") + _date.Month.ToString("00") + _date.Day.ToString("00") + "_" + _date.Hour.ToString("00") + _date.Minute.ToString("00") + _date.Second.ToString("00") + "_BS_" + System.Text.RegularExpressions.Regex.Replace(RENRIREN.My.MyProject.Forms.frmMain.txtBsName.Text, "[\\\\/:*?\"<>|\\x00-\\x1F]", "_") + ".pdf";
 			mFilename = reportRootDir + mFilename;
 			mPdfReport = null;
 			mPdfReport = new FENLEVEL_AutoCompleteLog();
