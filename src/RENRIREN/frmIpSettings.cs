@@ -118,12 +118,11 @@ namespace RENRIREN
 				// settings object keeps its default addresses whatever the boxes contain.
 				if (!x.Dynamic)
 				{
-					// TryParse failures are ignored: an unparsable field leaves that address null
-					// rather than raising an error, so the Set still goes ahead and reports
-					// success.
-					IPAddress.TryParse(txtIpAddress.Text, out x.IpAddress);
-					IPAddress.TryParse(txtSubmask.Text, out x.Mask);
-					IPAddress.TryParse(txtGateway.Text, out x.Gateway);
+					// IPAddress.Parse throws on an unparsable field, which aborts the Set before
+					// anything is sent, as for the interval.
+					x.IpAddress = IPAddress.Parse(txtIpAddress.Text);
+					x.Mask = IPAddress.Parse(txtSubmask.Text);
+					x.Gateway = IPAddress.Parse(txtGateway.Text);
 				}
 
 				// The whole settings object is assigned at once, so interval, mode and addresses

@@ -185,7 +185,10 @@ public class Jobs7Tests
 
 		app.Connect("1:TRX50", "UTRX");
 		var ip = Open<frmIpSettings>(Main.IPSettingsToolStripMenuItem);
-		app.Run(() => { ip.cbStatic.Checked = true; ip.txtInterval.Text = "120"; ip.txtIpAddress.Text = "10.9.8.7"; ip.txtSubmask.Text = "255.255.0.0"; ip.txtGateway.Text = "10.9.0.1"; ip.btnSet.PerformClick(); });
+		app.Run(() => { ip.cbStatic.Checked = true; ip.txtInterval.Text = "120"; ip.txtIpAddress.Text = "10.9.8.300"; ip.txtSubmask.Text = "255.255.0.0"; ip.txtGateway.Text = "10.9.0.1"; });
+		Assert.Equal("An invalid IP address was specified.", Refused(ip.btnSet));
+		App.WaitFor(() => app.Run(() => ip.StatusBar.Text) == "Failed to set IP settings!");
+		app.Run(() => { ip.txtIpAddress.Text = "10.9.8.7"; ip.btnSet.PerformClick(); });
 		app.Run(ip.Close);
 		// Mono runs an Invoke inside the dialog's wait for a message and leaves the dialog's loop
 		// only after the next message: reopened before that, ShowDialog throws.
