@@ -1408,10 +1408,9 @@ namespace RENRIREN
 			}
 
 			// Find out if trx is already in grid view table
-			var rowIndex = default(int);
+			var rowIndex = -1;
 			// If the grid has more rows than index, the row with this port is looked for. When no
-			// row matches, rowIndex stays 0 and the first row is overwritten; with port -1 the
-			// search compares against 0.
+			// row matches, a new row is added; with port -1 the search compares against 0.
 			if (Common.mTransceiversForm.dgvTrx.Rows.Count > index)
 			{
 				var loopTo1 = Common.mTransceiversForm.dgvTrx.Rows.Count - 1;
@@ -1423,6 +1422,9 @@ namespace RENRIREN
 						break;
 					}
 				}
+			}
+			if (rowIndex >= 0)
+			{
 				// Update row in table
 				Common.mTransceiversForm.dgvTrx[0, rowIndex].Value = RuntimeHelpers.GetObjectValue(newRow[0]);
 				Common.mTransceiversForm.dgvTrx[1, rowIndex].Value = RuntimeHelpers.GetObjectValue(newRow[1]);

@@ -285,6 +285,23 @@ public class Jobs7Tests
 	}
 
 	[Fact]
+	public void ATransceiverThatAnswersOnlyAfterTheGoGetsARowOfItsOwn()
+	{
+		var device = new StandIn.Station { SyslogPort = 0 };
+		device.AddTrx("3:TRX45");
+		string at = Start(device, "1:TRX50:boot");
+		// The TRX on port 2 joins once the go has started the one in boot: the scan after the
+		// go finds it, the scan before did not.
+		var typed = app.Begin(() => Type(at));
+		Assert.True(System.Threading.SpinWait.SpinUntil(() => device.Transceivers[0].Running, 20000));
+		lock (device)
+			device.AddTrx("2:TRX45");
+		Main.EndInvoke(typed);
+		Assert.Equal("Infrastructure scan completed...", StatusBar);
+		Assert.Equal("1,2,3", app.Run(() => string.Join(",", Common.mTransceiversForm.dgvTrx.Rows.Cast<DataGridViewRow>().Select(r => r.Cells[0].Value).OrderBy(p => p))));
+	}
+
+	[Fact]
 	public void ProtocolChosenOnceConnectedReachesTheSendMode()
 	{
 		app.Disconnect();
