@@ -177,7 +177,8 @@ namespace RENRIREN
                     mTrxState = eTRX_PARAM_STATE.FAULTY;
                     mHwStatusStr = "";
 
-                    // Bit fields: mask 3 is bits 0–1, 4 is bit 2, 24 is bits 3–4 and 32 is bit 5.
+                    // Bit fields: mask 3 is bits 0–1, 4 is bit 2, 24 is bits 3–4, 32 is bit 5 and
+                    // 192 is bits 6–7.
                     // Example: 0x05 gives "Cable fault, 48V fault".
                     if ((mHwStatus & 3) != 0)
                     {
@@ -197,6 +198,11 @@ namespace RENRIREN
                     if ((mHwStatus & 32) != 0)
                     {
                         mHwStatusStr += "EEPROM fault, ";
+                    }
+
+                    if ((mHwStatus & 192) != 0)
+                    {
+                        mHwStatusStr += "Unknown fault, ";
                     }
 
                     // Drops the trailing ", " left by the last matched fault.

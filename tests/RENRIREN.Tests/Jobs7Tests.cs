@@ -302,6 +302,15 @@ public class Jobs7Tests
 	}
 
 	[Fact]
+	public void HardwareStatusBitsSixAndSevenShowAsAFault()
+	{
+		string at = Start(new StandIn.Station { SyslogPort = 0 }, "1:TRX45");
+		app.Device.Transceivers[0].Command(CommPackets.TRX_COMMANDS.TRXCMD_SETPARAM, new byte[] { (byte)InfraStructureCmdRsp.TRX_PARAM_ID.TRXPAR_HWSTATUS, 0x40 });
+		Type(at);
+		Assert.Equal("Unknown fault", Cells(0, 12));
+	}
+
+	[Fact]
 	public void ProtocolChosenOnceConnectedReachesTheSendMode()
 	{
 		app.Disconnect();
