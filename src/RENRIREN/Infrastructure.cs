@@ -880,6 +880,8 @@ namespace RENRIREN
 				
 				// Scan the available ports for trx.
 				this.mBasestation.Transceivers.Clear();
+				Array.Clear(this.mTrxParams, 0, this.mTrxParams.Length);
+				Array.Clear(this.mConnectedTrx, 0, this.mConnectedTrx.Length);
 				
 				var next_trx_index = (byte)0;
 				var param = new InfraStructureCmdRsp.TRXGetParam();
