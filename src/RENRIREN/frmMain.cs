@@ -837,12 +837,13 @@ namespace RENRIREN
                 Interaction.MsgBox(mess, MsgBoxStyle.Critical);
                 Common.AppendStatus("Waiting for running threads to finish...", true);
                 // Running operations must see FORCE_DISCONNECT and set the status back to READY
-                // themselves. Setting it again on every pass overwrites any other state a worker
-                // writes in the meantime. DoEvents keeps UI-thread callbacks running while this
-                // waits. If no worker ever sets READY, this loop never ends.
+                // themselves. It is set once, before the wait, so a READY written by a worker
+                // while this waits is not overwritten. DoEvents keeps UI-thread callbacks running
+                // while this waits. If no worker ever sets READY, this loop never ends.
+                if (Common.mStatus != Common.App_Status.READY)
+                    Common.mStatus = Common.App_Status.FORCE_DISCONNECT;
                 while ((Common.mStatus != Common.App_Status.READY))
                 {
-                    Common.mStatus = Common.App_Status.FORCE_DISCONNECT;
                     System.Threading.Thread.Sleep(10); //Wait for thread to exit
                     System.Windows.Forms.Application.DoEvents();
                 }
