@@ -377,6 +377,10 @@ namespace RENRIREN
                 {
                     Common.mTrxLedToggle.StopToggle();
                 }
+                else if (Common.mStatus == Common.App_Status.TRXCALIBRATION_RUNNING | Common.mStatus == Common.App_Status.FAT_AUTOCALIBRATION_RUNNING | Common.mStatus == Common.App_Status.IRLT_AUTOCALIBRATION_RUNNING)
+                {
+                    Common.mCalibrate.Cancel();
+                }
             }
             else
             {
