@@ -393,9 +393,10 @@ namespace RENRIREN
                 Common.mInfra = null;
             }
             // These run on every close attempt, including the ones that get cancelled, so Cancel
-            // may be called several times.
-            Common.mIpRegForm.Cancel();
-            Common.mMacAddress.Cancel();
+            // may be called several times. Either form is null when Main_Load failed before
+            // creating it.
+            Common.mIpRegForm?.Cancel();
+            Common.mMacAddress?.Cancel();
         }
 
         /// <summary>
