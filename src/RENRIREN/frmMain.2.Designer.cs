@@ -126,6 +126,7 @@ namespace RENRIREN
             catch (Exception ex)
             {
                 Disconnect();
+                Common.AppendStatus("Reboot exception: " + ex.Message, true);
             }
             finally
             {
