@@ -637,7 +637,7 @@ namespace RENRIREN
 				try
 				{
 					// Characters 12..15 of the SwID hold a version number. If SwID is shorter, w
-					// stays null and int.Parse below throws for BSE3 and BSE32.
+					// stays null and the version checks below fail, so the HWID is shown.
 					w = swid.Substring(12, 4);
 				}
 				catch (Exception ex){
@@ -648,7 +648,7 @@ namespace RENRIREN
 					// BSE3 from version 29 and BSE32 from version 161 report a hostname; older
 					// firmware shows the HWID instead. An empty or "\x00FF" hostname also falls
 					// back to the HWID.
-					if (int.Parse(w) >= 29){
+					if (int.TryParse(w, out int build) && build >= 29){
 						hostname = this.mBasestation.Parameters.Hostname;
 						if (Operators.CompareString(hostname, "", false) == 0 | Operators.CompareString(hostname, "\x00FF", false) == 0){
 							hostname = hwid.Trim();
@@ -660,7 +660,7 @@ namespace RENRIREN
 				}
 				else if (this.mBasestation.Type == InfraStructureComponent.eBSTYPE.BSE32)
 				{
-					if (int.Parse(w) >= 161)
+					if (int.TryParse(w, out int build32) && build32 >= 161)
 					{
 						hostname = this.mBasestation.Parameters.Hostname;
 						if (Operators.CompareString(hostname, "", false) == 0 | Operators.CompareString(hostname, "\x00FF", false) == 0)

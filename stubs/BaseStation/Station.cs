@@ -69,6 +69,8 @@ namespace StandIn
 		public bool Boot;
 		/// <summary>UDP port of the syslog datagrams; 0 sends none.</summary>
 		public int SyslogPort = 514;
+		/// <summary>The program reads the build number from characters 13-16.</summary>
+		public string SwId = "SW_STANDIN__0180";
 		/// <summary>Labels that ACK the IR frames sent to them (IDData order).</summary>
 		public readonly List<byte[]> Labels = new List<byte[]> { Hex("01234567") };
 		/// <summary>By address (port - 1).</summary>
@@ -125,8 +127,7 @@ namespace StandIn
 			mac = new byte[] { 0x02, 0, 0, 0, (byte)(Port >> 8), (byte)Port };
 			state = Boot ? OPERSTATE_ENUM.OPER_BOOTSTATE : OPERSTATE_ENUM.OPER_APPLSTATE;
 			par[BS_PARAMIDENUM.TD_PARHWID] = Text("HW_STANDIN_" + Type);
-			// The program reads the build number from characters 13-16.
-			par[BS_PARAMIDENUM.TD_PARSWID] = Text("SW_STANDIN__0180");
+			par[BS_PARAMIDENUM.TD_PARSWID] = Text(SwId);
 			par[BS_PARAMIDENUM.TD_PARHOSTNAME] = Text("standin-" + Port);
 			par[BS_PARAMIDENUM.TD_PARSERVERADDRESS] = Text("");
 			// The SSID and the passphrase (empty), each NUL-terminated.

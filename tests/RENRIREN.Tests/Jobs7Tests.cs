@@ -208,14 +208,12 @@ public class Jobs7Tests
 	[Fact]
 	public void ShortOrOddSoftwareIdStillSetsTheConnectedState()
 	{
-		foreach (string type in new[] { "BSE3", "BSE32" })
+		foreach (var device in new[] { new StandIn.Station { SwId = "SW_OLD" }, new StandIn.Station { Type = InfraStructureComponent.eBSTYPE.BSE32, SwId = "SW_STANDIN__R1.2" } })
 		{
-			app.Connect("1:TRX45", type);
-			// The box is editable: a job's end sets the connected state from what it shows.
-			app.Run(() => { Main.txtBsSwid.Text = type == "BSE3" ? "SW_OLD" : "SW_STANDIN__R1.2"; foreach (var cb in Main.cbTrx) cb.Checked = false; });
-			app.Begin(Main.btnCalibrate.PerformClick);
-			Assert.Equal("No TRX selected.", App.AnswerMessageBox());
-			Assert.Equal("False|True|READY", app.Run(() => Main.SetHostnameToolStripMenuItem.Enabled + "|" + Common.mFwUpgrade.Enabled + "|" + Common.mStatus));
+			device.SyslogPort = 0;
+			Type(Start(device, "1:TRX45"));
+			Assert.Equal("Infrastructure scan completed...", StatusBar);
+			Assert.Equal("HW_STANDIN_" + device.Type + "|False|True|READY", app.Run(() => Main.txtBsHostname.Text + "|" + Main.SetHostnameToolStripMenuItem.Enabled + "|" + Common.mFwUpgrade.Enabled + "|" + Common.mStatus));
 		}
 	}
 
