@@ -19,20 +19,16 @@ namespace CommPackets
 		{
 			byte checksum = this[ChecksumIndex];
 			byte[] frameBuffer = this.FrameBuffer;
-			// The checksum covers the bytes before ChecksumIndex; the buffer is written back
-			// because it is passed by ref.
+			// The checksum covers the bytes before ChecksumIndex.
 			byte calculated = InfraStructureUtility.Utility.CalculateChecksum(ref frameBuffer, ChecksumIndex);
-			this.FrameBuffer = frameBuffer;
 			return checksum == calculated;
 		}
 
 		private void UpdateChecksum()
 		{
-			int checksumIndex = ChecksumIndex;
 			byte[] frameBuffer = this.FrameBuffer;
 			byte checksum = InfraStructureUtility.Utility.CalculateChecksum(ref frameBuffer, ChecksumIndex);
-			this.FrameBuffer = frameBuffer;
-			this[checksumIndex] = checksum;
+			this[ChecksumIndex] = checksum;
 		}
 
 		public SerCommFrame()
