@@ -36,7 +36,7 @@ namespace CommPackets
 			// The checksum is set even for an empty frame so VerifyChecksum holds from the start.
 			this[0] = 0x02;
 			this[1] = 0x01;
-			this[2] = 0x00;
+			this[LEN_INDEX] = 0x00;
 			UpdateChecksum();
 		}
 
@@ -58,7 +58,7 @@ namespace CommPackets
 		{
 			get
 			{
-				return 3 + Length;
+				return DATA_INDEX + Length;
 			}
 		}
 
