@@ -121,8 +121,7 @@ namespace CommPackets
 
 		public override byte FrameID {
 			get {
-				byte ret = this[5];
-				return ret;
+				return this[5];
 			}
 			set { this[5] = value; }
 		}
