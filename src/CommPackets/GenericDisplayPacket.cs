@@ -69,8 +69,8 @@ namespace CommPackets
 
 			// Each byte takes two hex digits, so "A1FF" gives a two-byte frame; a non-hex pair
 			// throws from Convert.ToByte.
-			int frameLength = (int)Math.Round((double)hexStr.Length / 2); //Str length is 2x byte length
-			mFrameData = new byte[(frameLength - 1) + 1]; 
+			int frameLength = hexStr.Length / 2; //Str length is 2x byte length
+			mFrameData = new byte[frameLength]; 
 			int i;
 			for (i = 0; i <= frameLength - 1; i++)
 			{
@@ -416,11 +416,11 @@ namespace CommPackets
 			byte[] ret;
 			if (mbPLData != null)
 			{
-				frameLength = 0 + 13 + mbPLData.Length; //13 response header
+				frameLength = 13 + mbPLData.Length; //13 response header
 			}
 			else
 			{
-				frameLength = 0 + 13; //13 response header
+				frameLength = 13; //13 response header
 			}
 			//Modulus MCMI frame size
 			if (mbPLCommand != 0x96 && frameLength % 30 != 0)
@@ -428,7 +428,7 @@ namespace CommPackets
 				frameLength = frameLength - (frameLength % 30) + 30;
 			}
 
-			ret = new byte[(frameLength - 1) + 1];
+			ret = new byte[frameLength];
 
 			//Clear the buffer
 			int i;
@@ -476,14 +476,14 @@ namespace CommPackets
 			{
 				// Header, data and a 2-byte CRC; for example 5 data bytes give 16 bytes with the
 				// CRC at 14 and 15.
-				frameLength = 0 + 11 + mbPLData.Length; //11 response header, 2 byte crc
+				frameLength = 11 + mbPLData.Length; //11 response header, 2 byte crc
 			}
 			else
 			{
-				frameLength = 0 + 11; //11 response header, 2 byte crc
+				frameLength = 11; //11 response header, 2 byte crc
 			}
 
-			ret = new byte[(frameLength - 1) + 1];
+			ret = new byte[frameLength];
 			ret[0] = mbProtocol;
 			ret[1] = mbIDData[0];
 			ret[2] = mbIDData[1];
