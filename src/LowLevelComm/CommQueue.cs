@@ -48,16 +48,16 @@ namespace LowLevelComm
             [MethodImpl(MethodImplOptions.Synchronized)]
             set
             {
-                var value1 = new CommInterface.BytesReceivedEventHandler(moCommInterface_BytesReceived);
+                var handler = new CommInterface.BytesReceivedEventHandler(moCommInterface_BytesReceived);
                 if (_moCommInterface != null)
                 {
-                    _moCommInterface.BytesReceived -= value1;
+                    _moCommInterface.BytesReceived -= handler;
                 }
 
                 _moCommInterface = value;
                 if (_moCommInterface != null)
                 {
-                    _moCommInterface.BytesReceived += value1;
+                    _moCommInterface.BytesReceived += handler;
                 }
             }
         }
@@ -406,13 +406,13 @@ namespace LowLevelComm
         }
 
         /// <summary>
-        /// Every 100 polls of 10 ms, about one second, NumOfCentiSecs rises by one; once it passes
+        /// Every 100 polls of 10 ms, about one second, the seconds count rises by one; once it passes
         /// 12, about 13 seconds in all, the queues are flushed before throwing.
         /// </summary>
         public void WaitForAllPendingOperations()
         {
             int count = 0;
-            int NumOfCentiSecs = 0;
+            int seconds = 0;
             bool b;
             do
             {
@@ -444,10 +444,10 @@ namespace LowLevelComm
                 if (count > 100)
                 {
                     count = 0;
-                    NumOfCentiSecs += 1;
+                    seconds += 1;
                 }
 
-                if (NumOfCentiSecs > 12)
+                if (seconds > 12)
                 {
                     Flush();
                     b = false;
@@ -662,10 +662,10 @@ namespace LowLevelComm
                                             MyTrace.TraceEvent(TraceEventType.Warning, 3, "Queue size:" + Conversion.Str(moInProgressQueue.Count));
                                             foreach (object queuedFrame in moInProgressQueue.ToArray())
                                             {
-                                                int tmpFrameID = ((CommPackets.CommFrame)queuedFrame).FrameID;
+                                                int queuedFrameID = ((CommPackets.CommFrame)queuedFrame).FrameID;
                                                 queuePos += 1;
-                                                MyTrace.TraceEvent(TraceEventType.Information, 4, "Queue pos" + Conversion.Str(queuePos) + ": ID=" + Utility.ToBHex(checked((byte)tmpFrameID)));
-                                                if (tmpFrameID == frame.FrameID)
+                                                MyTrace.TraceEvent(TraceEventType.Information, 4, "Queue pos" + Conversion.Str(queuePos) + ": ID=" + Utility.ToBHex(checked((byte)queuedFrameID)));
+                                                if (queuedFrameID == frame.FrameID)
                                                 {
                                                     MyTrace.TraceEvent(TraceEventType.Information, 5, "Found it in the queue at wrong position=" + Conversion.Str(queuePos));
                                                 }
@@ -693,8 +693,8 @@ namespace LowLevelComm
                                     System.Threading.Monitor.Exit(inProgressLock);
                                 }
 
-                                object tmp = moPendingResponses;
-                                System.Threading.Monitor.Enter(tmp);
+                                object pendingResponsesLock = moPendingResponses;
+                                System.Threading.Monitor.Enter(pendingResponsesLock);
                                 try
                                 {
 
@@ -713,7 +713,7 @@ namespace LowLevelComm
                                 }
                                 finally
                                 {
-                                    System.Threading.Monitor.Exit(tmp);
+                                    System.Threading.Monitor.Exit(pendingResponsesLock);
                                 }
 
                                 // Responses are raised to listeners after the waiting caller has
