@@ -376,20 +376,20 @@ namespace LowLevelComm
         public void WaitForPendingQueue()
         {
             int count = 0;
-            bool b;
+            bool pending;
             do
             {
-                b = false;
+                pending = false;
 
                 lock (moPendingQueue)
                 {
                     if (moPendingQueue.Count > 0)
                     {
-                        b = true;
+                        pending = true;
                     }
                 }
 
-                if (b)
+                if (pending)
                 {
                     System.Threading.Thread.Sleep(10);
                     count += 1;
@@ -397,12 +397,12 @@ namespace LowLevelComm
 
                 if (count > 1200)
                 {
-                    b = false;
+                    pending = false;
                     throw new System.Exception("Wait for pending queue: Waited 12 seconds, exit but queue not empty!");
 
                 }
             }
-            while (b);
+            while (pending);
         }
 
         /// <summary>
@@ -413,16 +413,16 @@ namespace LowLevelComm
         {
             int count = 0;
             int seconds = 0;
-            bool b;
+            bool pending;
             do
             {
-                b = false;
+                pending = false;
 
                 lock (moInProgressQueue)
                 {
                     if (moInProgressQueue.Count > 0)
                     {
-                        b = true;
+                        pending = true;
                     }
                 }
 
@@ -430,12 +430,12 @@ namespace LowLevelComm
                 {
                     if (moPendingQueue.Count > 0)
                     {
-                        b = true;
+                        pending = true;
                     }
                 }
 
 
-                if (b)
+                if (pending)
                 {
                     System.Threading.Thread.Sleep(10);
                     count += 1;
@@ -450,11 +450,11 @@ namespace LowLevelComm
                 if (seconds > 12)
                 {
                     Flush();
-                    b = false;
+                    pending = false;
                     throw new System.Exception("Wait for all pending operations: Waited 12 seconds, still not empty. Flushing the queues!");
                 }
             }
-            while (b);
+            while (pending);
 
             MyTrace.TraceEvent(TraceEventType.Information, 1, "WaitForAllPendingOperations: OK");
         }
@@ -534,7 +534,7 @@ namespace LowLevelComm
 
             while (EndTxThread == false)
             {
-                bool b = false;
+                bool sent = false;
 
                 lock (moPendingQueue)
                 {
@@ -559,13 +559,13 @@ namespace LowLevelComm
                                 byte[] buffer = frame.AsByteBuffer();
                                 MyTrace.TraceEvent(TraceEventType.Information, 1, "TX:" + Utility.ToHexString(ref buffer));
                                 moCommInterface.Transmit(ref buffer, buffer.Length);
-                                b = true;
+                                sent = true;
                             }
                         }
                     }
                 }
 
-                if (b == false)
+                if (sent == false)
                 {
                     // Waits for a signal or 50 ms when nothing could be sent, either because the
                     // pending queue is empty or the depth limit is reached.
