@@ -350,7 +350,6 @@ namespace LowLevelComm
                     {
                         byte[] dataBytes = response.DataBytes;
                         string dataHex = Utility.ToHexString(ref dataBytes);
-                        response.DataBytes = dataBytes;
                         MyTrace.TraceEvent(TraceEventType.Information, 1, " RSPDATA=" + dataHex);
                     }
                 }
