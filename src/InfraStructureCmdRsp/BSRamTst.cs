@@ -1,6 +1,5 @@
 using InfraStructureCmdRsp;
 using CommPackets;
-using Utilities;
 
 namespace InfraStructureCmdRsp
 {

@@ -1,6 +1,5 @@
 using InfraStructureCmdRsp;
 using CommPackets;
-using UniModem;
 using System;
 
 namespace InfraStructureCmdRsp

@@ -185,7 +185,3 @@ namespace Protocol
 		RESPONSE_DUMPIRDATA = 35
 	}
 }
-
-// Named only by using lines (BSRamTst.cs, BSTrIrPl.cs).
-namespace Utilities { }
-namespace UniModem { }
