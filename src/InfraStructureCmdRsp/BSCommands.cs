@@ -486,7 +486,7 @@ namespace InfraStructureCmdRsp
 
 			// TagId is the send mode plus an offset: 0 for a data frame, 1 for wakeup start and 2
 			// for wakeup stop. The sum is taken as a byte.
-			bsIRTransmit.TagId = (SEND_MODE)(0 + ((byte) moProtocolSendMode));
+			bsIRTransmit.TagId = (SEND_MODE)(((byte) SEND_MODE.SEND_DATA) + ((byte) moProtocolSendMode));
 			bsIRTransmit.PlData = irFrame.AsByteBuffer();
 
 			SendCommand(bsIRTransmit, ref reqID);
@@ -498,7 +498,7 @@ namespace InfraStructureCmdRsp
 		{
 			BSTrIrPl bsIRTransmit = new BSTrIrPl();
 
-			bsIRTransmit.TagId = (SEND_MODE) (0 + ((byte) moProtocolSendMode));
+			bsIRTransmit.TagId = (SEND_MODE)(((byte) SEND_MODE.SEND_DATA) + ((byte) moProtocolSendMode));
 			bsIRTransmit.PlData = irFrame.AsByteBuffer();
 
 			byte reqId = 0;
@@ -526,7 +526,7 @@ namespace InfraStructureCmdRsp
 			//Construct ir wakeup object
 			BSTrIrPl bsIRTransmit = new BSTrIrPl();
 
-			bsIRTransmit.TagId = (SEND_MODE)(1 + ((byte) moProtocolSendMode));
+			bsIRTransmit.TagId = (SEND_MODE)(((byte) SEND_MODE.SEND_WAKEUP_START) + ((byte) moProtocolSendMode));
 			bsIRTransmit.PlData = wakeupFrame.AsByteBuffer();
 
 			byte reqId = 0;
@@ -554,7 +554,7 @@ namespace InfraStructureCmdRsp
 			//Construct ir wakeup stop object
 			BSTrIrPl bsIRTransmit = new BSTrIrPl();
 
-			bsIRTransmit.TagId = (SEND_MODE)(2 + ((byte) moProtocolSendMode));
+			bsIRTransmit.TagId = (SEND_MODE)(((byte) SEND_MODE.SEND_WAKEUP_STOP) + ((byte) moProtocolSendMode));
 			bsIRTransmit.PlData = wakeupFrame.AsByteBuffer();
 			byte reqID = 0;
 			SendCommand(bsIRTransmit, ref reqID);
@@ -566,7 +566,7 @@ namespace InfraStructureCmdRsp
 			//Construct ir wakeup stop object
 			BSTrIrPl bsIRTransmit = new BSTrIrPl();
 
-			bsIRTransmit.TagId = (SEND_MODE)(2 + ((byte) moProtocolSendMode));
+			bsIRTransmit.TagId = (SEND_MODE)(((byte) SEND_MODE.SEND_WAKEUP_STOP) + ((byte) moProtocolSendMode));
 			bsIRTransmit.PlData = wakeupFrame.AsByteBuffer();
 
 			byte reqId = 0;
