@@ -27,7 +27,7 @@ namespace InfraStructureCmdRsp
 		/// </summary>
 		public byte TRXAddress {
 			get { return (byte)miTRXAddress; }
-			set { miTRXAddress = (int)value; }
+			set { miTRXAddress = value; }
 		}
 
 		/// <summary>
@@ -90,7 +90,7 @@ namespace InfraStructureCmdRsp
 			oParam.ParameterID = paramID;
 			oParam.ParameterData = paramData;
 
-			CommPackets.BSResponseFrame fRsp = SendCommand(oParam);
+			SendCommand(oParam);
 
 			// Always returns true; the response frame is not inspected.
 			return true;
@@ -222,7 +222,7 @@ namespace InfraStructureCmdRsp
 			oCmd.CableIndex = (byte)cableIndex;
 			oCmd.PortNumber = (byte)portNumber;
 
-			CommPackets.BSResponseFrame oFrame = SendCommand(oCmd);
+			SendCommand(oCmd);
 
 			return true;
 		}
