@@ -54,7 +54,7 @@ namespace InfraStructureCmdRsp
 					if ((mbHwID[i] == 0)) {
 						sRc = sRc + " ";
 					} else {
-						sRc = sRc + Strings.Chr((int)(mbHwID[i])).ToString();
+						sRc = sRc + Strings.Chr(mbHwID[i]).ToString();
 					}
 				}
 
