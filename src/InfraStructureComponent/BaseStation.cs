@@ -291,11 +291,9 @@ namespace InfraStructureComponent
 		{
 			get
 			{
-				bool flag = this.moInterface != null;
-				if (flag)
+				if (this.moInterface != null)
 				{
-					flag = this.moInterface.IsOpen;
-					if (flag)
+					if (this.moInterface.IsOpen)
 					{
 						this.mblnConnected = true;
 					}
@@ -328,51 +326,44 @@ namespace InfraStructureComponent
 		{
 			get
 			{
-				bool flag = this.Type == eBSTYPE.BS;
 				string typeName;
-				if (flag)
+				if (this.Type == eBSTYPE.BS)
 				{
 					typeName = "BS";
 				}
 				else
 				{
-					flag = (this.Type == eBSTYPE.BSE32);
-					if (flag)
+					if (this.Type == eBSTYPE.BSE32)
 					{
 						typeName = "BSE32";
 					}
 					else
 					{
-						flag = (this.Type == eBSTYPE.MBS);
-						if (flag)
+						if (this.Type == eBSTYPE.MBS)
 						{
 							typeName = "MBS";
 						}
 						else
 						{
-							flag = (this.Type == eBSTYPE.UBS);
-							if (flag)
+							if (this.Type == eBSTYPE.UBS)
 							{
 								typeName = "UBS";
 							}
 							else
 							{
-								flag = (this.Type == eBSTYPE.NTRX);
-								if (flag)
+								if (this.Type == eBSTYPE.NTRX)
 								{
 									typeName = "nTRX";
 								}
 								else
 								{
-									flag = (this.Type == eBSTYPE.BSE3);
-									if (flag)
+									if (this.Type == eBSTYPE.BSE3)
 									{
 										typeName = "BSE3";
 									}
 									else
 									{
-										flag = (this.Type == eBSTYPE.BSE32L);
-										if (flag)
+										if (this.Type == eBSTYPE.BSE32L)
 										{
 											typeName = "BSE32L";
 										}
@@ -380,22 +371,19 @@ namespace InfraStructureComponent
 										{
 											// Deliberately reported as "BSE32", the same text as
 											// plain BSE32.
-											flag = (this.Type == eBSTYPE.BSE32_KERNEL414);
-											if (flag)
+											if (this.Type == eBSTYPE.BSE32_KERNEL414)
 											{
 												typeName = "BSE32";
 											}
 											else
 											{
-												flag = (this.Type == eBSTYPE.UTRX);
-												if (flag)
+												if (this.Type == eBSTYPE.UTRX)
 												{
 													typeName = "µTRX";
 												}
 												else
 												{
-													flag = (this.Type == eBSTYPE.CALLISTO);
-													if (flag)
+													if (this.Type == eBSTYPE.CALLISTO)
 													{
 														typeName = "CALLISTO";
 													}
