@@ -495,34 +495,24 @@ namespace InfraStructureComponent
 		{
 			get
 			{
-				eBSTYPE eBSTYPE = this.moType;
 				int result;
-				switch (eBSTYPE)
+				switch (this.moType)
 				{
 				case eBSTYPE.BS:
 				case eBSTYPE.UBS:
 				case eBSTYPE.UTRX:
 				case eBSTYPE.CALLISTO:
-				{
-					int num = 10;
-					result = num;
+					result = 10;
 					break;
-				}
 				case eBSTYPE.BSE32:
 				case eBSTYPE.BSE3:
 				case eBSTYPE.BSE32L:
 				case eBSTYPE.BSE32_KERNEL414:
-				{
-					int num = 5;
-					result = num;
+					result = 5;
 					break;
-				}
 				default:
-				{
-					int num = 1;
-					result = num;
+					result = 1;
 					break;
-				}
 				}
 				return result;
 			}
@@ -534,10 +524,8 @@ namespace InfraStructureComponent
 		/// </summary>
 		public BSResponseFrame SendCommand(BSCommand cmd)
 		{
-			BSCommands commands = this.moBSCommands;
-			BSCommand theObject = cmd;
 			byte theResult = 0;
-			return commands.SendCommand(theObject, ref theResult);
+			return this.moBSCommands.SendCommand(cmd, ref theResult);
 		}
 
 		public BSResponseFrame SendTrxCommand(TRXCommand cmd, int port)
@@ -557,10 +545,8 @@ namespace InfraStructureComponent
 
 		public BSResponseFrame SendCommand(BSRequestFrame reqFrame)
 		{
-			BSCommands commands = this.moBSCommands;
-			BSRequestFrame theObject = reqFrame;
 			byte theResult = 0;
-			return commands.SendCommand(theObject, ref theResult);
+			return this.moBSCommands.SendCommand(reqFrame, ref theResult);
 		}
 
 		/// <summary>
