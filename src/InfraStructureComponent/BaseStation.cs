@@ -564,13 +564,12 @@ namespace InfraStructureComponent
 		/// </summary>
 		public bool BootReportProgress(string fileName, bool waitForInfrastructure, BackgroundWorker worker, DoWorkEventArgs e)
 		{
-			bool result;
 			SourceLevels level = MyTrace.Trace.Switch.Level;
 			try
 			{
-				int num = 0;
-				// num receives a start address from the hex reader, which is later passed to Go.
-				ArrayList arrayList = Utility.ReadHexFile(fileName, ref num);
+				int startAddress = 0;
+				// startAddress receives a start address from the hex reader, which is later passed to Go.
+				ArrayList hexRecords = Utility.ReadHexFile(fileName, ref startAddress);
 				this.moQueue.Timeout = 4000L;
 				if (worker != null)
 				{
@@ -590,43 +589,41 @@ namespace InfraStructureComponent
 				// Tracing is lowered to errors only while records are written. The normal path,
 				// the cancel path and an exception all restore the level saved on entry.
 				MyTrace.Trace.Switch.Level = SourceLevels.Error;
-				double num2 = (double)arrayList.Count;
-				double num3 = 0.0;
-				int num4 = 0;
-				IEnumerator enumerator = arrayList.GetEnumerator();
+				double recordCount = hexRecords.Count;
+				double recordsWritten = 0.0;
+				int bytesWritten = 0;
+				IEnumerator enumerator = hexRecords.GetEnumerator();
 				while (enumerator.MoveNext())
 				{
-					ArrayList arrayList2 = (ArrayList)enumerator.Current;
+					ArrayList record = (ArrayList)enumerator.Current;
 					// Each record is [address, data bytes...], so the data length is Count - 1.
 					// For a record of 17 items, the array holds 16 bytes from items 1 to 16.
-					byte[] array = new byte[arrayList2.Count - 2 + 1];
+					byte[] data = new byte[record.Count - 1];
 					checked
 					{
-						int num5 = arrayList2.Count - 2;
-						for (int i = 0; i <= num5; i++)
+						int lastIndex = record.Count - 2;
+						for (int i = 0; i <= lastIndex; i++)
 						{
-							array[i] = (byte)Conversions.ToByte(arrayList2[1 + i]);
+							data[i] = Conversions.ToByte(record[1 + i]);
 						}
-						int num6 = Conversions.ToInteger(arrayList2[0]);
-						this.moBSCommands.WriteMem(BS_MEMTYPE.MEM_RAM, num6, arrayList2.Count - 1, array);
-						num3 += 1.0;
-						num4 += arrayList2.Count - 1;
+						int address = Conversions.ToInteger(record[0]);
+						this.moBSCommands.WriteMem(BS_MEMTYPE.MEM_RAM, address, record.Count - 1, data);
+						recordsWritten += 1.0;
+						bytesWritten += record.Count - 1;
 						if (worker != null)
 						{
 							// Percent of records sent, not bytes. For example, 50 of 200 records
 							// reports 25, while the text shows the running byte total padded to
 							// five digits.
-							worker.ReportProgress((int)Math.Round(num3 / num2 * 100.0), "Downloading Application:" + Strings.Format(num4, "00000") + " bytes written");
-							bool cancellationPending = worker.CancellationPending;
-							if (cancellationPending)
+							worker.ReportProgress((int)Math.Round(recordsWritten / recordCount * 100.0), "Downloading Application:" + Strings.Format(bytesWritten, "00000") + " bytes written");
+							if (worker.CancellationPending)
 							{
 								// Cancellation is checked only after a whole record has been
 								// written, and only when a worker is supplied. e must be non-null
 								// whenever worker is.
 								e.Cancel = true;
 								MyTrace.Trace.Switch.Level = level;
-								bool result2 = false;
-								return result2;
+								return false;
 							}
 						}
 					}
@@ -635,42 +632,42 @@ namespace InfraStructureComponent
 				this.moQueue.Timeout = 4000L;
 				this.moBSCommands.CalcSum(16384, 49151);
 				this.moQueue.Timeout = 5000L;
-				this.moBSCommands.Go(num);
+				this.moBSCommands.Go(startAddress);
 				// A fixed wait with no polling: 100 × 400 ms = 40 s for the infrastructure, or 100
 				// × 20 ms = 2 s for the station alone.
 				if (waitForInfrastructure)
 				{
-					int num7 = 1;
+					int waitStep = 1;
 					do
 					{
 						if (worker != null)
 						{
-							worker.ReportProgress(num7, "Waiting for infrastructure...");
+							worker.ReportProgress(waitStep, "Waiting for infrastructure...");
 						}
 						Thread.Sleep(400);
 						checked
 						{
-							num7++;
+							waitStep++;
 						}
 					}
-					while (num7 <= 100);
+					while (waitStep <= 100);
 				}
 				else
 				{
-					int num8 = 1;
+					int waitStep = 1;
 					do
 					{
 						if (worker != null)
 						{
-							worker.ReportProgress(num8, "Waiting for Base Station...");
+							worker.ReportProgress(waitStep, "Waiting for Base Station...");
 						}
 						Thread.Sleep(20);
 						checked
 						{
-							num8++;
+							waitStep++;
 						}
 					}
-					while (num8 <= 100);
+					while (waitStep <= 100);
 				}
 			}
 			catch (Exception ex)
@@ -680,8 +677,7 @@ namespace InfraStructureComponent
 				MyTrace.Trace.Switch.Level = level;
 				throw ex;
 			}
-			result = true;
-			return result;
+			return true;
 		}
 
 		/// <summary>
