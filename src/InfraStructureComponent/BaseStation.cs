@@ -780,7 +780,7 @@ namespace InfraStructureComponent
 			this.moQueue.Timeout = 4000L;
 			checked
 			{
-				int num = 0;
+				int port = 0;
 				do
 				{
 					TRXGetParam trxGetParam = new TRXGetParam();
@@ -788,34 +788,34 @@ namespace InfraStructureComponent
 					trxGetParam.Broadcast = false;
 					// An exception inside the loop skips the final timeout restore, but each probe
 					// catches its own errors, so the loop itself normally completes.
-					trxGetParam.Address = (byte)num;
+					trxGetParam.Address = (byte)port;
 					try
 					{
-						MyTrace.TraceEvent(TraceEventType.Information, 1, "Scanning for TRX on port:" + Conversion.Str(num));
+						MyTrace.TraceEvent(TraceEventType.Information, 1, "Scanning for TRX on port:" + Conversion.Str(port));
 						if (!this.mblnConnected)
 						{
 							break;
 						}
-						BSResponseFrame bSResponseFrame;
+						BSResponseFrame responseFrame;
 						if (this.Generation == eBSGENERATION.IS2)
 						{
-							bSResponseFrame = this.SendTrxCommand(trxGetParam);
+							responseFrame = this.SendTrxCommand(trxGetParam);
 						}
 						else
 						{
-							bSResponseFrame = this.SendTrxCommand(trxGetParam, num);
+							responseFrame = this.SendTrxCommand(trxGetParam, port);
 						}
 						string mess;
-						if (bSResponseFrame.Exception == 0)
+						if (responseFrame.Exception == 0)
 						{
-							mess = "TRX found on port:" + Conversion.Str(num);
-							MyTrace.TraceEvent(TraceEventType.Information, 1, "Scan for TRX: Found on port:" + Conversion.Str(num));
-							this.AddTransceiver45((byte)num, (byte)num);
+							mess = "TRX found on port:" + Conversion.Str(port);
+							MyTrace.TraceEvent(TraceEventType.Information, 1, "Scan for TRX: Found on port:" + Conversion.Str(port));
+							this.AddTransceiver45((byte)port, (byte)port);
 						}
 						else
 						{
-							mess = "No TRX found on port:" + Conversion.Str(num);
-							MyTrace.TraceEvent(TraceEventType.Information, 1, string.Concat(new string[]{"Scan for TRX: Not found on port:", Conversion.Str(num), " (response=", Conversion.Str(bSResponseFrame.Exception), ")"}));
+							mess = "No TRX found on port:" + Conversion.Str(port);
+							MyTrace.TraceEvent(TraceEventType.Information, 1, string.Concat(new string[]{"Scan for TRX: Not found on port:", Conversion.Str(port), " (response=", Conversion.Str(responseFrame.Exception), ")"}));
 						}
 						BaseStation.ScanForTRXReceivedEventHandler scanForTRXReceivedEventHandler = this.ScanForTRXReceivedEvent;
 						if (scanForTRXReceivedEventHandler != null)
@@ -826,12 +826,12 @@ namespace InfraStructureComponent
 					catch (Exception ex)
 					{
 						ProjectData.SetProjectError(ex);
-						MyTrace.TraceEvent(TraceEventType.Information, 1, "Scan for TRX: Not found on port:" + Conversion.Str(num) + " (exception)");
+						MyTrace.TraceEvent(TraceEventType.Information, 1, "Scan for TRX: Not found on port:" + Conversion.Str(port) + " (exception)");
 						ProjectData.ClearProjectError();
 					}
-					num++;
+					port++;
 				}
-				while (num <= 7);
+				while (port <= 7);
 				this.moQueue.Timeout = 5000L;
 			}
 		}
@@ -845,10 +845,10 @@ namespace InfraStructureComponent
 		{
 			this.moTransceivers.Clear();
 			this.moQueue.Timeout = 4000L;
-			int num = checked(maxPorts - 1);
+			int lastPort = checked(maxPorts - 1);
 			checked
 			{
-				for (int i = 0; i <= num; i++)
+				for (int i = 0; i <= lastPort; i++)
 				{
 					if (quickScan[i])
 					{
@@ -863,8 +863,8 @@ namespace InfraStructureComponent
 							{
 								break;
 							}
-							BSResponseFrame bSResponseFrame = this.SendTrxCommand(trxGetParam);
-							if (bSResponseFrame.Exception == 0)
+							BSResponseFrame responseFrame = this.SendTrxCommand(trxGetParam);
+							if (responseFrame.Exception == 0)
 							{
 								string mess = "TRX found on port:" + Conversion.Str(i + 1);
 								MyTrace.TraceEvent(TraceEventType.Information, 1, "Scan for TRX: Found on port:" + Conversion.Str(i + 1));
@@ -878,7 +878,7 @@ namespace InfraStructureComponent
 							else
 							{
 								string mess = "No TRX found on port:" + Conversion.Str(i + 1);
-								MyTrace.TraceEvent(TraceEventType.Information, 1, string.Concat(new string[]{"Scan for TRX: Not found on port:", Conversion.Str(i + 1), " (response=", Conversion.Str(bSResponseFrame.Exception), ")"}));
+								MyTrace.TraceEvent(TraceEventType.Information, 1, string.Concat(new string[]{"Scan for TRX: Not found on port:", Conversion.Str(i + 1), " (response=", Conversion.Str(responseFrame.Exception), ")"}));
 							}
 						}
 						catch (Exception ex)
@@ -894,7 +894,7 @@ namespace InfraStructureComponent
 		}
 
 		/// <summary>
-		/// Probes all 32 addresses without checking the connected flag. Progress is (num+1)/32, so
+		/// Probes all 32 addresses without checking the connected flag. Progress is (port+1)/32, so
 		/// port 7 reports 25%. It always returns false.
 		/// </summary>
 		public bool ScanForTransceiversReportProgress(BackgroundWorker worker, DoWorkEventArgs e)
@@ -903,46 +903,46 @@ namespace InfraStructureComponent
 			this.moQueue.Timeout = 4000L;
 			checked
 			{
-				int num = 0;
+				int port = 0;
 				do
 				{
 					TRXGetParam trxGetParam = new TRXGetParam();
 					trxGetParam.ParamID = TRX_PARAM_ID.TRXPAR_STATUS;
 					trxGetParam.Broadcast = false;
-					trxGetParam.Address = (byte)num;
+					trxGetParam.Address = (byte)port;
 					try
 					{
-						MyTrace.TraceEvent(TraceEventType.Information, 1, "Scanning for TRX on port:" + Conversion.Str(num));
-						BSResponseFrame bSResponseFrame = this.SendTrxCommand(trxGetParam, num);
-						if (bSResponseFrame.Exception == 0)
+						MyTrace.TraceEvent(TraceEventType.Information, 1, "Scanning for TRX on port:" + Conversion.Str(port));
+						BSResponseFrame responseFrame = this.SendTrxCommand(trxGetParam, port);
+						if (responseFrame.Exception == 0)
 						{
-							MyTrace.TraceEvent(TraceEventType.Information, 1, "Scan for TRX: Found on port:" + Conversion.Str(num));
-							this.AddTransceiver((byte)num, (byte)num);
+							MyTrace.TraceEvent(TraceEventType.Information, 1, "Scan for TRX: Found on port:" + Conversion.Str(port));
+							this.AddTransceiver((byte)port, (byte)port);
 						}
 						else
 						{
-							MyTrace.TraceEvent(TraceEventType.Information, 1, string.Concat(new string[]{"Scan for TRX: Not found on port:", Conversion.Str(num), " (response=", Conversion.Str(bSResponseFrame.Exception), ")"}));
+							MyTrace.TraceEvent(TraceEventType.Information, 1, string.Concat(new string[]{"Scan for TRX: Not found on port:", Conversion.Str(port), " (response=", Conversion.Str(responseFrame.Exception), ")"}));
 						}
 						if (worker != null)
 						{
-							worker.ReportProgress((int)Math.Round((double)(num + 1) / 32.0 * 100.0), "Scanning");
+							worker.ReportProgress((int)Math.Round((double)(port + 1) / MAX_NOF_PORTS * 100.0), "Scanning");
 						}
 					}
 					catch (QueueTimeoutException ex)
 					{
 						ProjectData.SetProjectError(ex);
-						MyTrace.TraceEvent(TraceEventType.Information, 1, "Scan for TRX: Not found on port:" + Conversion.Str(num) + " (exception)");
+						MyTrace.TraceEvent(TraceEventType.Information, 1, "Scan for TRX: Not found on port:" + Conversion.Str(port) + " (exception)");
 						ProjectData.ClearProjectError();
 					}
-					catch (Exception ex3)
+					catch (Exception ex)
 					{
-						ProjectData.SetProjectError(ex3);
-						MyTrace.TraceEvent(TraceEventType.Information, 1, "Scan for TRX: Not found on port:" + Conversion.Str(num) + " (exception)");
+						ProjectData.SetProjectError(ex);
+						MyTrace.TraceEvent(TraceEventType.Information, 1, "Scan for TRX: Not found on port:" + Conversion.Str(port) + " (exception)");
 						ProjectData.ClearProjectError();
 					}
-					num++;
+					port++;
 				}
-				while (num <= 31);
+				while (port < MAX_NOF_PORTS);
 				this.moQueue.Timeout = 5000L;
 			}
 			return false;
