@@ -75,17 +75,17 @@ namespace InfraStructureComponent
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			set
 			{
-				CommInterface.BytesReceivedEventHandler value2 = new CommInterface.BytesReceivedEventHandler(this.moInterface_BytesReceived);
+				CommInterface.BytesReceivedEventHandler bytesReceivedHandler = new CommInterface.BytesReceivedEventHandler(this.moInterface_BytesReceived);
 				CommInterface moInterface = this._moInterface;
 				if (moInterface != null)
 				{
-					moInterface.BytesReceived -= value2;
+					moInterface.BytesReceived -= bytesReceivedHandler;
 				}
 				this._moInterface = value;
 				moInterface = this._moInterface;
 				if (moInterface != null)
 				{
-					moInterface.BytesReceived += value2;
+					moInterface.BytesReceived += bytesReceivedHandler;
 				}
 			}
 		}
@@ -104,20 +104,20 @@ namespace InfraStructureComponent
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			set
 			{
-				CommQueue.ExceptionEventHandler value2 = new CommQueue.ExceptionEventHandler(this.moQueue_Exception);
-				CommQueue.FrameReceivedEventHandler value3 = new CommQueue.FrameReceivedEventHandler(this.moQueue_FrameReceived);
+				CommQueue.ExceptionEventHandler exceptionHandler = new CommQueue.ExceptionEventHandler(this.moQueue_Exception);
+				CommQueue.FrameReceivedEventHandler frameReceivedHandler = new CommQueue.FrameReceivedEventHandler(this.moQueue_FrameReceived);
 				CommQueue moQueue = this._moQueue;
 				if (moQueue != null)
 				{
-					moQueue.Exception -= value2;
-					moQueue.FrameReceived -= value3;
+					moQueue.Exception -= exceptionHandler;
+					moQueue.FrameReceived -= frameReceivedHandler;
 				}
 				this._moQueue = value;
 				moQueue = this._moQueue;
 				if (moQueue != null)
 				{
-					moQueue.Exception += value2;
-					moQueue.FrameReceived += value3;
+					moQueue.Exception += exceptionHandler;
+					moQueue.FrameReceived += frameReceivedHandler;
 				}
 			}
 		}
@@ -705,13 +705,12 @@ namespace InfraStructureComponent
 		/// </summary>
 		private void moQueue_FrameReceived(CommFrame aFrame)
 		{
-			BSResponseFrame bSResponseFrame = new BSResponseFrame();
 			MyTrace.TraceEvent(TraceEventType.Information, 1, "Got a comm packet from the queue");
 			SerCommFrame serCommFrame = (SerCommFrame)aFrame;
-			BSResponseFrame bSResponseFrame2;
+			BSResponseFrame responseFrame;
 			try
 			{
-				bSResponseFrame2 = serCommFrame.CreateBSResponse();
+				responseFrame = serCommFrame.CreateBSResponse();
 			}
 			catch (Exception ex)
 			{
@@ -728,7 +727,7 @@ namespace InfraStructureComponent
 			BaseStation.FrameReceivedEventHandler frameReceivedEventHandler = this.FrameReceivedEvent;
 			if (frameReceivedEventHandler != null)
 			{
-				frameReceivedEventHandler(bSResponseFrame2);
+				frameReceivedEventHandler(responseFrame);
 			}
 		}
 
@@ -740,7 +739,7 @@ namespace InfraStructureComponent
 		{
 			Transceiver transceiver = new Transceiver();
 			transceiver.Address = address;
-			transceiver.Commmands = new TRXCommands(this.moBSCommands, false, (int)address);
+			transceiver.Commmands = new TRXCommands(this.moBSCommands, false, address);
 			this.moTransceivers.Add(transceiver);
 		}
 
@@ -748,7 +747,7 @@ namespace InfraStructureComponent
 		{
 			Transceiver45 transceiver = new Transceiver45();
 			transceiver.Address = address;
-			transceiver.Commmands = new TRXCommands(this.moBSCommands, false, (int)address);
+			transceiver.Commmands = new TRXCommands(this.moBSCommands, false, address);
 			this.moTransceivers.Add(transceiver);
 		}
 
@@ -756,7 +755,7 @@ namespace InfraStructureComponent
 		{
 			Transceiver50 transceiver = new Transceiver50();
 			transceiver.Address = address;
-			transceiver.Commmands = new TRXCommands(this.moBSCommands, false, (int)address);
+			transceiver.Commmands = new TRXCommands(this.moBSCommands, false, address);
 			this.moTransceivers.Add(transceiver);
 		}
 
@@ -764,7 +763,7 @@ namespace InfraStructureComponent
 		{
 			Beacon beacon = new Beacon();
 			beacon.Address = address;
-			beacon.Commmands = new TRXCommands(this.moBSCommands, false, (int)address);
+			beacon.Commmands = new TRXCommands(this.moBSCommands, false, address);
 			this.moBeacons.Add(beacon);
 		}
 
