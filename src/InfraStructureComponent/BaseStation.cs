@@ -253,7 +253,7 @@ namespace InfraStructureComponent
 			this.moQueue.CommandDepth = 1;
 			// 5000 ms is the normal timeout. Boot and the scans lower it to 4000 ms for some steps
 			// and then restore 5000 ms.
-			this.moQueue.Timeout = 5000L;
+			this.moQueue.Timeout = CommQueue.TIMEOUT_DEFAULT;
 			this.mblnConnected = true;
 			this.moBSCommands.CommandQueue = this.moQueue;
 		}
@@ -583,7 +583,7 @@ namespace InfraStructureComponent
 				}
 				this.moBSCommands.FillMem(16384, 64895, 0);
 				Thread.Sleep(500);
-				this.moQueue.Timeout = 5000L;
+				this.moQueue.Timeout = CommQueue.TIMEOUT_DEFAULT;
 				MyTrace.TraceEvent(TraceEventType.Warning, 1, "Minimizing trace output during TRXD boot");
 				MyTrace.Trace.Flush();
 				// Tracing is lowered to errors only while records are written. The normal path,
@@ -631,7 +631,7 @@ namespace InfraStructureComponent
 				MyTrace.Trace.Switch.Level = level;
 				this.moQueue.Timeout = 4000L;
 				this.moBSCommands.CalcSum(16384, 49151);
-				this.moQueue.Timeout = 5000L;
+				this.moQueue.Timeout = CommQueue.TIMEOUT_DEFAULT;
 				this.moBSCommands.Go(startAddress);
 				// A fixed wait with no polling: 100 × 400 ms = 40 s for the infrastructure, or 100
 				// × 20 ms = 2 s for the station alone.
@@ -831,7 +831,7 @@ namespace InfraStructureComponent
 					port++;
 				}
 				while (port <= 7);
-				this.moQueue.Timeout = 5000L;
+				this.moQueue.Timeout = CommQueue.TIMEOUT_DEFAULT;
 			}
 		}
 
@@ -888,7 +888,7 @@ namespace InfraStructureComponent
 						}
 					}
 				}
-				this.moQueue.Timeout = 5000L;
+				this.moQueue.Timeout = CommQueue.TIMEOUT_DEFAULT;
 			}
 		}
 
@@ -942,7 +942,7 @@ namespace InfraStructureComponent
 					port++;
 				}
 				while (port < MAX_NOF_PORTS);
-				this.moQueue.Timeout = 5000L;
+				this.moQueue.Timeout = CommQueue.TIMEOUT_DEFAULT;
 			}
 			return false;
 		}
