@@ -131,14 +131,11 @@ namespace InfraStructureComponent
 				byte[] param = null;
 				base.MyTransceiver.Commmands.GetParam(TRX_PARAM_ID.TRXPAR_RXDATA, ref param);
 				RxDataValue result = default(RxDataValue);
-				// Bytes 0-1 and 2-3 form two big-endian 16-bit values. The ref local adds the low
-				// byte in place.
+				// Bytes 0-1 and 2-3 form two big-endian 16-bit values.
 				result.u16PreRxIntgr = param[0] << 8;
-				ref int u16PreRxIntgr = ref result.u16PreRxIntgr;
-				u16PreRxIntgr = checked(u16PreRxIntgr + param[1]);
+				result.u16PreRxIntgr = checked(result.u16PreRxIntgr + param[1]);
 				result.u16FeedBackRxIntgr = param[2] << 8;
-				ref int u16FeedBackRxIntgr = ref result.u16FeedBackRxIntgr;
-				u16FeedBackRxIntgr = checked(u16FeedBackRxIntgr + param[3]);
+				result.u16FeedBackRxIntgr = checked(result.u16FeedBackRxIntgr + param[3]);
 				return result;
 			}
 		}
@@ -153,14 +150,11 @@ namespace InfraStructureComponent
 				// Six bytes hold three big-endian 16-bit values. The setter writes them back in
 				// the same order, cutting each to its low 16 bits.
 				result.noiseConstant = param[0] << 8;
-				ref int noiseConstant = ref result.noiseConstant;
-				noiseConstant = checked(noiseConstant + param[1]);
+				result.noiseConstant = checked(result.noiseConstant + param[1]);
 				result.largestNoise = param[2] << 8;
-				ref int largestNoise = ref result.largestNoise;
-				largestNoise = checked(largestNoise + param[3]);
+				result.largestNoise = checked(result.largestNoise + param[3]);
 				result.preFbRxLevAverage = param[4] << 8;
-				ref int preFbRxLevAverage = ref result.preFbRxLevAverage;
-				preFbRxLevAverage = checked(preFbRxLevAverage + param[5]);
+				result.preFbRxLevAverage = checked(result.preFbRxLevAverage + param[5]);
 				return result;
 			}
 			set
@@ -229,21 +223,21 @@ namespace InfraStructureComponent
 			get
 			{
 				byte[] generalValue = null;
-				ulong num = 0uL;
+				ulong coeff = 0uL;
 				checked
 				{
 					base.MyTransceiver.Commmands.GetParam(TRX_PARAM_ID.TRXPAR_IRRXCOEFF, ref generalValue);
 					InfraStructureUtility.Utility.ToHexString(ref generalValue);
-					int num2 = 0;
+					int i = 0;
 					do
 					{
 						// Byte 0 lands in the top eight bits, so bytes 01 02 03 04 05 06 07 08
 						// give 0x0102030405060708.
-						num += (ulong)generalValue[num2] << (7 - num2) * 8;
-						num2++;
+						coeff += (ulong)generalValue[i] << (7 - i) * 8;
+						i++;
 					}
-					while (num2 <= 7);
-					return num;
+					while (i <= 7);
+					return coeff;
 				}
 			}
 			set
@@ -251,16 +245,16 @@ namespace InfraStructureComponent
 				byte[] param = new byte[8];
 				checked
 				{
-					int num = 0;
+					int i = 0;
 					do
 					{
 						// This reverses the getter: index 0 receives value >> 56. Masking keeps
 						// the checked byte cast from overflowing.
-						ulong num2 = value >> (7 - num) * 8;
-						param[num] = (byte)(num2 & 0xFF);
-						num++;
+						ulong shifted = value >> (7 - i) * 8;
+						param[i] = (byte)(shifted & 0xFF);
+						i++;
 					}
-					while (num <= 7);
+					while (i <= 7);
 					base.MyTransceiver.Commmands.SetParam(TRX_PARAM_ID.TRXPAR_IRRXCOEFF, param);
 				}
 			}
@@ -337,22 +331,22 @@ namespace InfraStructureComponent
 				// than 16 characters runs past the buffer and throws before SetParam is called.
 				// Nothing has length 0 and sends all zeros. Mid is 1-based, hence i - 1.
 				byte[] param = new byte[16];
-				int num = Strings.Len(value);
+				int length = Strings.Len(value);
 				int i = 1;
 				checked
 				{
-					while (i <= num)
+					while (i <= length)
 					{
 						param[i - 1] = (byte)Strings.Asc(Strings.Mid(value, i, 1));
 						i++;
 					}
 					if (Strings.Len(value) < 16)
 					{
-						int num2 = Strings.Len(value) + 1;
-						while (num2 <= 16)
+						int padIndex = Strings.Len(value) + 1;
+						while (padIndex <= 16)
 						{
-							param[num2 - 1] = 0;
-							num2++;
+							param[padIndex - 1] = 0;
+							padIndex++;
 						}
 					}
 					base.MyTransceiver.Commmands.SetParam(TRX_PARAM_ID.TRXPAR_HWREV, param);
