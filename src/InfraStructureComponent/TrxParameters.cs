@@ -108,7 +108,6 @@ namespace InfraStructureComponent
         {
             get
             {
-                string str4;
                 string str = string.IsNullOrEmpty(hwid) ? this.HwID : hwid;
 
                 // A model code is read only from strings of at least 17 characters. Strings.Mid is
@@ -177,62 +176,62 @@ namespace InfraStructureComponent
                 // code isn't listed. This reads Type from the connected transceiver even when the
                 // caller passed hwid, so MyTransceiver must be set in either case. No type byte
                 // maps to a WC variant; those names come only from the HwID table.
-                byte num = this.Type;
-                switch (num)
+                string typeName;
+                switch (this.Type)
                 {
                     case 3:
-                        str4 = "TRX30";
+                        typeName = "TRX30";
                         break;
 
                     case 4:
-                        str4 = "TRX30 HR";
+                        typeName = "TRX30 HR";
                         break;
 
                     case 8:
-                        str4 = "TRX40";
+                        typeName = "TRX40";
                         break;
 
                     case 9:
-                        str4 = "TRX40 HR";
+                        typeName = "TRX40 HR";
                         break;
 
                     case 12:
-                        str4 = "TRX30B";
+                        typeName = "TRX30B";
                         break;
 
                     case 13:
-                        str4 = "TRX30B HR";
+                        typeName = "TRX30B HR";
                         break;
 
                     case 14:
-                        str4 = "TRX40SE";
+                        typeName = "TRX40SE";
                         break;
 
                     case 15:
-                        str4 = "TRX40SE HR";
+                        typeName = "TRX40SE HR";
                         break;
 
                     case 0x10:
-                        str4 = "TRX40XE";
+                        typeName = "TRX40XE";
                         break;
 
                     case 0x11:
-                        str4 = "TRX40XE HR";
+                        typeName = "TRX40XE HR";
                         break;
 
                     case 0x12:
-                        str4 = "TRX50";
+                        typeName = "TRX50";
                         break;
 
                     case 0x13:
-                        str4 = "TRX50 HR";
+                        typeName = "TRX50 HR";
                         break;
 
                     default:
-                        str4 = "Unknown";
+                        typeName = "Unknown";
                         break;
                 }
-                return str4;
+                return typeName;
             }
         }
 
@@ -286,15 +285,13 @@ namespace InfraStructureComponent
                 this.MyTransceiver.Commmands.GetParam(TRX_PARAM_ID.TRXPAR_IQOFFSET, ref source);
                 // The cast to short sign-extends the high byte, so each pair reads as a signed
                 // 16-bit value. Bytes FF 38 give -256 + 56 = -200.
-                IQValue value2 = new IQValue {
+                IQValue result = new IQValue {
                     I = (short) (source[0] << 8)
                 };
-                int i = value2.I;
-                value2.I = checked(i + source[1]);
-                value2.Q = (short) (source[2] << 8);
-                i = value2.Q;
-                value2.Q = checked(i + source[3]);
-                return value2;
+                result.I = checked(result.I + source[1]);
+                result.Q = (short) (source[2] << 8);
+                result.Q = checked(result.Q + source[3]);
+                return result;
             }
             set
             {
@@ -324,38 +321,27 @@ namespace InfraStructureComponent
             {
                 byte[] source = null;
                 this.MyTransceiver.Commmands.GetParam(TRX_PARAM_ID.TRXPAR_STAT1, ref source);
-                Stat1Value value2 = new Stat1Value();
+                Stat1Value result = new Stat1Value();
                 // The layout is 16 bytes, big-endian: three 4-byte counters, then two 2-byte
                 // counters. The << 24 shift is never overflow-checked, so a top byte of 0x80 or
                 // more gives a negative count. For example, 80 00 00 01 gives -2147483647.
-                value2.noOfAcks = source[0] << 0x18;
-                int i = value2.noOfAcks;
-                value2.noOfAcks = checked(i + (source[1] << 0x10));
-                i = value2.noOfAcks;
-                value2.noOfAcks = checked(i + (source[2] << 8));
-                i = value2.noOfAcks;
-                value2.noOfAcks = checked(i + source[3]);
-                value2.noOfIrFrames = source[4] << 0x18;
-                i = value2.noOfIrFrames;
-                value2.noOfIrFrames = checked(i + (source[5] << 0x10));
-                i = value2.noOfIrFrames;
-                value2.noOfIrFrames = checked(i + (source[6] << 8));
-                i = value2.noOfIrFrames;
-                value2.noOfIrFrames = checked(i + source[7]);
-                value2.noOfFelFrames = source[8] << 0x18;
-                i = value2.noOfFelFrames;
-                value2.noOfFelFrames = checked(i + (source[9] << 0x10));
-                i = value2.noOfFelFrames;
-                value2.noOfFelFrames = checked(i + (source[10] << 8));
-                i = value2.noOfFelFrames;
-                value2.noOfFelFrames = checked(i + source[11]);
-                value2.noOfUnansweredFelFrames = source[12] << 8;
-                i = value2.noOfUnansweredFelFrames;
-                value2.noOfUnansweredFelFrames = checked(i + source[13]);
-                value2.noOfRestarts = source[14] << 8;
-                i = value2.noOfRestarts;
-                value2.noOfRestarts = checked(i + source[15]);
-                return value2;
+                result.noOfAcks = source[0] << 0x18;
+                result.noOfAcks = checked(result.noOfAcks + (source[1] << 0x10));
+                result.noOfAcks = checked(result.noOfAcks + (source[2] << 8));
+                result.noOfAcks = checked(result.noOfAcks + source[3]);
+                result.noOfIrFrames = source[4] << 0x18;
+                result.noOfIrFrames = checked(result.noOfIrFrames + (source[5] << 0x10));
+                result.noOfIrFrames = checked(result.noOfIrFrames + (source[6] << 8));
+                result.noOfIrFrames = checked(result.noOfIrFrames + source[7]);
+                result.noOfFelFrames = source[8] << 0x18;
+                result.noOfFelFrames = checked(result.noOfFelFrames + (source[9] << 0x10));
+                result.noOfFelFrames = checked(result.noOfFelFrames + (source[10] << 8));
+                result.noOfFelFrames = checked(result.noOfFelFrames + source[11]);
+                result.noOfUnansweredFelFrames = source[12] << 8;
+                result.noOfUnansweredFelFrames = checked(result.noOfUnansweredFelFrames + source[13]);
+                result.noOfRestarts = source[14] << 8;
+                result.noOfRestarts = checked(result.noOfRestarts + source[15]);
+                return result;
             }
         }
 
@@ -365,30 +351,22 @@ namespace InfraStructureComponent
             {
                 byte[] source = null;
                 this.MyTransceiver.Commmands.GetParam(TRX_PARAM_ID.TRXPAR_STAT2, ref source);
-                Stat2Value value2 = new Stat2Value();
+                Stat2Value result = new Stat2Value();
                 // The layout is 12 bytes, big-endian, with field widths of 2, 4, 2 and 4 bytes in
                 // that order.
-                value2.noOfRxCalibrations = source[0] << 8;
-                int i = value2.noOfRxCalibrations;
-                value2.noOfRxCalibrations = checked(i + source[1]);
-                value2.noOfSkippedAcks = source[2] << 0x18;
-                i = value2.noOfSkippedAcks;
-                value2.noOfSkippedAcks = checked(i + (source[3] << 0x10));
-                i = value2.noOfSkippedAcks;
-                value2.noOfSkippedAcks = checked(i + (source[4] << 8));
-                i = value2.noOfSkippedAcks;
-                value2.noOfSkippedAcks = checked(i + source[5]);
-                value2.noOfStatisticsWrites = source[6] << 8;
-                i = value2.noOfStatisticsWrites;
-                value2.noOfStatisticsWrites = checked(i + source[7]);
-                value2.noOfWeakAcks = source[8] << 0x18;
-                i = value2.noOfWeakAcks;
-                value2.noOfWeakAcks = checked(i + (source[9] << 0x10));
-                i = value2.noOfWeakAcks;
-                value2.noOfWeakAcks = checked(i + (source[10] << 8));
-                i = value2.noOfWeakAcks;
-                value2.noOfWeakAcks = checked(i + source[11]);
-                return value2;
+                result.noOfRxCalibrations = source[0] << 8;
+                result.noOfRxCalibrations = checked(result.noOfRxCalibrations + source[1]);
+                result.noOfSkippedAcks = source[2] << 0x18;
+                result.noOfSkippedAcks = checked(result.noOfSkippedAcks + (source[3] << 0x10));
+                result.noOfSkippedAcks = checked(result.noOfSkippedAcks + (source[4] << 8));
+                result.noOfSkippedAcks = checked(result.noOfSkippedAcks + source[5]);
+                result.noOfStatisticsWrites = source[6] << 8;
+                result.noOfStatisticsWrites = checked(result.noOfStatisticsWrites + source[7]);
+                result.noOfWeakAcks = source[8] << 0x18;
+                result.noOfWeakAcks = checked(result.noOfWeakAcks + (source[9] << 0x10));
+                result.noOfWeakAcks = checked(result.noOfWeakAcks + (source[10] << 8));
+                result.noOfWeakAcks = checked(result.noOfWeakAcks + source[11]);
+                return result;
             }
         }
 
@@ -398,20 +376,19 @@ namespace InfraStructureComponent
         /// </summary>
         private int[] ConvertToU32Array(byte[] byteArray, int nofValues)
         {
-            int upperBound = checked(nofValues - 1);
-            int[] numArray = new int[checked(upperBound + 1)];
-            int num2 = checked(nofValues - 1);
+            int[] values = new int[nofValues];
+            int lastIndex = checked(nofValues - 1);
             int index = 0;
-            while (index <= num2)
+            while (index <= lastIndex)
             {
                 // Bytes are big-endian, four per value, so bytes 00 00 01 2C give 300. The sum is
                 // built in double and then converted with checked, so a counter of 2^31 or more
                 // throws OverflowException. The Stat1 and Stat2 shifts never throw; they wrap to a
                 // negative value instead.
-                numArray[index] = checked((int)Math.Round(Conversions.ToDouble(byteArray[checked(3 + (index * 4))]) + (Conversions.ToDouble(byteArray[checked(2 + (index * 4))]) * 256.0) + (Conversions.ToDouble(byteArray[checked(1 + (index * 4))]) * 65536.0) + (Conversions.ToDouble(byteArray[checked(0 + (index * 4))]) * 16777216.0)));
+                values[index] = checked((int)Math.Round(Conversions.ToDouble(byteArray[checked(3 + (index * 4))]) + (Conversions.ToDouble(byteArray[checked(2 + (index * 4))]) * 256.0) + (Conversions.ToDouble(byteArray[checked(1 + (index * 4))]) * 65536.0) + (Conversions.ToDouble(byteArray[checked(0 + (index * 4))]) * 16777216.0)));
                 index = checked(index + 1);
             }
-            return numArray;
+            return values;
         }
 
         public Stat3Value Stat3
@@ -422,14 +399,13 @@ namespace InfraStructureComponent
                 this.MyTransceiver.Commmands.GetParam(TRX_PARAM_ID.TRXPAR_STAT3, ref source);
                 // STAT3 to STAT6 each hold four 32-bit counters, 16 bytes in all, and are decoded
                 // with ConvertToU32Array.
-                int[] numArray = this.ConvertToU32Array(source, 4);
-                Stat3Value value2 = new Stat3Value {
-                    nofRxAcksLvl0En = numArray[0],
-                    nofRxAcksLvl1En = numArray[1],
-                    nofRxAcksLvl2En = numArray[2],
-                    nofRxAcksLvl3En = numArray[3]
+                int[] values = this.ConvertToU32Array(source, 4);
+                return new Stat3Value {
+                    nofRxAcksLvl0En = values[0],
+                    nofRxAcksLvl1En = values[1],
+                    nofRxAcksLvl2En = values[2],
+                    nofRxAcksLvl3En = values[3]
                 };
-                return value2;
             }
         }
 
@@ -439,14 +415,13 @@ namespace InfraStructureComponent
             {
                 byte[] source = null;
                 this.MyTransceiver.Commmands.GetParam(TRX_PARAM_ID.TRXPAR_STAT4, ref source);
-                int[] numArray = this.ConvertToU32Array(source, 4);
-                Stat4Value value2 = new Stat4Value {
-                    nofRxAcksLvl4En = numArray[0],
-                    nofRxAcksLvl5En = numArray[1],
-                    nofRxAcksLvl6En = numArray[2],
-                    nofRxAcksLvl7En = numArray[3]
+                int[] values = this.ConvertToU32Array(source, 4);
+                return new Stat4Value {
+                    nofRxAcksLvl4En = values[0],
+                    nofRxAcksLvl5En = values[1],
+                    nofRxAcksLvl6En = values[2],
+                    nofRxAcksLvl7En = values[3]
                 };
-                return value2;
             }
         }
 
@@ -456,14 +431,13 @@ namespace InfraStructureComponent
             {
                 byte[] source = null;
                 this.MyTransceiver.Commmands.GetParam(TRX_PARAM_ID.TRXPAR_STAT5, ref source);
-                int[] numArray = this.ConvertToU32Array(source, 4);
-                Stat5Value value2 = new Stat5Value {
-                    nofRxAcksLvl8En = numArray[0],
-                    nofRxAcksLvl9En = numArray[1],
-                    nofRxAcksLvl10En = numArray[2],
-                    nofRxAcksLvl11En = numArray[3]
+                int[] values = this.ConvertToU32Array(source, 4);
+                return new Stat5Value {
+                    nofRxAcksLvl8En = values[0],
+                    nofRxAcksLvl9En = values[1],
+                    nofRxAcksLvl10En = values[2],
+                    nofRxAcksLvl11En = values[3]
                 };
-                return value2;
             }
         }
 
@@ -473,14 +447,13 @@ namespace InfraStructureComponent
             {
                 byte[] source = null;
                 this.MyTransceiver.Commmands.GetParam(TRX_PARAM_ID.TRXPAR_STAT6, ref source);
-                int[] numArray = this.ConvertToU32Array(source, 4);
-                Stat6Value value2 = new Stat6Value {
-                    nofRxAcksLvl12En = numArray[0],
-                    nofRxAcksLvl13En = numArray[1],
-                    nofRxAcksLvl14En = numArray[2],
-                    nofRxAcksLvl15En = numArray[3]
+                int[] values = this.ConvertToU32Array(source, 4);
+                return new Stat6Value {
+                    nofRxAcksLvl12En = values[0],
+                    nofRxAcksLvl13En = values[1],
+                    nofRxAcksLvl14En = values[2],
+                    nofRxAcksLvl15En = values[3]
                 };
-                return value2;
             }
         }
 
@@ -492,13 +465,12 @@ namespace InfraStructureComponent
                 this.MyTransceiver.Commmands.GetParam(TRX_PARAM_ID.TRXPAR_STAT7A, ref source);
                 // This response has three 4-byte counters, 12 bytes in all. Stat7b reads two
                 // counters, 8 bytes in all.
-                int[] numArray = this.ConvertToU32Array(source, 3);
-                Stat7aValue value2 = new Stat7aValue {
-                    nofRejAcksCode0En = numArray[0],
-                    nofRejAcksCode1En = numArray[1],
-                    nofRejAcksCode2En = numArray[2]
+                int[] values = this.ConvertToU32Array(source, 3);
+                return new Stat7aValue {
+                    nofRejAcksCode0En = values[0],
+                    nofRejAcksCode1En = values[1],
+                    nofRejAcksCode2En = values[2]
                 };
-                return value2;
             }
         }
 
@@ -508,12 +480,11 @@ namespace InfraStructureComponent
             {
                 byte[] source = null;
                 this.MyTransceiver.Commmands.GetParam(TRX_PARAM_ID.TRXPAR_STAT7B, ref source);
-                int[] numArray = this.ConvertToU32Array(source, 2);
-                Stat7bValue value2 = new Stat7bValue {
-                    nofRejAcksCode3En = numArray[0],
-                    nofRejAcksCode4En = numArray[1]
+                int[] values = this.ConvertToU32Array(source, 2);
+                return new Stat7bValue {
+                    nofRejAcksCode3En = values[0],
+                    nofRejAcksCode4En = values[1]
                 };
-                return value2;
             }
         }
 
@@ -523,14 +494,13 @@ namespace InfraStructureComponent
             {
                 byte[] source = null;
                 this.MyTransceiver.Commmands.GetParam(TRX_PARAM_ID.TRXPAR_STAT8, ref source);
-                int[] numArray = this.ConvertToU32Array(source, 4);
-                Stat8Value value2 = new Stat8Value {
-                    nofRxAcksLvl0Dis = numArray[0],
-                    nofRxAcksLvl1Dis = numArray[1],
-                    nofRxAcksLvl2Dis = numArray[2],
-                    nofRxAcksLvl3Dis = numArray[3]
+                int[] values = this.ConvertToU32Array(source, 4);
+                return new Stat8Value {
+                    nofRxAcksLvl0Dis = values[0],
+                    nofRxAcksLvl1Dis = values[1],
+                    nofRxAcksLvl2Dis = values[2],
+                    nofRxAcksLvl3Dis = values[3]
                 };
-                return value2;
             }
         }
 
@@ -540,14 +510,13 @@ namespace InfraStructureComponent
             {
                 byte[] source = null;
                 this.MyTransceiver.Commmands.GetParam(TRX_PARAM_ID.TRXPAR_STAT9, ref source);
-                int[] numArray = this.ConvertToU32Array(source, 4);
-                Stat9Value value2 = new Stat9Value {
-                    nofRxAcksLvl4Dis = numArray[0],
-                    nofRxAcksLvl5Dis = numArray[1],
-                    nofRxAcksLvl6Dis = numArray[2],
-                    nofRxAcksLvl7Dis = numArray[3]
+                int[] values = this.ConvertToU32Array(source, 4);
+                return new Stat9Value {
+                    nofRxAcksLvl4Dis = values[0],
+                    nofRxAcksLvl5Dis = values[1],
+                    nofRxAcksLvl6Dis = values[2],
+                    nofRxAcksLvl7Dis = values[3]
                 };
-                return value2;
             }
         }
 
@@ -557,14 +526,13 @@ namespace InfraStructureComponent
             {
                 byte[] source = null;
                 this.MyTransceiver.Commmands.GetParam(TRX_PARAM_ID.TRXPAR_STAT10, ref source);
-                int[] numArray = this.ConvertToU32Array(source, 4);
-                Stat10Value value2 = new Stat10Value {
-                    nofRxAcksLvl8Dis = numArray[0],
-                    nofRxAcksLvl9Dis = numArray[1],
-                    nofRxAcksLvl10Dis = numArray[2],
-                    nofRxAcksLvl11Dis = numArray[3]
+                int[] values = this.ConvertToU32Array(source, 4);
+                return new Stat10Value {
+                    nofRxAcksLvl8Dis = values[0],
+                    nofRxAcksLvl9Dis = values[1],
+                    nofRxAcksLvl10Dis = values[2],
+                    nofRxAcksLvl11Dis = values[3]
                 };
-                return value2;
             }
         }
 
@@ -574,14 +542,13 @@ namespace InfraStructureComponent
             {
                 byte[] source = null;
                 this.MyTransceiver.Commmands.GetParam(TRX_PARAM_ID.TRXPAR_STAT11, ref source);
-                int[] numArray = this.ConvertToU32Array(source, 4);
-                Stat11Value value2 = new Stat11Value {
-                    nofRxAcksLvl12Dis = numArray[0],
-                    nofRxAcksLvl13Dis = numArray[1],
-                    nofRxAcksLvl14Dis = numArray[2],
-                    nofRxAcksLvl15Dis = numArray[3]
+                int[] values = this.ConvertToU32Array(source, 4);
+                return new Stat11Value {
+                    nofRxAcksLvl12Dis = values[0],
+                    nofRxAcksLvl13Dis = values[1],
+                    nofRxAcksLvl14Dis = values[2],
+                    nofRxAcksLvl15Dis = values[3]
                 };
-                return value2;
             }
         }
 
@@ -591,13 +558,12 @@ namespace InfraStructureComponent
             {
                 byte[] source = null;
                 this.MyTransceiver.Commmands.GetParam(TRX_PARAM_ID.TRXPAR_STAT12A, ref source);
-                int[] numArray = this.ConvertToU32Array(source, 3);
-                Stat12aValue value2 = new Stat12aValue {
-                    nofRejAcksCode0Dis = numArray[0],
-                    nofRejAcksCode1Dis = numArray[1],
-                    nofRejAcksCode2Dis = numArray[2]
+                int[] values = this.ConvertToU32Array(source, 3);
+                return new Stat12aValue {
+                    nofRejAcksCode0Dis = values[0],
+                    nofRejAcksCode1Dis = values[1],
+                    nofRejAcksCode2Dis = values[2]
                 };
-                return value2;
             }
         }
 
@@ -607,12 +573,11 @@ namespace InfraStructureComponent
             {
                 byte[] source = null;
                 this.MyTransceiver.Commmands.GetParam(TRX_PARAM_ID.TRXPAR_STAT12B, ref source);
-                int[] numArray = this.ConvertToU32Array(source, 2);
-                Stat12bValue value2 = new Stat12bValue {
-                    nofRejAcksCode3Dis = numArray[0],
-                    nofRejAcksCode4Dis = numArray[1]
+                int[] values = this.ConvertToU32Array(source, 2);
+                return new Stat12bValue {
+                    nofRejAcksCode3Dis = values[0],
+                    nofRejAcksCode4Dis = values[1]
                 };
-                return value2;
             }
         }
 
@@ -660,15 +625,13 @@ namespace InfraStructureComponent
                 this.MyTransceiver.Commmands.GetParam(TRX_PARAM_ID.TRXPAR_PWRMIN, ref source);
                 // This reads two unsigned 16-bit big-endian fields from a 4-byte response: pwrMin
                 // first, then pwrDelay.
-                PwrMinValue value2 = new PwrMinValue {
+                PwrMinValue result = new PwrMinValue {
                     pwrMin = source[0] << 8
                 };
-                int i = value2.pwrMin;
-                value2.pwrMin = checked(i + source[1]);
-                value2.pwrDelay = source[2] << 8;
-                i = value2.pwrDelay;
-                value2.pwrDelay = checked(i + source[3]);
-                return value2;
+                result.pwrMin = checked(result.pwrMin + source[1]);
+                result.pwrDelay = source[2] << 8;
+                result.pwrDelay = checked(result.pwrDelay + source[3]);
+                return result;
             }
             set
             {
@@ -710,32 +673,31 @@ namespace InfraStructureComponent
             }
             set
             {
-                int num3;
                 // This buffer always has 32 bytes, whatever the string length. A string longer
                 // than 32 characters fails with IndexOutOfRangeException at the 33rd character. A
                 // null or empty string sends 32 zero bytes.
-                byte[] sourceArray = new byte[0x20];
-                int num = Strings.Len(value);
+                byte[] data = new byte[0x20];
+                int length = Strings.Len(value);
                 int index = 1;
-                while (index <= num)
+                while (index <= length)
                 {
                     // The checked cast throws OverflowException for any character whose Asc code
                     // is above 255.
-                    sourceArray[checked(index - 1)] = checked((byte) Strings.Asc(Strings.Mid(value, index, 1)));
+                    data[checked(index - 1)] = checked((byte) Strings.Asc(Strings.Mid(value, index, 1)));
                     index = checked(index + 1);
                 }
                 if (Strings.Len(value) < 0x20)
                 {
-                    num3 = checked(Strings.Len(value) + 1);
-                    while (num3 <= 0x20)
+                    int padIndex = checked(Strings.Len(value) + 1);
+                    while (padIndex <= 0x20)
                     {
-                        sourceArray[checked(num3 - 1)] = 0;
-                        num3 = checked(num3 + 1);
+                        data[checked(padIndex - 1)] = 0;
+                        padIndex = checked(padIndex + 1);
                     }
                 }
                 // The setter writes HWID, never HWID_REAL, so the getter can still return the
                 // HWID_REAL value after a write.
-                this.MyTransceiver.Commmands.SetParam(TRX_PARAM_ID.TRXPAR_HWID, sourceArray);
+                this.MyTransceiver.Commmands.SetParam(TRX_PARAM_ID.TRXPAR_HWID, data);
             }
         }
 
@@ -787,7 +749,7 @@ namespace InfraStructureComponent
                 // This decodes a 24-byte protocol block: 14 bytes of protocol fields, then 10
                 // bytes of plPar. A shorter reply fails on indexing. The getter indexes and the
                 // setter array below must keep the same order.
-                PpmProtValueTRX xtrx = new PpmProtValueTRX {
+                return new PpmProtValueTRX {
                     protId = source[0],
                     downLink = source[1],
                     upLink = source[2],
@@ -815,7 +777,6 @@ namespace InfraStructureComponent
                         res24 = source[0x17]
                     }
                 };
-                return xtrx;
             }
             set
             {
