@@ -55,7 +55,7 @@ namespace InfraStructureComponent
 				// The element order is the wire layout: ppmDuty at offset 8, res10 to res14 at
 				// 9-13, plPar from 14, ending with plPar.res24 at 23. Each call builds a new
 				// array, so changing it leaves the struct as it was.
-				byte[] array = new byte[24]
+				return new byte[24]
 				{
 					protId,
 					downLink,
@@ -82,7 +82,6 @@ namespace InfraStructureComponent
 					plPar.filterTx2RimWin,
 					plPar.res24
 				};
-				return array;
 			}
 		}
 	}
