@@ -41,7 +41,7 @@ namespace InfraStructureComponent
 			int nofBytesToRead = cMAX_PAYLOAD;
 			int islAddress = address;
 			int Index = 0;
-			byte[] Buffer= new byte[length -1 +1];
+			byte[] Buffer= new byte[length];
 			InfraStructureCmdRsp.TRXReadMem ReadMemCmd = new InfraStructureCmdRsp.TRXReadMem();
 			
 			if(source == eTRX50MemType.EEPROM)
