@@ -152,7 +152,7 @@ namespace InfraStructureComponent
                  foreach (System.Collections.ArrayList line in lDataFile)
                  {
                     // ' get data lines skipping address and length bytes
-                    byte[] lData = new byte[line.Count - 2 + 1];
+                    byte[] lData = new byte[line.Count - 1];
                     int i;
                     // line[0] is the address. The remaining Count - 1 entries are data bytes.
                     int loopTo = line.Count - 2;
@@ -210,18 +210,18 @@ namespace InfraStructureComponent
         public bool RecalibrateAll(CommPackets.GenericDisplayPacket calibPacket, BaseStation bs)
         {
             int i = 0;
-            PpmProtValueBS bs2 = InfraStructureComponent.BaseStationParameters.DefaultD1Protocol;
-            PpmProtValueTRX trx = TrxParameters.DefaultD1Protocol;
+            PpmProtValueBS bsProt = InfraStructureComponent.BaseStationParameters.DefaultD1Protocol;
+            PpmProtValueTRX trxProt = TrxParameters.DefaultD1Protocol;
             // These originals are written back once all groups are done.
-            byte back2 = bs2.plPar.scTx2Tx;
-            byte back = trx.plPar.scTx2Tx;
+            byte savedBsScTx2Tx = bsProt.plPar.scTx2Tx;
+            byte savedTrxScTx2Tx = trxProt.plPar.scTx2Tx;
             // The do-while always runs at least once, so an empty collection still sends one round
             // with an empty mask.
             int noOfUnits = List.Count;
-            bs2.plPar.scTx2Tx = 91;
-            trx.plPar.scTx2Tx = 91;
-            bs.Parameters.PpmProt = bs2;
-            this.Commands.SetParam(InfraStructureCmdRsp.TRX_PARAM_ID.TRXPAR_PROT, trx.AsByteBuffer);
+            bsProt.plPar.scTx2Tx = 91;
+            trxProt.plPar.scTx2Tx = 91;
+            bs.Parameters.PpmProt = bsProt;
+            this.Commands.SetParam(InfraStructureCmdRsp.TRX_PARAM_ID.TRXPAR_PROT, trxProt.AsByteBuffer);
             do
             {
                 int noOfBeam;
@@ -234,14 +234,14 @@ namespace InfraStructureComponent
                     noOfBeam = noOfUnits;
                 }
 
-                int[] mask = new int[noOfBeam - 1 + 1];
+                int[] mask = new int[noOfBeam];
                 int loopTo = noOfBeam - 1;
                 for (int j = 0; j <= loopTo; j++)
                 {
                     // i carries over between groups, so units are taken in list order without
                     // overlap.
-                    Transceiver trx2 = (Transceiver)this.List[i];
-                    mask[j] = trx2.Address;
+                    Transceiver unit = (Transceiver)this.List[i];
+                    mask[j] = unit.Address;
                     i++;
                 }
 
@@ -263,9 +263,9 @@ namespace InfraStructureComponent
                 this.Commands.BSCommands.IRWakeupStop(calibPacket);
                 noOfUnits = noOfUnits - noOfBeam;
             } while (noOfUnits > 0);
-            bs2.plPar.scTx2Tx = back2;
-            trx.plPar.scTx2Tx = back;
-            bs.Parameters.PpmProt = bs2;
+            bsProt.plPar.scTx2Tx = savedBsScTx2Tx;
+            trxProt.plPar.scTx2Tx = savedTrxScTx2Tx;
+            bs.Parameters.PpmProt = bsProt;
             // For these base station types the PP16 default protocol is also written after the D1
             // protocol is restored.
             if (bs.Type == eBSTYPE.BSE32 | bs.Type == eBSTYPE.BSE3 | bs.Type == eBSTYPE.BSE32L | bs.Type == eBSTYPE.CALLISTO)
@@ -274,7 +274,7 @@ namespace InfraStructureComponent
             }
 
             // Sends the TRX protocol again with the restored scTx2Tx value.
-            this.Commands.SetParam(InfraStructureCmdRsp.TRX_PARAM_ID.TRXPAR_PROT, trx.AsByteBuffer);
+            this.Commands.SetParam(InfraStructureCmdRsp.TRX_PARAM_ID.TRXPAR_PROT, trxProt.AsByteBuffer);
 
             return false;
         }
