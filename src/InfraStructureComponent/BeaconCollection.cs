@@ -153,7 +153,7 @@ namespace InfraStructureComponent
                 foreach (ArrayList line in lDataFile)
                 {
                     // ' get data lines skipping address and length bytes
-                    byte[] lData = new byte[line.Count - 2 + 1];
+                    byte[] lData = new byte[line.Count - 1];
                     int i;
                     int loopTo = line.Count - 2;
                     for (i = 0; i <= loopTo; i++)
@@ -192,9 +192,8 @@ namespace InfraStructureComponent
                 // ' Restore original time-out
                 Commands.BSCommands.CommandQueue.Timeout = 500;
             }
-            catch (System.Exception e2)
+            catch (System.Exception ex)
             {
-                System.Exception ex = e2;
                 // Any exception during the boot is logged and turned into a false result.
                 InfraStructureUtility.MyTrace.TraceEvent(System.Diagnostics.TraceEventType.Error, 1, "Boot failed, exception=" + ex.Message);
                 InfraStructureUtility.MyTrace.Trace.Switch.Level = lOldLevel;
