@@ -89,7 +89,7 @@ namespace InfraStructureComponent
 		{
             InfraStructureCmdRsp.TRXResponse Response = new InfraStructureCmdRsp.TRXResponse();
 			cmd.Address = Address;
-			CommPackets.BSResponseFrame BsResponse = moCommands.SendCommand(cmd, (int)Port);
+			CommPackets.BSResponseFrame BsResponse = moCommands.SendCommand(cmd, Port);
 			Response.Exception = BsResponse.Exception;
 			Response.DataBytes = BsResponse.DataBytes;
 			return Response;

@@ -26,7 +26,7 @@ namespace InfraStructureComponent
             System.UInt16 usBuf = ToUShort(buf, start);
 
             //check sign bit first, if negative, get 2 compliment and return integer
-            if ((usBuf & (System.UInt16)0x8000) == (System.UInt16)0x8000)
+            if ((usBuf & 0x8000) == 0x8000)
             {
                 usBuf = (System.UInt16)(~usBuf);
                 usBuf = (System.UInt16)(usBuf + 1);
@@ -57,7 +57,7 @@ namespace InfraStructureComponent
             System.UInt32 uiBuf = ToUInteger(buf, start);
 
             //check sign bit first, if negative, get 2 compliment and return integer
-            if ((uiBuf & (System.UInt32)0x80000000) == (System.UInt32)0x80000000)
+            if ((uiBuf & 0x80000000) == 0x80000000)
             {
                 uiBuf = ~uiBuf;
                 uiBuf = (System.UInt32)((System.UInt64)uiBuf + (System.UInt64)1);
