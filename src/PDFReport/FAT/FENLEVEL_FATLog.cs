@@ -125,12 +125,12 @@ namespace PDFReport.FAT
             DateTime currentTime = DateTime.Now;
             // Builds the timestamp as yyyyMMdd_HHmmss, for example 20240305_142907. Two reports of
             // the same kind made within the same second get the same name.
-            string NU = "" + currentTime.Year.ToString("0000") + currentTime.Month.ToString("00") + currentTime.Day.ToString("00") + "_" +
+            string timestamp = "" + currentTime.Year.ToString("0000") + currentTime.Month.ToString("00") + currentTime.Day.ToString("00") + "_" +
                         currentTime.Hour.ToString("00") + currentTime.Minute.ToString("00") + currentTime.Second.ToString("00");
 
             // The path is joined without a separator, so the caller must pass a directory path
             // that already ends with one.
-            filename = path + NU + "_fat.pdf";
+            filename = path + timestamp + "_fat.pdf";
 
             pdfRenderer.PdfDocument.Save(filename);
 

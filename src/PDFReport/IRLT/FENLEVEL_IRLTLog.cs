@@ -123,10 +123,10 @@ namespace PDFReport.IRLT
             DateTime currentTime = DateTime.Now;
             // Builds the timestamp as yyyyMMdd_HHmmss. The path is joined as given, so it must
             // already end with a separator.
-            string NU = "" + currentTime.Year.ToString("0000") + currentTime.Month.ToString("00") + currentTime.Day.ToString("00") + "_" +
+            string timestamp = "" + currentTime.Year.ToString("0000") + currentTime.Month.ToString("00") + currentTime.Day.ToString("00") + "_" +
                         currentTime.Hour.ToString("00") + currentTime.Minute.ToString("00") + currentTime.Second.ToString("00");
 
-            filename = path + NU + "_irlt.pdf";
+            filename = path + timestamp + "_irlt.pdf";
 
             pdfRenderer.PdfDocument.Save(filename);
 
