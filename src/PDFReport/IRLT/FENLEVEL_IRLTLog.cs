@@ -175,12 +175,12 @@ namespace PDFReport.IRLT
                 row.Cells[3].AddParagraph(transceiver.ReceivedACKS.ToString());
                 // Gives this transceiver's share of all ACKs received. For example, 30 out of 120
                 // is 0.25, shown by "P0" as 25 %. With no ACKs received at all it shows 0.
-                double ackpercentage1 = FramesReceived == 0 ? 0 : (double)transceiver.ReceivedACKS / (double)FramesReceived;
-                row.Cells[4].AddParagraph(ackpercentage1.ToString("P0"));
+                double shareOfReceived = FramesReceived == 0 ? 0 : (double)transceiver.ReceivedACKS / (double)FramesReceived;
+                row.Cells[4].AddParagraph(shareOfReceived.ToString("P0"));
                 // Gives this transceiver's ACKs as a share of all ACK frames sent. With 30 ACKs
                 // and 200 frames this shows 15 %.
-                double ackpercentage = (double)transceiver.ReceivedACKS / (double)AckFramesSent;
-                row.Cells[5].AddParagraph(ackpercentage.ToString("P0"));
+                double shareOfSent = (double)transceiver.ReceivedACKS / (double)AckFramesSent;
+                row.Cells[5].AddParagraph(shareOfSent.ToString("P0"));
 
                 switch (transceiver.Result)
                 {
