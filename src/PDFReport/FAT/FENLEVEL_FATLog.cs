@@ -239,7 +239,7 @@ namespace PDFReport.FAT
                 // Gives the share of sent frames that came back with a false ACK. With 3 ACKs and
                 // 200 frames it is 0.015, and "P2" shows it as 1.50 % (the symbol placement
                 // depends on the culture). A transceiver that sent no frames shows 0.
-                double ackpercentage = transceiver.FramesSent == 0 ? 0 : (double)transceiver.ReceivedACKS / (double)transceiver.FramesSent;
+                double ackpercentage = transceiver.FramesSent == 0 ? 0 : (double)transceiver.ReceivedACKS / transceiver.FramesSent;
                 row.Cells[5].AddParagraph(ackpercentage.ToString("P2"));
 
                 switch (transceiver.Result)

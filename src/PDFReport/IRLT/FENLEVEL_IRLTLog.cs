@@ -175,11 +175,11 @@ namespace PDFReport.IRLT
                 row.Cells[3].AddParagraph(transceiver.ReceivedACKS.ToString());
                 // Gives this transceiver's share of all ACKs received. For example, 30 out of 120
                 // is 0.25, shown by "P0" as 25 %. With no ACKs received at all it shows 0.
-                double shareOfReceived = FramesReceived == 0 ? 0 : (double)transceiver.ReceivedACKS / (double)FramesReceived;
+                double shareOfReceived = FramesReceived == 0 ? 0 : (double)transceiver.ReceivedACKS / FramesReceived;
                 row.Cells[4].AddParagraph(shareOfReceived.ToString("P0"));
                 // Gives this transceiver's ACKs as a share of all ACK frames sent. With 30 ACKs
                 // and 200 frames this shows 15 %.
-                double shareOfSent = (double)transceiver.ReceivedACKS / (double)AckFramesSent;
+                double shareOfSent = (double)transceiver.ReceivedACKS / AckFramesSent;
                 row.Cells[5].AddParagraph(shareOfSent.ToString("P0"));
 
                 switch (transceiver.Result)
