@@ -61,37 +61,37 @@ namespace PDFReport.Infra
                 row.Cells[2].AddParagraph(trx.HW_ID);
                 row.Cells[3].AddParagraph(trx.TotalFramesSent.ToString());
 
-                double maxTxTime, minTxTime, avgTxTime;
+                double minTxTime, maxTxTime, avgTxTime;
 
                 // Types starting with "TRX50" use other factors for each frame and also add the
                 // transceiver's own TransmissionTime. Every other type is estimated from the frame
                 // count alone.
                 if (trx.Type.StartsWith("TRX50"))
                 {
-                    maxTxTime = trx.TotalFramesSent * 0.003 + trx.TransmissionTime;
-                    minTxTime = trx.TotalFramesSent * 0.013 + trx.TransmissionTime;
-                    avgTxTime = (maxTxTime + minTxTime) / 2;
+                    minTxTime = trx.TotalFramesSent * 0.003 + trx.TransmissionTime;
+                    maxTxTime = trx.TotalFramesSent * 0.013 + trx.TransmissionTime;
+                    avgTxTime = (minTxTime + maxTxTime) / 2;
                 }
                 else
                 {
                     // For 360000 frames this gives 3600 and 13680, with an average of 8640. Once
                     // converted below, these become 1 h, 3.8 h and 2.4 h.
-                    maxTxTime = trx.TotalFramesSent * 0.010;
-                    minTxTime = trx.TotalFramesSent * 0.038;
-                    avgTxTime = (maxTxTime + minTxTime) / 2;
+                    minTxTime = trx.TotalFramesSent * 0.010;
+                    maxTxTime = trx.TotalFramesSent * 0.038;
+                    avgTxTime = (minTxTime + maxTxTime) / 2;
                 }
 
                 // Divides by 3600 to turn the second-based products into the hours shown in the
                 // headers.
-                maxTxTime = maxTxTime / 60 / 60;
                 minTxTime = minTxTime / 60 / 60;
+                maxTxTime = maxTxTime / 60 / 60;
                 avgTxTime = avgTxTime / 60 / 60;
 
                 // Adding 0.5 before casting rounds half up for values that are not negative. For
                 // example, 2.4 h prints as 2 and 2.5 h prints as 3.
                 row.Cells[4].AddParagraph(((UInt32)(avgTxTime + 0.5)).ToString());
-                row.Cells[5].AddParagraph(((UInt32)(maxTxTime + 0.5)).ToString());
-                row.Cells[6].AddParagraph(((UInt32)(minTxTime + 0.5)).ToString());
+                row.Cells[5].AddParagraph(((UInt32)(minTxTime + 0.5)).ToString());
+                row.Cells[6].AddParagraph(((UInt32)(maxTxTime + 0.5)).ToString());
             }
 
             document.LastSection.Add(table);
