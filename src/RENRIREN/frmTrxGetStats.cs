@@ -131,7 +131,7 @@ namespace RENRIREN
 							trx.TotalFramesSent = frames;
 							trx.TransmissionTime = time;
 
-							log.Transceiver.Add(trx);
+							log.Transceivers.Add(trx);
 						}
 					}
 

@@ -14,14 +14,14 @@ namespace PDFReport.Infra
     /// </summary>
     public class FENLEVEL_TRXStatsLog : RENRIREN_ReportBase
     {
-        public List<Transceiver> Transceiver
+        public List<Transceiver> Transceivers
         {
             get; set;
         }
 
         public FENLEVEL_TRXStatsLog()
         {
-            Transceiver = new List<Transceiver>();
+            Transceivers = new List<Transceiver>();
         }
 
         public void AddStatistics(Document document)
@@ -51,7 +51,7 @@ namespace PDFReport.Infra
             header.Cells[5].AddParagraph("Estimated minimum transmission time [hours]");
             header.Cells[6].AddParagraph("Estimated maximum transmission time [hours]");
 
-            foreach (Transceiver trx in Transceiver)
+            foreach (Transceiver trx in Transceivers)
             {
                 Row row = table.AddRow();
                 // Unlike the FAT and IRLT tables, the port here is printed as stored, without
