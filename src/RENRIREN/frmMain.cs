@@ -338,7 +338,7 @@ namespace RENRIREN
                 {
                     // Tab indexes are positional. Removing the beacon tab at load shifts every
                     // later index down by one.
-                    if (GetSelectedTabIndex() == 4)
+                    if (GetSelectedTabIndex() == (int)TABS.IPREG)
                     {
                         cbBsConnection.Text = _ip;
                     }
@@ -594,7 +594,7 @@ namespace RENRIREN
 
         private void tabTrxAndConn_SelectedIndexChanged(object sender, EventArgs e)
         {
-            if (this.GetSelectedTabIndex() == 6) //Status tab
+            if (this.GetSelectedTabIndex() == (int)TABS.LOG) //Status tab
             {
                 if (txtConnectionStatus.Text.Length > 0)
                 {
