@@ -260,7 +260,7 @@ namespace RENRIREN
                 }
                 // Trims the spare slot, so 3 ports give length 3. With no ports, i is 0 and the
                 // array becomes empty, so nothing is added after the IP entry.
-                tPorts = (string[])Utils.CopyArray(tPorts, new string[i - 1 + 1]);
+                tPorts = (string[])Utils.CopyArray(tPorts, new string[i]);
                 Array.Sort<string>(tPorts);
                 for (int k = 0; k <= tPorts.Length - 1; k++)
                     this.cbBsConnection.Items.Add(tPorts[k]);
@@ -418,7 +418,7 @@ namespace RENRIREN
                     i++;
                     tPorts = (string[])Utils.CopyArray(tPorts, new string[i + 1]); //Preserve entries when resizing array
                 }
-                tPorts = (string[])Utils.CopyArray(tPorts, new string[i - 1 + 1]);
+                tPorts = (string[])Utils.CopyArray(tPorts, new string[i]);
                 Array.Sort<string>(tPorts);
                 for (int k = 0; k <= tPorts.Length - 1; k++)
                     this.cbBsConnection.Items.Add(tPorts[k]);
@@ -689,14 +689,14 @@ namespace RENRIREN
                 else
                 {
                     var idxCol = cs.LastIndexOf(":");
-                    if (Operators.ConditionalCompareObjectEqual(idxCol, -1, false))
+                    if (idxCol == -1)
                     {
-                        ipStr = (((cs)?.Substring(0, (int)cs.Length)));//Use as is if not containing ':'
+                        ipStr = (((cs)?.Substring(0, cs.Length)));//Use as is if not containing ':'
                         port = 950; //Noting specified, use default
                     }
                     else
                     {
-                        string tPortStr = cs.Substring(Conversions.ToInteger(Operators.AddObject(idxCol, 1)), Conversions.ToInteger(Operators.SubtractObject(Operators.SubtractObject(cs.Length, idxCol), 1)));
+                        string tPortStr = cs.Substring(idxCol + 1, cs.Length - idxCol - 1);
                         if (Versioned.IsNumeric(tPortStr))
                         {
                             port = Convert.ToInt32(tPortStr);
@@ -705,7 +705,7 @@ namespace RENRIREN
                         {
                             throw new Exception("Port is not a numeric value!");
                         }
-                        ipStr = (((cs)?.Substring(0, Conversions.ToInteger(idxCol))));//Use everything up until the ':'
+                        ipStr = (((cs)?.Substring(0, idxCol)));//Use everything up until the ':'
                     }
                     System.Net.IPAddress tmpIP = System.Net.IPAddress.Any;
                     // Throws for an unparsable address, and the catch below reports it as a
