@@ -1330,7 +1330,7 @@ namespace RENRIREN
                 }
             }
         }
-        int ec;
+        int mActivationCount;
         private Microsoft.VisualBasic.CompilerServices.StaticLocalInitFlag ed;
 
     }

@@ -39,7 +39,7 @@ namespace RENRIREN
                 WindowState = FormWindowState.Normal;
             }
             // Counts every activation of the form.
-            ec = ec + 1;
+            mActivationCount = mActivationCount + 1;
         }
 
         /// <summary>
@@ -246,10 +246,10 @@ namespace RENRIREN
                 int i = 0;
                 string[] tPorts = new string[1];
                 this.cbBsConnection.Items.Clear();
-                string tmp = RENRIREN.My.MySettingsProperty.Settings.IPAddress; //Last selected
+                string connection = RENRIREN.My.MySettingsProperty.Settings.IPAddress; //Last selected
                 // Index 0 is always the saved IP address, and serial ports follow in sorted order.
                 // The COMdefault case below relies on this layout.
-                this.cbBsConnection.Items.Add(tmp); //always add/move to first position
+                this.cbBsConnection.Items.Add(connection); //always add/move to first position
                 foreach (var s in RENRIREN.My.MyProject.Computer.Ports.SerialPortNames)
                 {
                     tPorts[i] = s;
@@ -264,21 +264,21 @@ namespace RENRIREN
                 Array.Sort<string>(tPorts);
                 for (int k = 0; k <= tPorts.Length - 1; k++)
                     this.cbBsConnection.Items.Add(tPorts[k]);
-                tmp = RENRIREN.My.MySettingsProperty.Settings.DefaultCom;
+                connection = RENRIREN.My.MySettingsProperty.Settings.DefaultCom;
                 // If no COM port has been stored yet, the first serial port (index 1) is
                 // preselected. If there are no ports, the saved IP address is used instead.
-                if (Operators.CompareString(tmp, "COMdefault", false) == 0)
+                if (Operators.CompareString(connection, "COMdefault", false) == 0)
                 {
                     if (this.cbBsConnection.Items.Count > 1)
                     {
-                        tmp = Conversions.ToString(this.cbBsConnection.Items[1]);
+                        connection = Conversions.ToString(this.cbBsConnection.Items[1]);
                     }
                     else
                     {
-                        tmp = Conversions.ToString(this.cbBsConnection.Items[0]);
+                        connection = Conversions.ToString(this.cbBsConnection.Items[0]);
                     }
                 }
-                this.cbBsConnection.Text = tmp;
+                this.cbBsConnection.Text = connection;
                 mCurrentConnection = this.cbBsConnection.Text;
 
                 //Disable tracing
@@ -410,8 +410,8 @@ namespace RENRIREN
                 int i = 0;
                 string[] tPorts = new string[1];
                 this.cbBsConnection.Items.Clear();
-                string tmp = RENRIREN.My.MySettingsProperty.Settings.IPAddress; //Last selected
-                this.cbBsConnection.Items.Add(tmp); //always add/move to first position
+                string connection = RENRIREN.My.MySettingsProperty.Settings.IPAddress; //Last selected
+                this.cbBsConnection.Items.Add(connection); //always add/move to first position
                 foreach (var s in RENRIREN.My.MyProject.Computer.Ports.SerialPortNames)
                 {
                     tPorts[i] = s;
