@@ -138,21 +138,21 @@ namespace RENRIREN
         private void SetTxMask()
         {
             var mask = new global::System.Collections.BitArray(128, true);
-            int trxTemp = 0;
+            int selectedCount = 0;
             int i = 0;
             do
             {
                 if (cbTrx[i].Checked)
                 {
                     mask[i] = false;
-                    trxTemp += 1;
+                    selectedCount += 1;
                 }
                 i += 1;
             }
             while (i <= 31);
-            if (trxTemp <= 0)
+            if (selectedCount <= 0)
                 throw new Exception("Exception: No TRX selected.");
-            if (trxTemp <= 12) // Pertaining to BS in case when TRX in Nibble/Byte order.
+            if (selectedCount <= 12) // Pertaining to BS in case when TRX in Nibble/Byte order.
             {
                 Common.mInfra.SetTxMask(mask);
             }
@@ -188,7 +188,7 @@ namespace RENRIREN
                 {
                     Common.AppendStatusDelimiter();
                     Common.AppendStatus("Refreshing beacon parameters...", true);
-                    for (int index = 0; index <= checked(Common.mInfra.ConnectedBeacon.Length - 1); index = checked(index + 1))
+                    for (int index = 0; index <= Common.mInfra.ConnectedBeacon.Length - 1; index = index + 1)
                     {
                         if (Common.mInfra.ConnectedBeacon[index])
                         {
@@ -197,9 +197,9 @@ namespace RENRIREN
                     }
                 }
             }
-            catch (Exception ex2)
+            catch (Exception ex)
             {
-                Common.AppendStatus("Exception: " + ex2.Message, true);
+                Common.AppendStatus("Exception: " + ex.Message, true);
                 Common.AppendStatus("Refreshing beacon parameters failed...", false);
             }
             finally
@@ -449,22 +449,22 @@ namespace RENRIREN
 
         private void TrxCheckedChangedHandler(object sender, EventArgs e)
         {
-            int num = 0;
+            int checkedCount = 0;
             int i = 0;
             do
             {
                 if (cbTrx[i].Checked)
                 {
-                    num = checked(num + 1);
+                    checkedCount = checkedCount + 1;
                 }
-                i = checked(i + 1);
+                i = i + 1;
             }
             while (i <= 31);
-            if (num > 12)
+            if (checkedCount > 12)
             {
                 NewLateBinding.LateSet(sender, null, "Checked", new object[] { false }, null, null);
-                string Index = NewLateBinding.LateGet(sender, null, "Name", new object[0], null, null, null).ToString().Substring(5, checked(NewLateBinding.LateGet(sender, null, "Name", new object[0], null, null, null).ToString().Length - 5));
-                Interaction.MsgBox("Max. 12 transceivers per subcell is allowed!\r\nTRX on port " + Index + " is not added to subcell.", MsgBoxStyle.Information);
+                string port = NewLateBinding.LateGet(sender, null, "Name", new object[0], null, null, null).ToString().Substring(5, NewLateBinding.LateGet(sender, null, "Name", new object[0], null, null, null).ToString().Length - 5);
+                Interaction.MsgBox("Max. 12 transceivers per subcell is allowed!\r\nTRX on port " + port + " is not added to subcell.", MsgBoxStyle.Information);
             }
         }
 
@@ -510,9 +510,9 @@ namespace RENRIREN
                 setChecked = true;
             }
 
-            var Infr = Common.mInfra.mBasestation.Commands.SetParameter(InfraStructureCmdRsp.BS_PARAMIDENUM.TD_PARHIGHSPEEDFEL, param);
+            var rsp = Common.mInfra.mBasestation.Commands.SetParameter(InfraStructureCmdRsp.BS_PARAMIDENUM.TD_PARHIGHSPEEDFEL, param);
 
-            if (Infr.Exception == 0x00)
+            if (rsp.Exception == 0x00)
             {
                 HighSpeedFELToolStripMenuItem.Checked = setChecked;
             }
