@@ -30,8 +30,7 @@ internal virtual DataGridViewTextBoxColumn DataGridViewTextBoxColumn24
 {
     get
 {
-DataGridViewTextBoxColumn result = this._DataGridViewTextBoxColumn24;
-return result;
+return this._DataGridViewTextBoxColumn24;
 }
 // Synchronized locks this form instance for the setter only, so two assignments cannot interleave
 // the unhook and rehook steps; the getter takes no lock.
@@ -46,8 +45,7 @@ internal virtual DataGridViewButtonColumn DataGridViewButtonColumn1
 {
     get
 {
-DataGridViewButtonColumn result = this._DataGridViewButtonColumn1;
-return result;
+return this._DataGridViewButtonColumn1;
 }
 [MethodImpl(MethodImplOptions.Synchronized)]
     set
@@ -60,8 +58,7 @@ internal virtual ToolStripMenuItem HighSpeedFELToolStripMenuItem
 {
     get
 {
-ToolStripMenuItem result = this._HighSpeedFELToolStripMenuItem;
-return result;
+return this._HighSpeedFELToolStripMenuItem;
 }
 [MethodImpl(MethodImplOptions.Synchronized)]
     set
@@ -88,8 +85,7 @@ internal virtual ToolStripMenuItem EnableBeaconSupportToolStripMenuItem
 {
     get
 {
-ToolStripMenuItem result = this._EnableBeaconSupportToolStripMenuItem;
-return result;
+return this._EnableBeaconSupportToolStripMenuItem;
 }
 [MethodImpl(MethodImplOptions.Synchronized)]
     set
@@ -113,8 +109,7 @@ internal virtual Button btnRebootTrx
 {
     get
 {
-Button result = this._btnRebootTrx;
-return result;
+return this._btnRebootTrx;
 }
 [MethodImpl(MethodImplOptions.Synchronized)]
     set
@@ -140,8 +135,7 @@ internal virtual ToolStripMenuItem GetStatisticsToolStripMenuItem
 {
     get
 {
-ToolStripMenuItem result = this._GetStatisticsToolStripMenuItem;
-return result;
+return this._GetStatisticsToolStripMenuItem;
 }
 [MethodImpl(MethodImplOptions.Synchronized)]
     set
@@ -165,8 +159,7 @@ internal virtual ToolStripMenuItem UTRXToolStripMenuItem
 {
     get
 {
-ToolStripMenuItem result = this._UTRXToolStripMenuItem;
-return result;
+return this._UTRXToolStripMenuItem;
 }
 [MethodImpl(MethodImplOptions.Synchronized)]
     set
@@ -179,8 +172,7 @@ internal virtual ToolStripMenuItem APSettingsToolStripMenuItem
 {
     get
 {
-ToolStripMenuItem result = this._APSettingsToolStripMenuItem;
-return result;
+return this._APSettingsToolStripMenuItem;
 }
 [MethodImpl(MethodImplOptions.Synchronized)]
     set
@@ -204,8 +196,7 @@ internal virtual ToolStripMenuItem IPSettingsToolStripMenuItem
 {
     get
 {
-ToolStripMenuItem result = this._IPSettingsToolStripMenuItem;
-return result;
+return this._IPSettingsToolStripMenuItem;
 }
 [MethodImpl(MethodImplOptions.Synchronized)]
     set
@@ -229,8 +220,7 @@ internal virtual ToolStripSeparator ToolStripSeparator1
 {
     get
 {
-ToolStripSeparator result = this._ToolStripSeparator1;
-return result;
+return this._ToolStripSeparator1;
 }
 [MethodImpl(MethodImplOptions.Synchronized)]
     set
@@ -243,8 +233,7 @@ internal virtual ToolStripMenuItem IRLTE5ToolStripMenuItem
 {
     get
 {
-ToolStripMenuItem result = this._IRLTE5ToolStripMenuItem;
-return result;
+return this._IRLTE5ToolStripMenuItem;
 }
 [MethodImpl(MethodImplOptions.Synchronized)]
     set
@@ -270,8 +259,7 @@ internal virtual ToolStripMenuItem IRLTDefaultToolStripMenuItem
 {
     get
 {
-ToolStripMenuItem result = this._IRLTDefaultToolStripMenuItem;
-return result;
+return this._IRLTDefaultToolStripMenuItem;
 }
 [MethodImpl(MethodImplOptions.Synchronized)]
     set
@@ -297,8 +285,7 @@ internal virtual ToolStripMenuItem SetServerAddressToolStripMenuItem
 {
     get
 {
-ToolStripMenuItem result = this._SetServerAddressToolStripMenuItem;
-return result;
+return this._SetServerAddressToolStripMenuItem;
 }
 [MethodImpl(MethodImplOptions.Synchronized)]
     set
