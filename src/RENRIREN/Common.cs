@@ -84,15 +84,15 @@ namespace RENRIREN
                 return;
 
             // Timestamp is the long time string plus milliseconds, e.g. "14:03:07.045".
-            var mDateTime = DateTime.Now;
-            var mTimeStamp = mDateTime.ToLongTimeString() + "." + mDateTime.Millisecond.ToString("000");
+            var now = DateTime.Now;
+            var timeStamp = now.ToLongTimeString() + "." + now.Millisecond.ToString("000");
 
             // Update BS tab
-            MyProject.Forms.frmMain.txtConnectionStatus.AppendText(mTimeStamp + "\t" + s + "\r\n");
+            MyProject.Forms.frmMain.txtConnectionStatus.AppendText(timeStamp + "\t" + s + "\r\n");
 
             // Log to connection file
             if (mConnLog != null)
-                mConnLog.AddOutput(mTimeStamp + "\t" + s + "\r\n");
+                mConnLog.AddOutput(timeStamp + "\t" + s + "\r\n");
 
             //  Status has changed, update status bar
             if (showOnStatusBar)
@@ -328,53 +328,51 @@ namespace RENRIREN
             MyProject.Forms.frmMain.bntLEDtoggle.Enabled = false;
             MyProject.Forms.frmMain.bntLEDtoggle.Text = "Toggle transceiver LED";
             {
-                var withBlock = MyProject.Forms.frmMain;
+                var mainForm = MyProject.Forms.frmMain;
 
                 // Disable sub-sector selection checkboxes
-                int loopTo = 0;
                 // Clears all 32 transceiver checkboxes and their five rows of subcell flags,
                 // leaving no selection carried into the next connection.
-                for (int i = loopTo; i <= 31; i++)
+                for (int i = 0; i <= 31; i++)
                 {
-                    withBlock.cbTrx[i].Enabled = false;
-                    withBlock.cbTrx[i].Checked = false;
-                    withBlock.lblTrx[i].Enabled = false;
-                    withBlock.mSubcell[0, i] = false;
-                    withBlock.mSubcell[1, i] = false;
-                    withBlock.mSubcell[2, i] = false;
-                    withBlock.mSubcell[3, i] = false;
-                    withBlock.mSubcell[4, i] = false;
+                    mainForm.cbTrx[i].Enabled = false;
+                    mainForm.cbTrx[i].Checked = false;
+                    mainForm.lblTrx[i].Enabled = false;
+                    mainForm.mSubcell[0, i] = false;
+                    mainForm.mSubcell[1, i] = false;
+                    mainForm.mSubcell[2, i] = false;
+                    mainForm.mSubcell[3, i] = false;
+                    mainForm.mSubcell[4, i] = false;
                 }
 
-                int loopTo1 = 0;
                 // Resets the four transceiver group selectors.
-                for (int i = loopTo1; i <= 3; i++)
+                for (int i = 0; i <= 3; i++)
                 {
-                    withBlock.cbTrxGroup[i].Checked = false;
-                    withBlock.cbTrxGroup[i].Enabled = false;
-                    withBlock.gbTrxGroup[i].Enabled = false;
+                    mainForm.cbTrxGroup[i].Checked = false;
+                    mainForm.cbTrxGroup[i].Enabled = false;
+                    mainForm.gbTrxGroup[i].Enabled = false;
                 }
             }
 
             // Disable test buttons and resets button text
 
             {
-                var withBlock1 = MyProject.Forms.frmMain;
-                withBlock1.gbFalseAckTest.Enabled = false;
-                withBlock1.btnFalseAckTest.Text = "Start test";
+                var mainForm = MyProject.Forms.frmMain;
+                mainForm.gbFalseAckTest.Enabled = false;
+                mainForm.btnFalseAckTest.Text = "Start test";
                 mIrLinkTestForm.gbIrLinkTest.Enabled = false;
                 mIrLinkTestForm.btnIrLinkTest.Text = "Start test";
                 mTransceiversForm.dgvTrx.Rows.Clear();
                 mTransceiversForm.btnTrxRefreshTable.Enabled = false;
-                withBlock1.dgvBeacon.Rows.Clear();
-                withBlock1.btnBeaconRefreshTable.Enabled = false;
+                mainForm.dgvBeacon.Rows.Clear();
+                mainForm.btnBeaconRefreshTable.Enabled = false;
 
                 // Disable "Actions" menu items and set proper tooltips
-                withBlock1.ViewTestReportToolStripMenuItem.Enabled = false;
-                withBlock1.BaseStationToolStripMenuItem.Enabled = false;
-                withBlock1.TRXToolStripMenuItem.Enabled = false;
-                withBlock1.TRX50ToolStripMenuItem.Enabled = false;
-                withBlock1.TRX50ToolStripMenuItem.ToolTipText = "Only enabled when TRX50 is connected!";
+                mainForm.ViewTestReportToolStripMenuItem.Enabled = false;
+                mainForm.BaseStationToolStripMenuItem.Enabled = false;
+                mainForm.TRXToolStripMenuItem.Enabled = false;
+                mainForm.TRX50ToolStripMenuItem.Enabled = false;
+                mainForm.TRX50ToolStripMenuItem.ToolTipText = "Only enabled when TRX50 is connected!";
                 mTransceiversForm.rbTRX50Params.Visible = false;
             }
 
@@ -386,23 +384,21 @@ namespace RENRIREN
 
             // Uncheck PPM options
             {
-                var withBlock2 = MyProject.Forms.frmMain;
-                withBlock2.PPM4ToolStripMenuItem.Enabled = false;
-                withBlock2.PPM4ToolStripMenuItem.Checked = false;
-                withBlock2.PPM16ToolStripMenuItem.Enabled = false;
-                withBlock2.PPM16ToolStripMenuItem.Checked = false;
-                withBlock2.MCMIToolStripMenuItem.Enabled = false;
-                withBlock2.MCMIToolStripMenuItem.Checked = false;
+                var mainForm = MyProject.Forms.frmMain;
+                mainForm.PPM4ToolStripMenuItem.Enabled = false;
+                mainForm.PPM4ToolStripMenuItem.Checked = false;
+                mainForm.PPM16ToolStripMenuItem.Enabled = false;
+                mainForm.PPM16ToolStripMenuItem.Checked = false;
+                mainForm.MCMIToolStripMenuItem.Enabled = false;
+                mainForm.MCMIToolStripMenuItem.Checked = false;
             }
         }
 
         public static ushort ToUShort(byte[] buf, int start)
         {
-            ushort value;
             // Big-endian: buf[start] is the high byte, e.g. {0x12, 0x34} gives 0x1234 = 4660.
             // Needs two bytes from start.
-            value = Conversions.ToUShort((buf[start + 0] << 8) + buf[start + 1]);
-            return value;
+            return Conversions.ToUShort((buf[start] << 8) + buf[start + 1]);
         }
 
         public static short ToShort(byte[] buf, int start)
@@ -430,11 +426,9 @@ namespace RENRIREN
 
         public static uint ToUInteger(byte[] buf, int start)
         {
-            uint value;
             // Big-endian 4-byte read, e.g. {0x00, 0x01, 0x02, 0x03} gives 66051. A high byte of
-            // 0x80 or above makes the int sum negative, and the casts keep the bit pattern.
-            value = (uint)(int)((buf[start + 0] << 24) + (buf[start + 1] << 16) + (buf[start + 2] << 8) + buf[start + 3]);
-            return value;
+            // 0x80 or above makes the int sum negative, and the cast keeps the bit pattern.
+            return (uint)((buf[start] << 24) + (buf[start + 1] << 16) + (buf[start + 2] << 8) + buf[start + 3]);
         }
 
         public static int ToInteger(byte[] buf, int start)
@@ -444,7 +438,7 @@ namespace RENRIREN
             // Check for negative value and if so convert from two's-complement
             if ((uvalue & 0x80000000L) == 0x80000000L)
             {
-                uvalue = (uint)(~uvalue);
+                uvalue = ~uvalue;
                 // For 0x80000000, the negated value is int.MinValue, e.g. 0xFFFFFFFF yields -1.
                 uvalue = uvalue + 1;
                 // Return negative value
@@ -483,10 +477,9 @@ namespace RENRIREN
 
         public static string GetTimeStamp()
         {
-            var mDateTime = DateTime.Now;
+            var now = DateTime.Now;
             // Same format as the status pane timestamps, so log entries and other output line up.
-            var mTimeStamp = mDateTime.ToLongTimeString() + "." + mDateTime.Millisecond.ToString("000");
-            return mTimeStamp;
+            return now.ToLongTimeString() + "." + now.Millisecond.ToString("000");
         }
     }
 }
