@@ -23,7 +23,7 @@ namespace RENRIREN
         }
 
         /// <summary>The code as given.</summary>
-        public string ov
+        public string Code
         {
             get { return mCode; }
         }

@@ -259,15 +259,15 @@ namespace RENRIREN
                     }
                 }
 
-                // Stored rows are "n\tcode". The part after the first tab is compared with bc.ov
+                // Stored rows are "n\tcode". The part after the first tab is compared with bc.Code
                 // using a case-sensitive, binary comparison.
                 foreach (var item in ListBoxBatch.Items)
                 {
                     string ovl = Conversions.ToString(item);
                     ovl = ovl.Substring(ovl.IndexOf("\t") + 1);
-                    if (Operators.CompareString(ovl, bc.ov, false) == 0)
+                    if (Operators.CompareString(ovl, bc.Code, false) == 0)
                     {
-                        throw new Exception("Duplicate barcode found! " + Constants.vbCrLf + bc.ov + " already exists in current batch!");
+                        throw new Exception("Duplicate barcode found! " + Constants.vbCrLf + bc.Code + " already exists in current batch!");
                     }
                 }
                 // This runs after the type and duplicate checks, so a full batch rejects any
