@@ -13,10 +13,10 @@ namespace RENRIREN
             ConnLogFile = null;
             SavedConnLogFile = null;
 
-            var mDateTime = DateAndTime.Now;
+            var now = DateAndTime.Now;
             // File name is yyyyMMdd_HHmmss_ plus the selected connection text, with colons
             // replaced because they are not allowed in Windows file names.
-            string logFileName = mDateTime.Year + mDateTime.Month.ToString("00") + mDateTime.Day.ToString("00") + "_" + mDateTime.Hour.ToString("00") + mDateTime.Minute.ToString("00") + mDateTime.Second.ToString("00") + "_" + MyProject.Forms.frmMain.cbBsConnection.Text.Replace(":", "_");
+            string logFileName = now.Year + now.Month.ToString("00") + now.Day.ToString("00") + "_" + now.Hour.ToString("00") + now.Minute.ToString("00") + now.Second.ToString("00") + "_" + MyProject.Forms.frmMain.cbBsConnection.Text.Replace(":", "_");
             if (!MyProject.Computer.FileSystem.DirectoryExists(MyProject.Application.Info.DirectoryPath + @"\logs\"))
                 MyProject.Computer.FileSystem.CreateDirectory(MyProject.Application.Info.DirectoryPath + @"\logs\");
             ConnLogFile = MyProject.Application.Info.DirectoryPath + @"\logs\" + logFileName + ".log";
