@@ -793,13 +793,12 @@ namespace RENRIREN
             {
                 Common.AppendStatusDelimiter();
                 Common.AppendStatus("Refreshing transceiver parameters...", true);
-                // With an empty ConnectedTrx array, num is -1 and the loop does not run. Only
-                // entries flagged true are read.
-                int num = checked(Common.mInfra.ConnectedTrx.Length - 1);
-                for (int i = 0; i <= num; i = checked(i + 1))
+                // With an empty ConnectedTrx array, lastIndex is -1 and the loop does not run.
+                // Only entries flagged true are read.
+                int lastIndex = checked(Common.mInfra.ConnectedTrx.Length - 1);
+                for (int i = 0; i <= lastIndex; i = checked(i + 1))
                 {
-                    bool flag = Common.mInfra.ConnectedTrx[i];
-                    if (flag)
+                    if (Common.mInfra.ConnectedTrx[i])
                     {
                         // One read is made per connected transceiver. An exception from any read
                         // skips every later transceiver and goes to the catch.
@@ -836,17 +835,14 @@ namespace RENRIREN
             {
                 // Clicks are ignored unless the application is READY, so the details dialog cannot
                 // open while another operation is running.
-                bool flag = Common.mStatus == Common.App_Status.READY;
-                if (flag)
+                if (Common.mStatus == Common.App_Status.READY)
                 {
                     // The Details button column must stay last in the grid, since it is found as
                     // Count - 1 (index 15). A RowIndex of -1 is a header click, which this check
                     // ignores.
-                    bool flag2 = e.ColumnIndex == checked(dgvTrx.Columns.Count - 1) && e.RowIndex >= 0;
-                    if (flag2)
+                    if (e.ColumnIndex == checked(dgvTrx.Columns.Count - 1) && e.RowIndex >= 0)
                     {
-                        bool flag3 = this.mTrxDetails != null;
-                        if (flag3)
+                        if (this.mTrxDetails != null)
                         {
                             mTrxDetails.Dispose();
                         }
@@ -882,8 +878,7 @@ namespace RENRIREN
         {
             checked
             {
-                bool flag = rbGeneral.Checked;
-                if (flag)
+                if (rbGeneral.Checked)
                 {
                     // Unchecking the other view buttons raises their handlers, but each one does
                     // nothing because its own Checked test is false.
@@ -914,8 +909,7 @@ namespace RENRIREN
         {
             checked
             {
-                bool flag = rbThresholds.Checked;
-                if (flag)
+                if (rbThresholds.Checked)
                 {
                     rbGeneral.Checked = false;
                     rbTRX50Params.Checked = false;
@@ -944,8 +938,7 @@ namespace RENRIREN
         {
             checked
             {
-                bool flag = rbTRX50Params.Checked;
-                if (flag)
+                if (rbTRX50Params.Checked)
                 {
                     rbGeneral.Checked = false;
                     rbThresholds.Checked = false;
@@ -978,14 +971,13 @@ namespace RENRIREN
         {
             checked
             {
-                bool flag = rbAll.Checked;
-                if (flag)
+                if (rbAll.Checked)
                 {
                     rbGeneral.Checked = false;
                     rbThresholds.Checked = false;
                     rbTRX50Params.Checked = false;
-                    int num = dgvTrx.Columns.Count - 1;
-                    for (int i = 1; i <= num; i++)
+                    int lastIndex = dgvTrx.Columns.Count - 1;
+                    for (int i = 1; i <= lastIndex; i++)
                     {
                         dgvTrx.Columns[i].Visible = true;
                     }
