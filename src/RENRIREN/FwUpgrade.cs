@@ -361,15 +361,13 @@ namespace RENRIREN
                 // firmware bytes.
                 count += (row.Count - 1);
             }
-            // The decrement here and the + 1 below cancel out, so the array length is the summed
-            // count. Example: two rows of 17 elements give 32 bytes. An empty list gives an empty
-            // array.
-            count--;
-            mFw = new byte[count + 1];
+            // The array length is the summed count. Example: two rows of 17 elements give 32
+            // bytes. An empty list gives an empty array.
+            mFw = new byte[count];
             int index = 0;
             foreach (ArrayList row in mList)
             {
-                for (int j = 0, j3 = row.Count - 2; j <= j3; j++)
+                for (int j = 0, last = row.Count - 2; j <= last; j++)
                 {
                     mFw[index] = System.Convert.ToByte(row[j + 1]);
                     index++;
@@ -670,7 +668,7 @@ namespace RENRIREN
                 // which add up to 20000.
                 if (i + mPacketSize < imageSize)
                 {
-                    buf = new byte[mPacketSize - 1 + 1];
+                    buf = new byte[mPacketSize];
                 }
                 else
                 {
@@ -687,7 +685,7 @@ namespace RENRIREN
                 {
                     mKernel.Read(buf, 0, buf.Length);
                 }
-                for (int j = 0, j4 = buf.Length - 1; j <= j4; j++)
+                for (int j = 0, last = buf.Length - 1; j <= last; j++)
                 {
                     rf.AddDataByte(buf[j]);
                 }
