@@ -422,21 +422,19 @@ namespace RENRIREN
                 DoWorkEventHandler value_DoWork = mWorker_DoWork;
                 ProgressChangedEventHandler value_ProgressChanged = ProgressChanged;
                 RunWorkerCompletedEventHandler value_RunWorkerCompleted = RunWorkerCompleted;
-                var _mWorker_DoWork = _mWorker;
-                if (_mWorker_DoWork != null)
+                if (_mWorker != null)
                 {
-                    _mWorker_DoWork.DoWork -= value_DoWork;
-                    _mWorker_DoWork.ProgressChanged -= value_ProgressChanged;
-                    _mWorker_DoWork.RunWorkerCompleted -= value_RunWorkerCompleted;
+                    _mWorker.DoWork -= value_DoWork;
+                    _mWorker.ProgressChanged -= value_ProgressChanged;
+                    _mWorker.RunWorkerCompleted -= value_RunWorkerCompleted;
                 }
 
                 _mWorker = value;
-                _mWorker_DoWork = _mWorker;
-                if (_mWorker_DoWork != null)
+                if (_mWorker != null)
                 {
-                    _mWorker_DoWork.DoWork += value_DoWork;
-                    _mWorker_DoWork.ProgressChanged += value_ProgressChanged;
-                    _mWorker_DoWork.RunWorkerCompleted += value_RunWorkerCompleted;
+                    _mWorker.DoWork += value_DoWork;
+                    _mWorker.ProgressChanged += value_ProgressChanged;
+                    _mWorker.RunWorkerCompleted += value_RunWorkerCompleted;
                 }
             }
         }
