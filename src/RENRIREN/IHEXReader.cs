@@ -33,7 +33,7 @@ namespace RENRIREN
 			int byteCount = 0;
 			int address = 0;
 			int recordType = 0;
-			int UPA = 0;
+			int lineNumber = 0;
 			int baseAddress = 0;
 			int currentAddress = -1;
 			int pos = 0;
@@ -47,9 +47,9 @@ namespace RENRIREN
 					recordLine = tr.ReadLine();
 					checked
 					{
-						// UPA counts lines from 1 and is only used for error messages. It is also
-						// incremented for the final null read.
-						UPA += 1;
+						// lineNumber counts lines from 1 and is only used for error messages. It is
+						// also incremented for the final null read.
+						lineNumber += 1;
 					}
 					if (recordLine != null)
 					{
@@ -58,7 +58,7 @@ namespace RENRIREN
 						// 1-based Mid position counted from that colon.
 						if (!Operators.CompareString(Strings.Mid(recordLine, startPos, 1), ":", false).Equals(0))
 						{
-							IHEXReader.CreateError(file, UPA, "Invalid start code.");
+							IHEXReader.CreateError(file, lineNumber, "Invalid start code.");
 						}
 						checked
 						{
@@ -73,23 +73,22 @@ namespace RENRIREN
 						while (ptr <= lineLength)
 						{
 							byte Value = Conversions.ToByte("&H" + Strings.Mid(recordLine, ptr, 2));
-							crc = checked((ushort)unchecked(crc + Value));
-							crc = (ushort)((int)crc & 255);
+							crc = (ushort)(crc + Value);
+							crc = (ushort)(crc & 255);
 							ptr = checked(ptr + 2);
 						}
 						if (crc != 0)
 						{
-							IHEXReader.CreateError(file, UPA, "CRC error.");
+							IHEXReader.CreateError(file, lineNumber, "CRC error.");
 						}
 						try
 						{
 							byteCount = Conversions.ToByte("&H" + Strings.Mid(recordLine, startPos, 2));
 						}
-						catch (Exception projectError)
+						catch (Exception ex)
 						{
-							ProjectData.SetProjectError(projectError);
-							Exception failure = projectError;
-							IHEXReader.CreateError(file, UPA, "Error reading byte count.");
+							ProjectData.SetProjectError(ex);
+							IHEXReader.CreateError(file, lineNumber, "Error reading byte count.");
 							ProjectData.ClearProjectError();
 						}
 						checked
@@ -102,11 +101,10 @@ namespace RENRIREN
 								address = Conversions.ToInteger("&H0000" + Strings.Mid(recordLine, startPos, 4));
 								address += baseAddress;
 							}
-							catch (Exception projectError2)
+							catch (Exception ex)
 							{
-								ProjectData.SetProjectError(projectError2);
-								Exception failure2 = projectError2;
-								IHEXReader.CreateError(file, UPA, "Error reading address.");
+								ProjectData.SetProjectError(ex);
+								IHEXReader.CreateError(file, lineNumber, "Error reading address.");
 								ProjectData.ClearProjectError();
 							}
 							startPos += 4;
@@ -114,11 +112,10 @@ namespace RENRIREN
 							{
 								recordType = Conversions.ToByte("&H" + Strings.Mid(recordLine, startPos, 2));
 							}
-							catch (Exception projectError3)
+							catch (Exception ex)
 							{
-								ProjectData.SetProjectError(projectError3);
-								Exception failure3 = projectError3;
-								IHEXReader.CreateError(file, UPA, "Error reading record type.");
+								ProjectData.SetProjectError(ex);
+								IHEXReader.CreateError(file, lineNumber, "Error reading record type.");
 								ProjectData.ClearProjectError();
 							}
 							startPos += 2;
@@ -126,7 +123,7 @@ namespace RENRIREN
 							// reading, so any lines after it are still parsed.
 							if (recordType != 0 & recordType != 1 & recordType != 4 & recordType != 5)
 							{
-								IHEXReader.CreateError(file, UPA, "Invalid record type, only 00, 01, 04 and 05 is supported.");
+								IHEXReader.CreateError(file, lineNumber, "Invalid record type, only 00, 01, 04 and 05 is supported.");
 							}
 							if (recordType == 4)
 							{
@@ -137,23 +134,22 @@ namespace RENRIREN
 							}
 							else if (recordType == 0)
 							{
-								byte[] bytes = new byte[byteCount - 1 + 1];
+								byte[] bytes = new byte[byteCount];
 								try
 								{
-									int num = byteCount - 1;
+									int last = byteCount - 1;
 									int i = 0;
-									while (i <= num)
+									while (i <= last)
 									{
 										bytes[i] = Conversions.ToByte("&H" + Strings.Mid(recordLine, startPos, 2));
 										startPos += 2;
 										i += 1;
 									}
 								}
-								catch (Exception projectError4)
+								catch (Exception ex)
 								{
-									ProjectData.SetProjectError(projectError4);
-									Exception failure4 = projectError4;
-									IHEXReader.CreateError(file, UPA, "Data error.");
+									ProjectData.SetProjectError(ex);
+									IHEXReader.CreateError(file, lineNumber, "Data error.");
 									ProjectData.ClearProjectError();
 								}
 								// currentAddress is advanced but never read.
@@ -190,7 +186,7 @@ namespace RENRIREN
 					currentAddress += 1;
 				}
 				// An empty file leaves pos at 0, so this yields a zero-length array.
-				targetData = (byte[])Utils.CopyArray(targetData, new byte[pos - 1 + 1]);
+				targetData = (byte[])Utils.CopyArray(targetData, new byte[pos]);
 				tr.Close();
 			}
 			return targetData;
