@@ -55,8 +55,7 @@ namespace RENRIREN
 
 					// This must equal the total number of progress increments, or setting Value
 					// past Maximum throws. One TRX50 and one other unit give 32 + 14 = 46. The
-					// TRX50 term uses 2048 directly and must track cStatsSize. The 14 holds only
-					// while TRXPAR_STAT1 equals cStartParamId.
+					// 14 holds only while TRXPAR_STAT1 equals cStartParamId.
 					int maxValue = 0;
 					foreach (TrxParams trxParam in Common.mInfra.mTrxParams)
 					{
@@ -65,7 +64,7 @@ namespace RENRIREN
 							if (trxParam.TypeAsEnum == TrxParams.eType.TRX50)
 							{
 								// Read 2048 B in total with 64 B / cmd
-								maxValue = (int)Math.Round(Math.Round(maxValue + ((double)2048 / cBytesToRead)));
+								maxValue = (int)Math.Round(maxValue + ((double)cStatsSize / cBytesToRead));
 							}
 							else
 							{
@@ -142,11 +141,10 @@ namespace RENRIREN
 			catch (Exception ex)
 			{
 				ProjectData.SetProjectError(ex);
-				var e = ex;
 				checked
 				{
 					res = DialogResult.Abort;
-					Interaction.MsgBox(e.Message, Constants.vbCritical);
+					Interaction.MsgBox(ex.Message, Constants.vbCritical);
 					ProjectData.ClearProjectError();
 				}
 			}
@@ -178,7 +176,7 @@ namespace RENRIREN
 		{
 			checked
 			{
-				var statistics_array = new byte[cStatsSize - 1 + 1];
+				var statistics_array = new byte[cStatsSize];
 				var cmd = new InfraStructureCmdRsp.TRXReadMem();
 				cmd.Address = port;
 				cmd.Broadcast = false;
