@@ -69,8 +69,7 @@ namespace RENRIREN
                 var files = Directory.GetFiles(txtPath.Text, "*.dat");
                 for (int i = 0; i < files.Length; i++)
                 {
-                    string fullpath = files[i];
-                    File.Delete(fullpath);
+                    File.Delete(files[i]);
                 }
 
                 // The indices here follow the order of the items in cbArea. The "all" option also
@@ -122,8 +121,7 @@ namespace RENRIREN
                     var files = Directory.GetFiles(txtPath.Text, "*.dat");
                     for (int i = 0; i < files.Length; i++)
                     {
-                        string fullpath = files[i];
-                        File.Delete(fullpath);
+                        File.Delete(files[i]);
                     }
                 }
                 // UI events are processed while the form is still disabled, so that clicks queued
@@ -136,19 +134,19 @@ namespace RENRIREN
 
         private void dumpArea(eAREA area)
         {
-            int length = 0, size = 0;
+            int address = 0, size = 0;
             // The port list holds 1-based numbers, so the transceiver address is the selected item
             // minus one.
             byte id = Conversions.ToByte(Operators.SubtractObject(cbPort.Items[cbPort.SelectedIndex], 1));
-            var mA = new TRXReadMem() { Address = id, Broadcast = false };
+            var readCmd = new TRXReadMem() { Address = id, Broadcast = false };
 
             switch (area)
             {
                 case eAREA.Param:
                     {
-                        length = cParamStartAddr;
+                        address = cParamStartAddr;
                         size = cParamSize;
-                        mA.MemType = TRX_MEM_TYPE.TRX_MEM_FWUPGRADE;
+                        readCmd.MemType = TRX_MEM_TYPE.TRX_MEM_FWUPGRADE;
                         break;
                     }
                 case eAREA.Stats:
@@ -157,37 +155,37 @@ namespace RENRIREN
                         var setParam = new TRXSetParam();
                         setParam.ParameterID = TRX_PARAM_ID.TRXPAR_CMD;
                         setParam.Broadcast = false;
-                        setParam.Address = (byte)id;
+                        setParam.Address = id;
                         setParam.ParameterData = new byte[] { 12 };
                         Common.mInfra.mBasestation.SendTrxCommand(setParam);
 
 
-                        length = cStatsStartAddr;
+                        address = cStatsStartAddr;
                         size = cStatsSize;
-                        mA.MemType = TRX_MEM_TYPE.TRX_MEM_FWUPGRADE;
+                        readCmd.MemType = TRX_MEM_TYPE.TRX_MEM_FWUPGRADE;
                         break;
                     }
                 case eAREA.Bist:
                     {
-                        length = cBistStartAddr;
+                        address = cBistStartAddr;
                         size = cBistSize;
-                        mA.MemType = TRX_MEM_TYPE.TRX_MEM_FWUPGRADE;
+                        readCmd.MemType = TRX_MEM_TYPE.TRX_MEM_FWUPGRADE;
                         break;
                     }
                 case eAREA.Log:
                     {
-                        length = cLogStartAddr;
+                        address = cLogStartAddr;
                         size = cLogSize;
-                        mA.MemType = TRX_MEM_TYPE.TRX_MEM_FWUPGRADE;
+                        readCmd.MemType = TRX_MEM_TYPE.TRX_MEM_FWUPGRADE;
                         break;
                     }
                 case eAREA.Config:
                     {
                         // The config area is read from this address in RAM24 memory. It is not
                         // read from cConfigStartAddr.
-                        length = 0x7AF000;
+                        address = 0x7AF000;
                         size = cConfigSize;
-                        mA.MemType = TRX_MEM_TYPE.TRX_MEM_RAM24;
+                        readCmd.MemType = TRX_MEM_TYPE.TRX_MEM_RAM24;
                         break;
                     }
             }
@@ -195,7 +193,7 @@ namespace RENRIREN
 
             // Sized to the selected area. saveBinary writes the whole buffer, so every byte must
             // be filled by the loop below before the file is written.
-            data = new byte[size - 1 + 1];
+            data = new byte[size];
             int currentArrayIndex = 0;
             // Reads in chunks of at most cBytesToRead bytes. For example, the 0x400 byte param
             // area takes 16 requests of 64 bytes, and the 592 byte config area takes 9 requests of
@@ -211,11 +209,11 @@ namespace RENRIREN
                 {
                     BytesToRead = cBytesToRead;
                 }
-                mA.StartAddress = length;
+                readCmd.StartAddress = address;
                 // The count is sent as a byte, so cBytesToRead must stay at 255 or below, or the
                 // requested count would wrap.
-                mA.NofBytesToRead = (byte)BytesToRead;
-                var rsp = Common.mInfra.mBasestation.SendTrxCommand(mA);
+                readCmd.NofBytesToRead = (byte)BytesToRead;
+                var rsp = Common.mInfra.mBasestation.SendTrxCommand(readCmd);
                 if (rsp.Exception != 0)
                 {
                     throw new Exception("TRX50 memory dump failed. TRX read mem got exception: 0x" + InfraStructureUtility.Utility.ToBHex(rsp.Exception));
@@ -227,7 +225,7 @@ namespace RENRIREN
                     throw new Exception("TRX50 memory dump failed. TRX read mem invalid response lenght. Lenght: " + Conversions.ToString(rsp.Length));
                 }
                 Buffer.BlockCopy(rsp.DataBytes, 0, data, currentArrayIndex, BytesToRead);
-                length = length + BytesToRead;
+                address = address + BytesToRead;
                 size = size - BytesToRead;
                 currentArrayIndex = currentArrayIndex + BytesToRead;
                 // The progress bar Maximum was set in btnSend_Click to the sum of the sizes of the
@@ -352,11 +350,11 @@ namespace RENRIREN
                     }
                     zip.Save(Path.Combine(txtPath.Text, zipFile));
                 }
-                MyProject.Computer.FileSystem.CurrentDirectory = Conversions.ToString(CurrentDirPath);
+                MyProject.Computer.FileSystem.CurrentDirectory = CurrentDirPath;
             }
             catch (Exception ex)
             {
-                MyProject.Computer.FileSystem.CurrentDirectory = Conversions.ToString(CurrentDirPath);
+                MyProject.Computer.FileSystem.CurrentDirectory = CurrentDirPath;
                 throw new Exception("Zip failed with exception: " + ex.Message);
             }
         }
@@ -395,8 +393,7 @@ namespace RENRIREN
         {
             FolderBrowserDialog1.SelectedPath = txtPath.Text;
             FolderBrowserDialog1.ShowDialog();
-            var selectedPath = FolderBrowserDialog1.SelectedPath;
-            txtPath.Text = selectedPath;
+            txtPath.Text = FolderBrowserDialog1.SelectedPath;
         }
     }
 }
