@@ -80,8 +80,7 @@ namespace RENRIREN
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                Exception error = ex;
-                Interaction.MsgBox(error.Message, MsgBoxStyle.Critical);
+                Interaction.MsgBox(ex.Message, MsgBoxStyle.Critical);
                 ProjectData.ClearProjectError();
             }
         }
