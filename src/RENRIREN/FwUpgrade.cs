@@ -825,7 +825,7 @@ namespace RENRIREN
             {
                 mWorker.ReportProgress(1, "Resetting beacons...");
                 byte rspStatus = 0;
-                CommPackets.BSResponseFrame f = mBasestation.Commands.SendCommand(rf, ref rspStatus);
+                mBasestation.Commands.SendCommand(rf, ref rspStatus);
                 System.Threading.Thread.Sleep(1000);
             }
             catch (System.Exception)
@@ -841,7 +841,7 @@ namespace RENRIREN
                 // This fills from address 1024 a word count of round((Length + 2) / 4). Math.Round
                 // rounds halves to even, so 10000 bytes gives 10002 / 4 = 2500.5, which becomes
                 // 2500.
-                mBasestation.Beacons.Commands.FillMem(InfraStructureCmdRsp.TRX_MEM_TYPE.BEA_MEM_FWUPGRADE, 1024, (int)Math.Round((mFw.Length - 1 + 3) / 4.0), 255);
+                mBasestation.Beacons.Commands.FillMem(InfraStructureCmdRsp.TRX_MEM_TYPE.BEA_MEM_FWUPGRADE, 1024, (int)Math.Round((mFw.Length + 2) / 4.0), 255);
                 // The wait allows 20 ms per 2048-byte page above the start address. Example: 69632
                 // bytes gives 65536 / 2048 = 32 pages, times 20 ms = 640 ms.
                 timeout = (int)Math.Round((mFw.Length - cBeaconStartAddress) / (double)cBeaconPageSize * cBeaconPageEraseTime);
@@ -1110,9 +1110,8 @@ namespace RENRIREN
                 // This line is logged only after Reboot returns.
                 dt = System.DateTime.Now;
                 string time2 = dt.ToLongTimeString() + "." + dt.Millisecond.ToString("000");
-                string s2 = "Reboot completed...";
                 item = new System.Windows.Forms.ListViewItem(time2);
-                item.SubItems.Add(s2);
+                item.SubItems.Add("Reboot completed...");
                 lvFwUpgrade.Items.Add(item);
             }
             // Every path except the disconnect one re-enables target selection and returns the
