@@ -183,17 +183,17 @@ namespace RENRIREN
 
             [MethodImpl(MethodImplOptions.Synchronized)]
             set {
-                EventHandler value1 = new EventHandler(this.btnPath_Click);
+                EventHandler value_Click = new EventHandler(this.btnPath_Click);
                 if (_btnPath != null)
                 {
-                _btnPath.Click -= value1;
+                _btnPath.Click -= value_Click;
                 }
 
                 _btnPath = value;
 
                 if (_btnPath != null)
                 {
-                _btnPath.Click += value1;
+                _btnPath.Click += value_Click;
                 }
             }
         }
@@ -211,17 +211,17 @@ namespace RENRIREN
             
             [MethodImpl(MethodImplOptions.Synchronized)]
             set {
-                EventHandler value1 = new EventHandler(this.btnSend_Click);
+                EventHandler value_Click = new EventHandler(this.btnSend_Click);
                 if (_btnSend != null)
                 {
-                _btnSend.Click -= value1;
+                _btnSend.Click -= value_Click;
                 }
 
                 _btnSend = value;
 
                 if (_btnSend != null)
                 {
-                _btnSend.Click += value1;
+                _btnSend.Click += value_Click;
                 }
             }
         }
