@@ -37,7 +37,6 @@ namespace RENRIREN
 			// character of the base station name that no file name may hold becomes '_'.
 			mFilename = _date.Year.ToString("0000") + _date.Month.ToString("00") + _date.Day.ToString("00") + "_" + _date.Hour.ToString("00") + _date.Minute.ToString("00") + _date.Second.ToString("00") + "_BS_" + System.Text.RegularExpressions.Regex.Replace(RENRIREN.My.MyProject.Forms.frmMain.txtBsName.Text, "[\\\\/:*?\"<>|\\x00-\\x1F]", "_") + ".pdf";
 			mFilename = reportRootDir + mFilename;
-			mPdfReport = null;
 			mPdfReport = new FENLEVEL_AutoCompleteLog();
 			mPdfReport.Username = RENRIREN.My.MySettingsProperty.Settings.User;
 			mPdfReport.Store = RENRIREN.My.MySettingsProperty.Settings.Store;
@@ -55,10 +54,9 @@ namespace RENRIREN
 						Process.Start(mFilename);
 				}
 			}
-			catch (Exception f)
+			catch (Exception ex)
 			{
-				ProjectData.SetProjectError(f);
-				Exception ex = f;
+				ProjectData.SetProjectError(ex);
 				MessageBox.Show("View test report exception: " + ex.Message, "RENRIREN", MessageBoxButtons.OK);
 				ProjectData.ClearProjectError();
 			}
@@ -66,24 +64,18 @@ namespace RENRIREN
 
 		public void AddTrxStatistics(FENLEVEL_TRXStatsLog stats)
 		{
-			string installRec = null;
-			string err = null;
-
 			// The entry is stored before the save is attempted, so a failed save does not lose it.
 			mTrxStatReports.Add(stats);
 			try
 			{
 				if (TryOpen(mFilename))
 				{
-					if (!CreateReport(mFilename))
-					{
-					}
+					CreateReport(mFilename);
 				}
 			}
-			catch (Exception f)
+			catch (Exception ex)
 			{
-				ProjectData.SetProjectError(f);
-				Exception ex = f;
+				ProjectData.SetProjectError(ex);
 				MessageBox.Show("Create TRX statistics report exception: " + ex.Message, "RENRIREN", MessageBoxButtons.OK);
 				ProjectData.ClearProjectError();
 			}
@@ -96,23 +88,17 @@ namespace RENRIREN
 
 		public void AddFATreport(FENLEVEL_FATLog fatLog)
 		{
-			string installRec = null;
-			string err = null;
-
 			mFatReports.Add(fatLog);
 			try
 			{
 				if (TryOpen(mFilename))
 				{
-					if (!CreateReport(mFilename))
-					{
-					}
+					CreateReport(mFilename);
 				}
 			}
-			catch (Exception f)
+			catch (Exception ex)
 			{
-				ProjectData.SetProjectError(f);
-				Exception ex = f;
+				ProjectData.SetProjectError(ex);
 				MessageBox.Show("Create FAT report exception: " + ex.Message, "RENRIREN", MessageBoxButtons.OK);
 				ProjectData.ClearProjectError();
 			}
@@ -120,23 +106,17 @@ namespace RENRIREN
 
 		public void AddIRLTreport(FENLEVEL_IRLTLog irltLog)
 		{
-			string installRec = null;
-			string err = null;
-
 			mIrltReports.Add(irltLog);
 			try
 			{
 				if (TryOpen(mFilename))
 				{
-					if (!CreateReport(mFilename))
-					{
-					}
+					CreateReport(mFilename);
 				}
 			}
-			catch (Exception f)
+			catch (Exception ex)
 			{
-				ProjectData.SetProjectError(f);
-				Exception ex = f;
+				ProjectData.SetProjectError(ex);
 				MessageBox.Show("Create IRLT report exception: " + ex.Message, "RENRIREN", MessageBoxButtons.OK);
 				ProjectData.ClearProjectError();
 			}
@@ -192,8 +172,8 @@ namespace RENRIREN
 
 		private void CreateInstallationRecord()
 		{
-			int j;
-			int num;
+			int last;
+			int i;
 
 			mPdfReport.BaseStation_Name = RENRIREN.My.MyProject.Forms.frmMain.txtBsName.Text;
 			mPdfReport.BaseStation_IPAddress = RENRIREN.My.MyProject.Forms.frmMain.txtBsConnection.Text;
@@ -208,29 +188,29 @@ namespace RENRIREN
 				mPdfReport.BaseStation_MacAddress = RENRIREN.My.MyProject.Forms.frmMain.txtBsMacAddress.Text;
 				mPdfReport.BaseStation_Type = RENRIREN.My.MyProject.Forms.frmMain.txtBsType.Text;
 				mPdfReport.Transceivers.Clear();
-				j = checked((int)(unchecked(Common.mInfra.mTrxParams.Length) - 1L));
-				for (num = 0; num <= j; num = checked(num + 1))
+				last = Common.mInfra.mTrxParams.Length - 1;
+				for (i = 0; i <= last; i++)
 				{
-					if (Common.mInfra.mTrxParams[num] != null)
+					if (Common.mInfra.mTrxParams[i] != null)
 					{
-						int port = Common.mInfra.mTrxParams[num].Port;
+						int port = Common.mInfra.mTrxParams[i].Port;
 						var trx = new Transceiver(port);
-						trx.HW_ID = Common.mInfra.mTrxParams[num].Hwid;
-						trx.Type = Common.mInfra.mTrxParams[num].Type;
-						trx.CableDelay = Common.mInfra.mTrxParams[num].CableDelay;
-						trx.HW_Status = Common.mInfra.mTrxParams[num].HwStatusAsString;
-						trx.IQ_Offset = Common.mInfra.mTrxParams[num].IqOffsetAsString;
-						trx.IRLED_Status = Common.mInfra.mTrxParams[num].IrLedStatusAsString;
-						trx.ReceiverThreshold = Common.mInfra.mTrxParams[num].ThresholdAsString;
+						trx.HW_ID = Common.mInfra.mTrxParams[i].Hwid;
+						trx.Type = Common.mInfra.mTrxParams[i].Type;
+						trx.CableDelay = Common.mInfra.mTrxParams[i].CableDelay;
+						trx.HW_Status = Common.mInfra.mTrxParams[i].HwStatusAsString;
+						trx.IQ_Offset = Common.mInfra.mTrxParams[i].IqOffsetAsString;
+						trx.IRLED_Status = Common.mInfra.mTrxParams[i].IrLedStatusAsString;
+						trx.ReceiverThreshold = Common.mInfra.mTrxParams[i].ThresholdAsString;
 						// Substring throws if Swid is shorter than 17 characters. That exception
 						// is caught by the Add or View caller.
-						trx.SW_ID = Common.mInfra.mTrxParams[num].Swid.Substring(0, 17);
-						trx.SW_Status = Common.mInfra.mTrxParams[num].SwStatusAsString;
-						trx.ThresholdMultipier = Common.mInfra.mTrxParams[num].MultiplierAsString;
-						trx.SnrMultipier = Common.mInfra.mTrxParams[num].SNRMultAsString;
-						trx.Noise = Common.mInfra.mTrxParams[num].NoiseAsString;
-						trx.OldDmMode = Common.mInfra.mTrxParams[num].OldDmModeAsString;
-						trx.C3Mode = Common.mInfra.mTrxParams[num].C3ModeAsString;
+						trx.SW_ID = Common.mInfra.mTrxParams[i].Swid.Substring(0, 17);
+						trx.SW_Status = Common.mInfra.mTrxParams[i].SwStatusAsString;
+						trx.ThresholdMultipier = Common.mInfra.mTrxParams[i].MultiplierAsString;
+						trx.SnrMultipier = Common.mInfra.mTrxParams[i].SNRMultAsString;
+						trx.Noise = Common.mInfra.mTrxParams[i].NoiseAsString;
+						trx.OldDmMode = Common.mInfra.mTrxParams[i].OldDmModeAsString;
+						trx.C3Mode = Common.mInfra.mTrxParams[i].C3ModeAsString;
 						mPdfReport.Transceivers.Add(trx);
 					}
 				}
@@ -239,24 +219,20 @@ namespace RENRIREN
 
 		private bool TryOpen(string file)
 		{
-			MsgBoxResult msgBoxResult = MsgBoxResult.Ok;
-			bool result;
+			MsgBoxResult msgBoxResult;
 			// Keeps prompting until the file is free or the user cancels.
 			for (;;)
 			{
 				if (!Common.FileInUse(file))
 				{
-					result = true;
-					break;
+					return true;
 				}
 				msgBoxResult = Interaction.MsgBox("Report file is open in another program, please close it.\r\nReport will be incomplete if cancelled!", MsgBoxStyle.RetryCancel);
 				if (msgBoxResult == MsgBoxResult.Cancel)
 				{
-					result = false;
-					break;
+					return false;
 				}
 			}
-			return result;
 		}
 
 		private bool ValidateReportPath(ref string path)
