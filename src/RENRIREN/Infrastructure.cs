@@ -120,11 +120,7 @@ namespace RENRIREN
 		{
 			get
 			{
-				var ret = default(bool);
-				
-				ret = this.mScannedForBeacons;
-				
-				return ret;
+				return this.mScannedForBeacons;
 			}
 		}
 		
@@ -279,7 +275,7 @@ namespace RENRIREN
 				ParameterData = TimeAsBytes
 			};
 			
-			this.mBasestation.SendTrxCommand((InfraStructureCmdRsp.TRXCommand)param);
+			this.mBasestation.SendTrxCommand(param);
 		}
 		
 		/// <summary>
@@ -1017,9 +1013,9 @@ namespace RENRIREN
 						found_trx = true;
 						Common.AppendStatusDelimiter();
 					}
-					Common.AppendStatus("TRX found on port:" + Conversion.Str(port + (byte)1), false);
+					Common.AppendStatus("TRX found on port:" + Conversion.Str(port + 1), false);
 					// Read parameters now
-					this.ReadTRXparams((int)next_trx_index, port, hwid, trxtype, Conversions.ToString(p_status));
+					this.ReadTRXparams(next_trx_index, port, hwid, trxtype, Conversions.ToString(p_status));
 					
 					// Update GUI array of connected trx's, used when selecting trx's
 					this.mConnectedTrx[port] = true;
@@ -1073,15 +1069,15 @@ namespace RENRIREN
 					}
 					else
 					{
-						Common.AppendStatus("No TRX found on port:" + Conversion.Str(port + (byte)1), false);
+						Common.AppendStatus("No TRX found on port:" + Conversion.Str(port + 1), false);
 						// Update GUI array of connected trx's, used when selecting trx's
 						this.mConnectedTrx[port] = false;
 						found_trx = false;
 					}
 					
 					// Set progress bar and status bar with portnumber
-					Common.SetProgressValue((int)Math.Round((double)(port + (byte)1) / (double)num_ports_to_scan * 100), 100);
-					MyProject.Forms.frmMain.StatusBar.Text = "Scanning for transceiver on port " + System.Convert.ToString(port + (byte)1) + "...";
+					Common.SetProgressValue((int)Math.Round((double)(port + 1) / (double)num_ports_to_scan * 100), 100);
+					MyProject.Forms.frmMain.StatusBar.Text = "Scanning for transceiver on port " + System.Convert.ToString(port + 1) + "...";
 					if (MyProject.Forms.frmMain.exitReq)
 					{
 						return false;
@@ -1101,7 +1097,7 @@ namespace RENRIREN
 			catch (System.Exception ex)
 			{
 				Common.mTransceiversForm.dgvTrx.Enabled = true;
-				Common.AppendStatus("Scan for TRX on port " + System.Convert.ToString(port + (byte)1) + ": " + ex.Message, true);
+				Common.AppendStatus("Scan for TRX on port " + System.Convert.ToString(port + 1) + ": " + ex.Message, true);
 				return false;
 			}
 			
@@ -1209,7 +1205,7 @@ namespace RENRIREN
 				param.Broadcast = true;
 				param.ExecutionAddress = 0x8000;
 				
-				var ret_par = this.mBasestation.SendTrxCommand(param);
+				this.mBasestation.SendTrxCommand(param);
 				Common.AppendStatusDelimiter();
 				Common.AppendStatus("Sending TRXC go command...", false);
 			}
@@ -1244,10 +1240,7 @@ namespace RENRIREN
 		
 		public BitArray GetTxMask()
 		{
-			var bits = default(BitArray);
-			
-			bits = this.mTxMask.Enable;
-			return bits;
+			return this.mTxMask.Enable;
 		}
 		
 		public void DisableRxMask()
@@ -1348,7 +1341,7 @@ namespace RENRIREN
 				if (this.mTrxParams[index].TypeAsEnum == TrxParams.eType.TRX50)
 				{
 					// Read TRX 5 Params
-					var tx = (InfraStructureComponent.Transceiver50)(object)trx;
+					var tx = (InfraStructureComponent.Transceiver50)trx;
 					try
 					{
 						this.mTrxParams[index].Noise = tx.Parameters.Noise;
@@ -1595,19 +1588,19 @@ namespace RENRIREN
 								Common.AppendStatusDelimiter();
 							}
 							
-							this.ReadBeaconParams((int)next_beacon_index, port, null, status: Conversions.ToString(p_status));
+							this.ReadBeaconParams(next_beacon_index, port, null, status: Conversions.ToString(p_status));
 							if (this.mBeaconParams[next_beacon_index] == null)
 							{
 								// Removes the entry just added so list positions stay in step with
 								// mBeaconParams indices.
 								this.mBasestation.Beacons.RemoveAt(next_beacon_index);
-								Common.AppendStatus("No beacon found on port:" + Conversion.Str(port + (byte)1), false);
+								Common.AppendStatus("No beacon found on port:" + Conversion.Str(port + 1), false);
 								this.mConnectedBeacon[port] = false;
 							}
 							else
 							{
 								this.mConnectedBeacon[port] = true;
-								Common.AppendStatus("Beacon found on port:" + Conversion.Str(port + (byte)1), false);
+								Common.AppendStatus("Beacon found on port:" + Conversion.Str(port + 1), false);
 								
 								Common.AppendStatus("HWID = " + this.mBeaconParams[next_beacon_index].Hwid, false);
 								Common.AppendStatus("SWID = " + this.mBeaconParams[next_beacon_index].Swid, false);
@@ -1629,7 +1622,7 @@ namespace RENRIREN
 							}
 							else
 							{
-								Common.AppendStatus("No beacon found on port:" + Conversion.Str(port + (byte)1), false);
+								Common.AppendStatus("No beacon found on port:" + Conversion.Str(port + 1), false);
 								this.mConnectedBeacon[port] = false;
 								found_beacon = false;
 								break;
@@ -1638,8 +1631,8 @@ namespace RENRIREN
 						}
 					}
 					// Progress uses port + 1 over the port count, e.g. port 0 of 4 shows 25%.
-					Common.SetProgressValue((int)Math.Round((port + (byte)1) / (double)this.mTrxPortCount * 100), 100);
-					MyProject.Forms.frmMain.StatusBar.Text = "Scanning for beacon on port " + System.Convert.ToString(port + (byte)1) + "...";
+					Common.SetProgressValue((int)Math.Round((port + 1) / (double)this.mTrxPortCount * 100), 100);
+					MyProject.Forms.frmMain.StatusBar.Text = "Scanning for beacon on port " + System.Convert.ToString(port + 1) + "...";
 					if (MyProject.Forms.frmMain.exitReq)
 					{
 						return false;
@@ -1659,7 +1652,7 @@ namespace RENRIREN
 			catch (System.Exception ex)
 			{
 				MyProject.Forms.frmMain.dgvBeacon.Enabled = true;
-				Common.AppendStatus("Scan for beacon on port " + System.Convert.ToString(port + (byte)1) + ": " + ex.Message, true);
+				Common.AppendStatus("Scan for beacon on port " + System.Convert.ToString(port + 1) + ": " + ex.Message, true);
 				return false;
 			}
 			
@@ -1697,7 +1690,7 @@ namespace RENRIREN
 			}
 			
 			// Read the parameters from the base station
-			var beacon = (InfraStructureComponent.Beacon)(object)this.mBasestation.Beacons[index];
+			var beacon = (InfraStructureComponent.Beacon)this.mBasestation.Beacons[index];
 			this.mBeaconParams[index] = new BeaconParams(beacon.Port);
 			
 			// If hwid not available read it from the beacon
