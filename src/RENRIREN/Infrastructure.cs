@@ -868,8 +868,8 @@ namespace RENRIREN
 				byte num_ports_to_scan = 0;
 				// The loop only counts up to mTrxPortCount; with a count of 0, the byte wraps to
 				// 255 and the scan would cover 256 ports.
-				byte num_connected_trx = (byte)(this.mTrxPortCount - 1);
-				for (port = 0; port <= num_connected_trx; port++)
+				byte last_port = (byte)(this.mTrxPortCount - 1);
+				for (port = 0; port <= last_port; port++)
 				{
 					num_ports_to_scan = (byte)(num_ports_to_scan + 1);
 				}
@@ -893,8 +893,8 @@ namespace RENRIREN
 					Common.AppendStatus("IR transmission stopped!", true);
 				}
 				
-				num_connected_trx = (byte)(this.mTrxPortCount - 1);
-				for (port = 0; port <= num_connected_trx; port++)
+				last_port = (byte)(this.mTrxPortCount - 1);
+				for (port = 0; port <= last_port; port++)
 				{
 					param = new InfraStructureCmdRsp.TRXGetParam();
 					param.ParamID = InfraStructureCmdRsp.TRX_PARAM_ID.TRXPAR_STATUS;
@@ -1564,8 +1564,8 @@ namespace RENRIREN
 				
 				// Scan the available ports for beacons
 				var next_beacon_index = (byte)0;
-				byte num_connected_beacon = (byte)(this.mTrxPortCount - 1);
-				for (port = 0; port <= num_connected_beacon; port++)
+				byte last_port = (byte)(this.mTrxPortCount - 1);
+				for (port = 0; port <= last_port; port++)
 				{
 					int cnt = 0;
 					while (true)
