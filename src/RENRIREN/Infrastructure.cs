@@ -85,10 +85,10 @@ namespace RENRIREN
 		public Infrastructure()
 		{
 			// Every per-port array has 32 slots, indexed by port number (0..31) or by scan order.
-			this.mConnectedTrx = new bool[32];
-			this.mConnectedBeacon = new bool[32];
-			this.mTrxParams = new TrxParams[32];
-			this.mBeaconParams = new BeaconParams[32];
+			this.mConnectedTrx = new bool[InfraStructureComponent.BaseStation.MAX_NOF_PORTS];
+			this.mConnectedBeacon = new bool[InfraStructureComponent.BaseStation.MAX_NOF_PORTS];
+			this.mTrxParams = new TrxParams[InfraStructureComponent.BaseStation.MAX_NOF_PORTS];
+			this.mBeaconParams = new BeaconParams[InfraStructureComponent.BaseStation.MAX_NOF_PORTS];
 			// Starts as true so nothing is booted before a scan has run; ScanForTrx resets both
 			// flags on every pass.
 			this.mAllTrxBooted = true;
@@ -378,7 +378,7 @@ namespace RENRIREN
 				// Base station types numbered 4 and above get the default PP16 protocol written to
 				// them; lower types keep theirs. The same threshold in BootBS sends only a go
 				// command to these types.
-				if ((int)this.mBasestation.Type >= 4){
+				if (this.mBasestation.Type >= InfraStructureComponent.eBSTYPE.BSE3){
 					Common.AppendStatusDelimiter();
 					Common.AppendStatus("Set default PP4 and PP16 protocol...", false);
 					InfraStructureComponent.PpmProtValueBSE32 PPMProtValue = InfraStructureComponent.BaseStationParameters.DefaultPP16Protocol;
@@ -747,7 +747,7 @@ namespace RENRIREN
 			
 			try
 			{
-				if (this.mBasestation.Type == InfraStructureComponent.eBSTYPE.UNKNOWN | (int)this.mBasestation.Type >= 4)
+				if (this.mBasestation.Type == InfraStructureComponent.eBSTYPE.UNKNOWN | this.mBasestation.Type >= InfraStructureComponent.eBSTYPE.BSE3)
 				{
 					Common.SetProgressValue(0, 100);
 					Common.AppendStatus("Sending go command at address: 0x" + Utility.ToWHex(address), false);
