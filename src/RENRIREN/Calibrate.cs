@@ -38,22 +38,22 @@ namespace RENRIREN
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
 			set
 			{
-				DoWorkEventHandler value1 = new DoWorkEventHandler(mWorker_DoWork);
-				ProgressChangedEventHandler value2 = new ProgressChangedEventHandler(ProgressChanged);
-				RunWorkerCompletedEventHandler value3 = new RunWorkerCompletedEventHandler(RunWorkerCompleted);
+				DoWorkEventHandler doWorkHandler = new DoWorkEventHandler(mWorker_DoWork);
+				ProgressChangedEventHandler progressChangedHandler = new ProgressChangedEventHandler(ProgressChanged);
+				RunWorkerCompletedEventHandler completedHandler = new RunWorkerCompletedEventHandler(RunWorkerCompleted);
 				if (this._mWorker != null)
 				{
-					this._mWorker.DoWork -= value1;
-					this._mWorker.ProgressChanged -= value2;
-					this._mWorker.RunWorkerCompleted -= value3;
+					this._mWorker.DoWork -= doWorkHandler;
+					this._mWorker.ProgressChanged -= progressChangedHandler;
+					this._mWorker.RunWorkerCompleted -= completedHandler;
 				}
 
 				this._mWorker = value;
 				if (this._mWorker != null)
 				{
-					this._mWorker.DoWork += value1;
-					this._mWorker.ProgressChanged += value2;
-					this._mWorker.RunWorkerCompleted += value3;
+					this._mWorker.DoWork += doWorkHandler;
+					this._mWorker.ProgressChanged += progressChangedHandler;
+					this._mWorker.RunWorkerCompleted += completedHandler;
 				}
 			}
 		}
@@ -76,7 +76,7 @@ namespace RENRIREN
 		/// </summary>
 		public void Start()
 		{
-			bool eSelTrx = false;
+			bool anyTrxSelected = false;
 
 			bool[] SEL_TRX = new bool[32];
 			try
@@ -86,7 +86,7 @@ namespace RENRIREN
 				{
 					SEL_TRX[i] = My.MyProject.Forms.frmMain.cbTrx[i].Checked;
 					if (SEL_TRX[i])
-						eSelTrx = true;
+						anyTrxSelected = true;
 				}
 				mSelectedTrx = SEL_TRX;
 
@@ -109,7 +109,7 @@ namespace RENRIREN
 				Common.AppendStatusDelimiter();
 
 				// Any ports?
-				if (eSelTrx)
+				if (anyTrxSelected)
 				{
 
 					// Disable RX mask
@@ -163,7 +163,7 @@ namespace RENRIREN
 			CommPackets.GenericDisplayPacket GD = new CommPackets.GenericDisplayPacket();
 			// Every bit starts true, so all 128 positions are disabled until a selected port
 			// clears its own bit.
-			System.Collections.BitArray numArray = new System.Collections.BitArray(128, true);
+			System.Collections.BitArray batchMask = new System.Collections.BitArray(128, true);
 			try
 			{
 				// Init packet
@@ -180,21 +180,21 @@ namespace RENRIREN
 				GD.set_PLXfield(1, 0);
 
 				// Loop through selected TRX
-				int BsIrTxMask = 0;
+				int batchCount = 0;
 				for (int i = 0; i <= 31; i++)
 				{
 					if (mSelectedTrx[i])
 					{
-						numArray[i] = false;
-						BsIrTxMask++;
-						if (BsIrTxMask == 12)
+						batchMask[i] = false;
+						batchCount++;
+						if (batchCount == 12)
 						{
-							SetTxMask(numArray);
+							SetTxMask(batchMask);
 							CalibrateTrx();
-							BsIrTxMask = 0;
+							batchCount = 0;
 							// A fresh all-true mask is made so the next batch does not carry over
 							// ports that are already done.
-							numArray = new System.Collections.BitArray(128, true);
+							batchMask = new System.Collections.BitArray(128, true);
 						}
 					}
 					if (mWorker.CancellationPending)
@@ -203,9 +203,9 @@ namespace RENRIREN
 					}
 				}
 				// Sends the leftover partial batch, but only if no cancel was requested.
-				if (BsIrTxMask > 0 & !mWorker.CancellationPending)
+				if (batchCount > 0 & !mWorker.CancellationPending)
 				{
-					SetTxMask(numArray);
+					SetTxMask(batchMask);
 					CalibrateTrx();
 				}
 			}
@@ -224,10 +224,9 @@ namespace RENRIREN
 		private void SetTxMask(System.Collections.BitArray _mask)
 		{
 			// Set mask
-			string _status = "";
 			mTxMask = new InfraStructureCmdRsp.BSIrTxMask();
 			mTxMask.Enable = _mask;
-			CommPackets.BSResponseFrame rsp = mBasestation.SendCommand((InfraStructureCmdRsp.BSCommand)mTxMask);
+			CommPackets.BSResponseFrame rsp = mBasestation.SendCommand(mTxMask);
 			System.Threading.Thread.Sleep(100);
 			if (rsp.Exception != 0)
 			{
@@ -259,7 +258,7 @@ namespace RENRIREN
 			GD.set_PLXfield(0, 0);
 			GD.set_PLXfield(1, 0);
 
-			string _status = "";
+			string ports = "";
 			int count = 0;
 			for (int i = 0; i <= 31; i++)
 			{
@@ -267,25 +266,25 @@ namespace RENRIREN
 				// listed 1-based for the status text.
 				if (!mTxMask[i])
 				{
-					_status = _status + Conversions.ToString(i + 1) + ", ";
+					ports = ports + Conversions.ToString(i + 1) + ", ";
 					count++;
 				}
 			}
 			// Removes the trailing ", ". This assumes the batch is not empty, which holds because
 			// the method is only called when at least one bit was cleared.
-			_status = _status.Substring(0, _status.Length - 2);
-			string status1 = null;
+			ports = ports.Substring(0, ports.Length - 2);
+			string status = null;
 			if (count == 1)
 			{
-				status1 = "Calibrating TRX on port: " + _status;
+				status = "Calibrating TRX on port: " + ports;
 			}
 			else
 			{
-				status1 = "Calibrating TRX on ports: " + _status;
+				status = "Calibrating TRX on ports: " + ports;
 			}
-			Common.AppendStatus(status1, true);
+			Common.AppendStatus(status, true);
 			mWorker.ReportProgress(0, new[] {
-				status1
+				status
 			});
 
 			// Set Tx2Tx scan to max
@@ -348,9 +347,9 @@ namespace RENRIREN
 				// the FAT list view, stamped with milliseconds.
 				if (Common.mStatus == Common.App_Status.FAT_AUTOCALIBRATION_RUNNING)
 				{
-					ListViewItem obj = new ListViewItem(DateAndTime.Now.ToLongTimeString() + "." + DateAndTime.Now.Millisecond.ToString("000"), 0);
-					obj.SubItems.Add(Convert.ToString(((string[])e.UserState)[0]));
-					My.MyProject.Forms.frmMain.lvFAT.Items.Add(obj);
+					ListViewItem logItem = new ListViewItem(DateAndTime.Now.ToLongTimeString() + "." + DateAndTime.Now.Millisecond.ToString("000"), 0);
+					logItem.SubItems.Add(Convert.ToString(((string[])e.UserState)[0]));
+					My.MyProject.Forms.frmMain.lvFAT.Items.Add(logItem);
 				}
 			}
 			System.Windows.Forms.Application.DoEvents();
@@ -380,7 +379,6 @@ namespace RENRIREN
 		/// </summary>
 		private void TrxCalibrationCompleted(Common.Test_Status reason, string ex = "", bool disconnect = false)
 		{
-			System.DateTime now = System.DateTime.Now;
 			if (Common.mStatus == Common.App_Status.IRLT_AUTOCALIBRATION_RUNNING && My.MyProject.Forms.frmMain.IRLTE5ToolStripMenuItem.Checked)
 			{
 				Common.mIrLinkTestForm.AddIRLTUbarcodes();
