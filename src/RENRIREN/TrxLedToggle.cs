@@ -50,22 +50,22 @@ namespace RENRIREN
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
 			set
 			{
-				DoWorkEventHandler value1 = new DoWorkEventHandler(mWorker_DoWork);
-				ProgressChangedEventHandler value2 = new ProgressChangedEventHandler(ProgressChanged);
-				RunWorkerCompletedEventHandler value3 = new RunWorkerCompletedEventHandler(RunWorkerCompleted);
+				DoWorkEventHandler doWorkHandler = new DoWorkEventHandler(mWorker_DoWork);
+				ProgressChangedEventHandler progressChangedHandler = new ProgressChangedEventHandler(ProgressChanged);
+				RunWorkerCompletedEventHandler completedHandler = new RunWorkerCompletedEventHandler(RunWorkerCompleted);
 				if (this._mWorker != null)
 				{
-					this._mWorker.DoWork -= value1;
-					this._mWorker.ProgressChanged -= value2;
-					this._mWorker.RunWorkerCompleted -= value3;
+					this._mWorker.DoWork -= doWorkHandler;
+					this._mWorker.ProgressChanged -= progressChangedHandler;
+					this._mWorker.RunWorkerCompleted -= completedHandler;
 				}
 
 				this._mWorker = value;
 				if (this._mWorker != null)
 				{
-					this._mWorker.DoWork += value1;
-					this._mWorker.ProgressChanged += value2;
-					this._mWorker.RunWorkerCompleted += value3;
+					this._mWorker.DoWork += doWorkHandler;
+					this._mWorker.ProgressChanged += progressChangedHandler;
+					this._mWorker.RunWorkerCompleted += completedHandler;
 				}
 			}
 		}
@@ -186,7 +186,7 @@ namespace RENRIREN
 		/// </summary>
 		private void mWorker_DoWork(System.Object sender, System.ComponentModel.DoWorkEventArgs e)
 		{
-			var TRX = new InfraStructureCmdRsp.TRXTest();
+			var testCommand = new InfraStructureCmdRsp.TRXTest();
 			byte toggle = 0;
 			byte digit = 0;
 			try
@@ -220,11 +220,11 @@ namespace RENRIREN
 							int TrxIndex = mTrxIndex[i];
 							if (mTrxType[i] == TrxParams.eType.TRX45)
 							{
-								TRX.ParameterData = new byte[] {
+								testCommand.ParameterData = new byte[] {
 									37,
 									toggle
 								};
-								mBasestation.Transceivers[TrxIndex].SendCommand(TRX);
+								mBasestation.Transceivers[TrxIndex].SendCommand(testCommand);
 							}
 							else if (mTrxType[i] == TrxParams.eType.TRX50)
 							{
@@ -330,9 +330,7 @@ namespace RENRIREN
 		/// </summary>
 		private void TrxLedToggleCompleted(Common.Test_Status reason, string ex = "", bool disconnect = false)
 		{
-			System.DateTime now = System.DateTime.Now;
 			My.MyProject.Forms.frmMain.testTimeoutTimer.Enabled = false;
-			string statMsg = now.ToLongTimeString() + "." + now.Millisecond.ToString("000");
 			if (reason == Common.Test_Status.EXCEPTION)
 			{
 				if (disconnect)
@@ -356,8 +354,7 @@ namespace RENRIREN
 			}
 			else
 			{
-				string status1 = "TRX LED toggle stopped...";
-				Common.AppendStatus(status1, true);
+				Common.AppendStatus("TRX LED toggle stopped...", true);
 			}
 			Common.SetConnectedState();
 			Common.mStatus = Common.App_Status.READY;
