@@ -73,7 +73,7 @@ namespace RENRIREN
 
 				PDFReport.FATLogItem startItem = new PDFReport.FATLogItem(PDFReport.FATLogItemType.TestStarted, DateAndTime.Now);
 
-				string txts = "";
+				string ports = "";
 				int cnt = 0;
 
 				for (int i = 0; i <= 31; i++)
@@ -81,7 +81,7 @@ namespace RENRIREN
 					// A port is selected when its mask bit is clear. Ports are shown one-based.
 					if (!mTxMask[i])
 					{
-						txts = txts + Conversions.ToString(i + 1) + ", ";
+						ports = ports + Conversions.ToString(i + 1) + ", ";
 						cnt = cnt + 1;
 						startItem.PortList.Add(i + 1);
 					}
@@ -89,24 +89,24 @@ namespace RENRIREN
 
 				// Drops the trailing ", ". At least one port must be selected, or the length goes
 				// negative and Substring throws.
-				txts = txts.Substring(0, txts.Length - 2);
+				ports = ports.Substring(0, ports.Length - 2);
 
 				modFAT.mFatLog.FATLogItems.Add(startItem);
 
-				string txt;
+				string message;
 				if (cnt == 1)
 				{
-					txt = "False ACK test started on port: " + txts;
+					message = "False ACK test started on port: " + ports;
 				}
 				else
 				{
-					txt = "False ACK test started on ports: " + txts;
+					message = "False ACK test started on ports: " + ports;
 				}
 
 				DateTime t = DateTime.Now;
 				string tstamp = t.ToLongTimeString() + "." + t.Millisecond.ToString("000");
 				ListViewItem logItem = new ListViewItem(tstamp, 0);
-				logItem.SubItems.Add(txt);
+				logItem.SubItems.Add(message);
 				RENRIREN.My.MyProject.Forms.frmMain.lvFAT.Items.Add(logItem);
 
 				miTotalResponses = 0;
@@ -164,7 +164,7 @@ namespace RENRIREN
 			int i = 0;
 			// Taken before anything is sent, so the error path restores the original values even
 			// when the wakeup start fails.
-			bool responses = mBasestation.Commands.WaitForResponse;
+			bool waitForResponse = mBasestation.Commands.WaitForResponse;
 			int cmdDepth = mBasestation.CommandQueue.CommandDepth;
 
 			try
@@ -173,7 +173,7 @@ namespace RENRIREN
 				mBasestation.Commands.IRWakeupStart(mPadPacket, 1000);
 				mBasestation.CommandQueue.WaitForAllPendingOperations();
 
-				responses = mBasestation.Commands.WaitForResponse;
+				waitForResponse = mBasestation.Commands.WaitForResponse;
 				mBasestation.Commands.WaitForResponse = false;
 
                 // The current depth and WaitForResponse are saved here and restored both after the
@@ -216,7 +216,7 @@ namespace RENRIREN
 
 				mBasestation.CommandQueue.WaitForAllPendingOperations();
 
-				mBasestation.Commands.WaitForResponse = responses;
+				mBasestation.Commands.WaitForResponse = waitForResponse;
 				mBasestation.CommandQueue.CommandDepth = cmdDepth;
 
 				mBasestation.FrameReceived -= new InfraStructureComponent.BaseStation.FrameReceivedEventHandler(FrameCounter);
@@ -230,7 +230,7 @@ namespace RENRIREN
                 try
                 {
                     mBasestation.CommandQueue.WaitForAllPendingOperations();
-                    mBasestation.Commands.WaitForResponse = responses;
+                    mBasestation.Commands.WaitForResponse = waitForResponse;
                     mBasestation.CommandQueue.CommandDepth = cmdDepth;
                     mBasestation.FrameReceived -= new InfraStructureComponent.BaseStation.FrameReceivedEventHandler(FrameCounter);
                     mBasestation.Commands.IRWakeupStop(mPadPacket);
