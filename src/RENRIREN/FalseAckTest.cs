@@ -180,9 +180,9 @@ namespace RENRIREN
                 // loop and in the error path.
                 cmdDepth = mBasestation.CommandQueue.CommandDepth;
                 if (mBasestation.Type == InfraStructureComponent.eBSTYPE.BSE32)
-                    mBasestation.CommandQueue.CommandDepth = 10;
+                    mBasestation.CommandQueue.CommandDepth = LowLevelComm.CommQueue.MAX_COMMAND_DEPTH_BSE32;
 				else if((mBasestation.Type == InfraStructureComponent.eBSTYPE.BSE3) | (mBasestation.Type == InfraStructureComponent.eBSTYPE.BSE32L))
-					mBasestation.CommandQueue.CommandDepth = 5;
+					mBasestation.CommandQueue.CommandDepth = LowLevelComm.CommQueue.MAX_COMMAND_DEPTH_BSE3;
                 else if (mBasestation.Type == InfraStructureComponent.eBSTYPE.NTRX)
                     mBasestation.CommandQueue.CommandDepth = 5;
                 else
