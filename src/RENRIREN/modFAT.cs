@@ -23,7 +23,7 @@ namespace RENRIREN
 			bool[] TrxMask = new bool[32];
 			// All 128 bits start true. Bits for selected transceivers are cleared below, so a
 			// false bit marks a transceiver under test.
-			BitArray FATrandomMask = new BitArray(128, true);
+			BitArray FATtxMask = new BitArray(128, true);
 			int SelectedTrxNum = 0;
 			int frames_to_send = 0, subidx;
 
@@ -71,7 +71,7 @@ namespace RENRIREN
 				{
 					if (TrxMask[subidx])
 					{
-						FATrandomMask[subidx] = false;
+						FATtxMask[subidx] = false;
 						SelectedTrxNum += 1;
 					}
 				}
@@ -91,7 +91,7 @@ namespace RENRIREN
 				// is routed through FalseAckTestCompleted and not just a UI reset.
 				mFATresult = Common.Test_Status.OK;
 
-				Common.mInfra.RunFAT(frames_to_send, FATrandomMask);
+				Common.mInfra.RunFAT(frames_to_send, FATtxMask);
 
 			}
 			catch (Exception ex)
