@@ -22,10 +22,7 @@ namespace RENRIREN
 
 		private void btnIrLinkTest_Click(object sender, System.EventArgs e)
 		{
-			bool result;
-
-			result = My.MyProject.Forms.frmMain.CheckConnection();
-			if ( result == true )
+			if ( My.MyProject.Forms.frmMain.CheckConnection() )
 			{
 				// The button caption holds the test state: start, cancel calibration, or stop the
 				// running test. Changing the caption strings changes the behaviour.
@@ -40,10 +37,10 @@ namespace RENRIREN
 					// through StartIrLinkTest.
 					Common.mStatus = Common.App_Status.IRLT_AUTOCALIBRATION_RUNNING;
 					btnIrLinkTest.Text = "Cancel calibration";
-					InfraStructureComponent.BaseStation argmBasestation = Common.mInfra.mBasestation;
-					Calibrate calibrate1 = new Calibrate(ref argmBasestation);
-					Common.mInfra.mBasestation = argmBasestation;
-					Common.mCalibrate = calibrate1;
+					InfraStructureComponent.BaseStation basestation = Common.mInfra.mBasestation;
+					Calibrate calibrate = new Calibrate(ref basestation);
+					Common.mInfra.mBasestation = basestation;
+					Common.mCalibrate = calibrate;
 					Common.mCalibrate.Start();
 				}
 				else if ( btnIrLinkTest.Text == "Cancel calibration")
@@ -177,7 +174,6 @@ namespace RENRIREN
 
 		public void IrLinkTestCompleted(Common.Test_Status reason, string ex = "", bool disconnect = false)
 		{
-			DateTime lvalTimestamp = DateTime.Now;
 			My.MyProject.Forms.frmMain.testTimeoutTimer.Enabled = false;
 
 			// The log is added to the report before the status branches, so every completion is
@@ -188,8 +184,6 @@ namespace RENRIREN
 				Common.mReport.AddIRLTreport(mIrltLog);
 			}
 			mIrltLog = null;
-
-			string lvalTimestampAsString = lvalTimestamp.ToLongTimeString() + "." + (lvalTimestamp.Millisecond).ToString("000");
 
 			if ( My.MyProject.Forms.frmMain.IRLTE5ToolStripMenuItem.Checked == true )
 			{
@@ -302,15 +296,12 @@ namespace RENRIREN
 		{
 			try
 			{
-				TestLabel_1536 lvalTestLabel;
 				if ( My.MyProject.Forms.frmMain.IRLTE5ToolStripMenuItem.Checked == true )
 				{
 					mIrltLog.TestLabels = null;
-					foreach (TestLabel_1536 lvalTestLabel_loopVariable in mTestLabels)
+					foreach (TestLabel_1536 lvalTestLabel in mTestLabels)
 					{
-						lvalTestLabel = lvalTestLabel_loopVariable;
-						var with_1 = mIrltLog;
-						with_1.TestLabels = with_1.TestLabels + lvalTestLabel.Barcode + " ";
+						mIrltLog.TestLabels = mIrltLog.TestLabels + lvalTestLabel.Barcode + " ";
 					}
 				}
 				else
@@ -352,9 +343,6 @@ namespace RENRIREN
 				Common.AppendStatusDelimiter();
 				Common.AppendStatus(lvalMsg, false);
 				My.MyProject.Forms.frmMain.StatusBar.Text = "IR link test running";
-
-				DateTime lvalTimestamp = DateTime.Now;
-				string lvalTimestampAsString = lvalTimestamp.ToLongTimeString() + "." + (lvalTimestamp.Millisecond).ToString("000");
 
 				miTotalFramesSent = 0;
 				miTotalAckFramesSent = 0;
@@ -483,9 +471,6 @@ namespace RENRIREN
 
 		private void FrameCounter(BSResponseFrame frame, int plIndex, bool ackFrame)
 		{
-			DateTime lvalTimestamp = DateTime.Now;
-			string lvalTimestampAsString = lvalTimestamp.ToLongTimeString() + "." + (lvalTimestamp.Millisecond).ToString("000");
-
 			if ( ackFrame == true )
 			{
 				int lvalRespondingTrx = -1;
@@ -637,11 +622,11 @@ namespace RENRIREN
 			}
 		}
 
-		PDFReport.TestResult du = PDFReport.TestResult.OK; // For PDF Report
+		PDFReport.TestResult mTestResult = PDFReport.TestResult.OK; // For PDF Report
 		private void RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
 		{
 			//Test is completed or cancelled
-			du = PDFReport.TestResult.OK;
+			mTestResult = PDFReport.TestResult.OK;
 			mIrltLog.TestStopped = DateAndTime.Now;
 			mIrltLog.DownlinkFramesSent = miTotalFramesSent;
 			mIrltLog.AckFramesSent = miTotalAckFramesSent;
@@ -677,7 +662,7 @@ namespace RENRIREN
 							if ( miTrxAcks[i] < MIN_ACKS_TO_RECEIVE )
 							{
 								lvalTrx.Result = TestResult.NotEnoughFrames;
-								du = TestResult.NotEnoughFrames; // For PDF Report
+								mTestResult = TestResult.NotEnoughFrames; // For PDF Report
 							}
 							mIrltLog.Transceivers.Add(lvalTrx);
 							break;
@@ -685,7 +670,7 @@ namespace RENRIREN
 					}
 				}
 			}
-			mIrltLog.Result = du; // For PDF Report
+			mIrltLog.Result = mTestResult; // For PDF Report
 
 			if ( mException == null )
 			{
