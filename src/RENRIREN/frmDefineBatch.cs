@@ -107,7 +107,7 @@ namespace RENRIREN
             // characters are taken as the code. Example: "12\t" plus a 17-character code is 20
             // long, so Mid starts at 20 - 16 = 4 and takes 17 characters. This assumes every
             // stored code is exactly 17 characters long.
-            mBatch = new string[mBatchSize - 1 + 1];
+            mBatch = new string[mBatchSize];
             int loopTo = mBatchSize - 1;
             for (int i = 0; i <= loopTo; i++)
                 mBatch[i] = Strings.Mid(Conversions.ToString(ListBoxBatch.Items[i]), Strings.Len(RuntimeHelpers.GetObjectValue(ListBoxBatch.Items[i])) - 16, 17);
@@ -154,8 +154,7 @@ namespace RENRIREN
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                Exception ex2 = ex;
-                throw new Exception("DefineBatch.ButtonNew: " + ex2.Message);
+                throw new Exception("DefineBatch.ButtonNew: " + ex.Message);
             }
         }
 
@@ -195,8 +194,7 @@ namespace RENRIREN
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                Exception ex2 = ex;
-                throw new Exception("DefineBatch.ButtonLoad: " + ex2.Message);
+                throw new Exception("DefineBatch.ButtonLoad: " + ex.Message);
             }
         }
 
@@ -219,11 +217,10 @@ namespace RENRIREN
 
         private void AddBarcode()
         {
-            var textBox = TextBoxBarCode;
-            var argbarcode = textBox.Text;
-            bool valid = ValidateBarcode(ref argbarcode);
+            var barcode = TextBoxBarCode.Text;
+            bool valid = ValidateBarcode(ref barcode);
             // The text box is written back because ValidateBarcode takes the code by ref.
-            textBox.Text = argbarcode;
+            TextBoxBarCode.Text = barcode;
             if (valid)
             {
                 int n = ListBoxBatch.Items.Count;
@@ -284,8 +281,7 @@ namespace RENRIREN
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                Exception ex2 = ex;
-                MessageBox.Show(ex2.Message, "RENRIREN", MessageBoxButtons.OK);
+                MessageBox.Show(ex.Message, "RENRIREN", MessageBoxButtons.OK);
                 ProjectData.ClearProjectError();
                 return false;
             }
@@ -332,7 +328,7 @@ namespace RENRIREN
                         throw new Exception("Parse of batchfile " + mBatchFile + " failed! Line " + Conversions.ToString(myReader.LineNumber - 1L) + " is not valid.");
                     }
                     mBatchSize = (int)Math.Round(Conversion.Val(currentRow[0]));
-                    mBatch = new string[mBatchSize - 1 + 1];
+                    mBatch = new string[mBatchSize];
                     while (!myReader.EndOfData)
                     {
                         currentRow = myReader.ReadFields();
@@ -358,7 +354,7 @@ namespace RENRIREN
                     // the size limit. Duplicates are checked against the rows already added, so a
                     // repeated code in the file is caught. The first failure clears the list and
                     // resets mBatch to null and mBatchSize to 0, so nothing partial is kept.
-                    if (mBatch is object)
+                    if (mBatch != null)
                     {
                         int loopTo = mBatchSize - 1;
                         i = 0;
@@ -383,8 +379,7 @@ namespace RENRIREN
                 catch (MalformedLineException ex)
                 {
                     ProjectData.SetProjectError(ex);
-                    var ex2 = ex;
-                    throw new Exception("Parse of batchfile " + mBatchFile + " failed! Line " + ex2.Message + " is not valid.");
+                    throw new Exception("Parse of batchfile " + mBatchFile + " failed! Line " + ex.Message + " is not valid.");
                 }
             }
         }
@@ -419,8 +414,7 @@ namespace RENRIREN
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                Exception ex2 = ex;
-                throw new Exception("DefineBatch.LoadBatchFromFile: " + ex2.Message);
+                throw new Exception("DefineBatch.LoadBatchFromFile: " + ex.Message);
             }
         }
 
@@ -439,7 +433,7 @@ namespace RENRIREN
 
                 // This uses the same last-17-characters extraction as ButtonOK_Click. Keep the two
                 // in step if the row format or the code length changes.
-                mBatch = new string[mBatchSize - 1 + 1];
+                mBatch = new string[mBatchSize];
                 int loopTo = mBatchSize - 1;
                 for (int i = 0; i <= loopTo; i++)
                     mBatch[i] = Strings.Mid(Conversions.ToString(ListBoxBatch.Items[i]), Strings.Len(RuntimeHelpers.GetObjectValue(ListBoxBatch.Items[i])) - 16, 17);
@@ -468,8 +462,7 @@ namespace RENRIREN
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                Exception ex2 = ex;
-                throw new Exception(ex2.Message);
+                throw new Exception(ex.Message);
             }
             return false;
         }
