@@ -129,7 +129,7 @@ namespace RENRIREN
                     if (rc == MsgBoxResult.Yes)
                     {
                         // After a successful save, the list is cleared for the new batch.
-                        bool ok = SaveBatchFromFile();
+                        bool ok = SaveBatchToFile();
                         if (ok)
                         {
                             ListBoxBatch.Items.Clear();
@@ -171,7 +171,7 @@ namespace RENRIREN
                     var rc = Interaction.MsgBox("Do you want to save present batch?", MsgBoxStyle.YesNoCancel);
                     if (rc == MsgBoxResult.Yes)
                     {
-                        bool ok = SaveBatchFromFile();
+                        bool ok = SaveBatchToFile();
                         if (ok)
                         {
                             LoadBatchFromFile();
@@ -200,7 +200,7 @@ namespace RENRIREN
 
         private void ButtonSave_Click(object sender, EventArgs e)
         {
-            SaveBatchFromFile();
+            SaveBatchToFile();
         }
 
         private void TextBoxBarCode_KeyPress(object sender, KeyPressEventArgs e)
@@ -418,7 +418,7 @@ namespace RENRIREN
             }
         }
 
-        private bool SaveBatchFromFile()
+        private bool SaveBatchToFile()
         {
             try
             {
