@@ -84,13 +84,13 @@ namespace RENRIREN
             // The shown count is AckFramesSent + 1, over four digits. Row 3 is the units digit and
             // row 0 the thousands. For example, 57 shows 0058; counts above 9999 show only their
             // low four digits.
-            int ackCount = AckFramesSent + 1;
+            int shownValue = AckFramesSent + 1;
             for (int i = 3; i >= 0; i--)
             {
                 // Digit patterns are read MSB first: bit 7 of the pattern selects segment j = 0 of
                 // the row.
-                digit = Layout.Digit[ackCount % 10];
-                ackCount /= 10;
+                digit = Layout.Digit[shownValue % 10];
+                shownValue /= 10;
                 for (int j = 0; j <= 7; j++)
                 {
                     bool bitVal = ((digit & 0x80) != 0);
@@ -107,24 +107,24 @@ namespace RENRIREN
             // lights the Nack sign and no digits.
             if (showAckStrenght)
             {
-                ackCount = TrxAckStrength;
-                if (ackCount >= 0)
+                shownValue = TrxAckStrength;
+                if (shownValue >= 0)
                 {
-                    ackCount++;
+                    shownValue++;
                 }
                 for (int i = 1; i >= 0; i--)
                 {
-                    // Because ackCount stays negative, the check fires on the first pass, so Nack
+                    // Because shownValue stays negative, the check fires on the first pass, so Nack
                     // is drawn once before the break.
-                    if (ackCount < 0)  //if TrxStrenght is invalid then display Nack
+                    if (shownValue < 0)  //if TrxStrenght is invalid then display Nack
                     {
                         bits[Layout.Nack[0]] = true;
                         bits[Layout.Nack[1]] = true;
                         bits[Layout.Nack[2]] = true;
                         break;
                     }
-                    digit = Layout.Digit[ackCount % 10];
-                    ackCount /= 10;
+                    digit = Layout.Digit[shownValue % 10];
+                    shownValue /= 10;
                     for (int j = 0; j <= 7; j++)
                     {
                         bool bitVal = ((digit & 0x80) != 0);
@@ -164,22 +164,22 @@ namespace RENRIREN
 
             // Same rule as numeric ack strength: the shown value is TrxStrongest + 1, and a
             // negative value lights Nack.
-            ackCount = TrxStrongest;
-            if (ackCount >= 0)
+            shownValue = TrxStrongest;
+            if (shownValue >= 0)
             {
-                ackCount++;
+                shownValue++;
             }
             for (int i = 1; i >= 0; i--)
             {
-                if (ackCount < 0)  //if TrxStrenght is invalid then display Nack
+                if (shownValue < 0)  //if TrxStrenght is invalid then display Nack
                 {
                     bits[Layout.Nack[0]] = true;
                     bits[Layout.Nack[1]] = true;
                     bits[Layout.Nack[2]] = true;
                     break;
                 }
-                digit = Layout.Digit[ackCount % 10];
-                ackCount /= 10;
+                digit = Layout.Digit[shownValue % 10];
+                shownValue /= 10;
                 for (int j = 0; j <= 7; j++)
                 {
                     bool bitVal = ((digit & 0x80) != 0);
@@ -193,11 +193,11 @@ namespace RENRIREN
 
 
             // TrxAckCount is shown as is, with no +1, as two digits; 123 shows 23.
-            ackCount = TrxAckCount;
+            shownValue = TrxAckCount;
             for (int i = 1; i >= 0; i--)
             {
-                digit = Layout.Digit[ackCount % 10];
-                ackCount /= 10;
+                digit = Layout.Digit[shownValue % 10];
+                shownValue /= 10;
                 for (int j = 0; j <= 7; j++)
                 {
                     bool bitVal = ((digit & 0x80) != 0);

@@ -107,7 +107,7 @@ namespace RENRIREN
             System.Collections.BitArray bits = new System.Collections.BitArray(8 * 23, false);
             byte[] byteData = new byte[23];
             byte digit;
-            int ackCount;
+            int shownValue;
 
             // Bit 7 of PLCommand flags an ack frame. Setting or clearing it keeps the low seven
             // command bits, so the 0xBA command toggles between 0xBA and 0x3A.
@@ -137,9 +137,9 @@ namespace RENRIREN
             }
 
             // ACK Strength
-            ackCount = TrxAckStrength;
+            shownValue = TrxAckStrength;
 
-            if (ackCount < 0)   //if TrxStrenght is invalid then display Nack
+            if (shownValue < 0)   //if TrxStrenght is invalid then display Nack
             {
                 bits[Layout.Nack[0]] = true;
             }
@@ -148,16 +148,16 @@ namespace RENRIREN
                 // The shown value is (TrxAckStrength + 1) * 15 over three digit rows, with row 2
                 // as the units. A zero hundreds digit is left blank: strength 3 gives 60, drawn as
                 // " 60".
-                ackCount++;
-                ackCount *= 15;
+                shownValue++;
+                shownValue *= 15;
 
                 for (int j = 2; j >= 0; j--)
                 {
-                    digit = Layout.Digit[ackCount % 10];
+                    digit = Layout.Digit[shownValue % 10];
 
                     // Only the leading digit position (j == 0) is blanked when it is zero; inner
                     // zeros are still drawn.
-                    if ((j == 0) && ((ackCount % 10) == 0))
+                    if ((j == 0) && ((shownValue % 10) == 0))
                     {
                         break;
                     }
@@ -171,7 +171,7 @@ namespace RENRIREN
                         }
                         digit <<= 1;
                     }
-                    ackCount /= 10;
+                    shownValue /= 10;
                 }
                 // This segment is lit for every valid strength, regardless of the digits.
                 bits[Layout.AckStrength[2, 7]] = true;
@@ -181,16 +181,16 @@ namespace RENRIREN
 
             // A negative TrxStrongest draws nothing here: there is no Nack for this field.
             // Otherwise TrxStrongest + 1 is shown as two digits, with a leading zero left blank.
-            ackCount = TrxStrongest;
-            if (ackCount >= 0)
+            shownValue = TrxStrongest;
+            if (shownValue >= 0)
             {
-                ackCount++;
+                shownValue++;
 
                 for (int j = 1; j >= 0; j--)
                 {
-                    digit = Layout.Digit[ackCount % 10];
+                    digit = Layout.Digit[shownValue % 10];
 
-                    if ((j == 0) && ((ackCount % 10) == 0))
+                    if ((j == 0) && ((shownValue % 10) == 0))
                     {
                         break;
                     }
@@ -204,18 +204,18 @@ namespace RENRIREN
                         }
                         digit <<= 1;
                     }
-                    ackCount /= 10;
+                    shownValue /= 10;
                 }
             }
 
             // TrxAckCount is shown without +1 as two digits, with a leading zero left blank; 7
             // shows " 7".
-            ackCount = TrxAckCount;
+            shownValue = TrxAckCount;
             for (int j = 1; j >= 0; j--)
             {
-                digit = Layout.Digit[ackCount % 10];
+                digit = Layout.Digit[shownValue % 10];
 
-                if ((j == 0) && ((ackCount % 10) == 0))
+                if ((j == 0) && ((shownValue % 10) == 0))
                 {
                     break;
                 }
@@ -229,7 +229,7 @@ namespace RENRIREN
                     }
                     digit <<= 1;
                 }
-                ackCount /= 10;
+                shownValue /= 10;
             }
 
             // Unlike the 1204 toggle, bit 10 here mirrors the ackFrame argument directly.
