@@ -217,11 +217,10 @@ namespace RENRIREN
         {
             get
             {
-                byte[] lDigit = {
+                return new byte[] {
                                  0xFC, 0x60, 0xDB, 0xF3, 0x67, 0xB7, 
                                  0xBF, 0xE4, 0xFF, 0xF7
                              };
-                return lDigit;
             }
         }
 
