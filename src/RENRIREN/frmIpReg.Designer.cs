@@ -335,7 +335,7 @@ namespace RENRIREN
             [global::System.Diagnostics.DebuggerNonUserCode()]
             set
             {
-                var eventHandler = new global::System.EventHandler(btnIpRegRestart_Click_1);
+                var eventHandler = new global::System.EventHandler(btnIpRegRestart_Click);
                 if (_btnIpRegRestart != null)
                 {
                     _btnIpRegRestart.Click -= eventHandler;

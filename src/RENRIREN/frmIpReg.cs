@@ -642,7 +642,7 @@ namespace RENRIREN
             btnIpRegApply.Enabled = false;
         }
 
-        private void btnIpRegRestart_Click_1(object sender, EventArgs e)
+        private void btnIpRegRestart_Click(object sender, EventArgs e)
         {
             try
             {
