@@ -157,8 +157,7 @@ namespace RENRIREN
             }
             catch (Exception ex)
             {
-               Exception e = ex;
-                Interaction.MsgBox(e.Message, MsgBoxStyle.Critical, null);
+                Interaction.MsgBox(ex.Message, MsgBoxStyle.Critical, null);
             }
         }
 
@@ -222,7 +221,6 @@ namespace RENRIREN
             }
             catch (Exception ex)
             {
-                Exception e1 = ex;
             }
         }
 
@@ -257,7 +255,6 @@ namespace RENRIREN
                             }
                             catch (Exception ex)
                             {
-                                Exception ex2 = ex;
                                 s.UserIpaddr = s.BsIpaddr;
                             }
                             break;
@@ -280,7 +277,6 @@ namespace RENRIREN
                             }
                             catch (Exception ex)
                             {
-                                Exception ex2 = ex;
                                 s.UserSubnetmask = s.BsSubnetmask;
                             }
                             break;
@@ -303,7 +299,6 @@ namespace RENRIREN
                             }
                             catch (Exception ex)
                             {
-                                Exception ex2 = ex;
                                 s.UserGateway = s.BsGateway;
                             }
                             break;
@@ -326,7 +321,6 @@ namespace RENRIREN
                             }
                             catch (Exception ex)
                             {
-                                Exception ex2 = ex;
                                 s.UserDns = s.BsDns;
                             }
                             break;
@@ -652,8 +646,7 @@ namespace RENRIREN
             }
             catch (Exception ex)
             {
-               Exception ex1 = ex;
-                Common.AppendStatus("IP reg threads stopped with exception: " + ex1.Message, true);
+                Common.AppendStatus("IP reg threads stopped with exception: " + ex.Message, true);
             }
         }
 
@@ -715,8 +708,7 @@ namespace RENRIREN
             }
             catch (Exception ex)
             {
-                Exception ex1 = ex;
-                Interaction.MsgBox(ex1.Message, MsgBoxStyle.Critical, null);
+                Interaction.MsgBox(ex.Message, MsgBoxStyle.Critical, null);
                 Close();
             }
             Common.AppendStatus("IP reg " + Conversions.ToString( port) + " thread restarted using NIC: " + mNicItems[mSelectedNicItemIndex].Description, false);
