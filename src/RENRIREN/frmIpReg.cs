@@ -56,7 +56,7 @@ namespace RENRIREN
         private List<NicItem> mNicItems;
         private int mSelectedNicItemIndex;
         private int mSelectedRowIndex;
-        private int dr;
+        private int mSecondsOverdue;
 
         public System.Net.IPAddress IpAddress
         {
@@ -163,21 +163,21 @@ namespace RENRIREN
 
         private void IpRegTimer_Tick(object sender, EventArgs e)
         {
-            // While the countdown runs, dr is held at 0. After it ends, dr counts seconds past
-            // zero.
+            // While the countdown runs, mSecondsOverdue is held at 0. After it ends, it counts
+            // seconds past zero.
             if (ProgBarIpReg.Value < ProgBarIpReg.Maximum)
             {
                 tlpIpReg.BackColor = SystemColors.Control;
-                dr = 0;
+                mSecondsOverdue = 0;
                 ProgBarIpReg.Value += 1;
                 labIpRegTimeLeft.Text = "Time left before settings are saved in base station: " + Conversions.ToString(ProgBarIpReg.Maximum - ProgBarIpReg.Value) + " s";
             }
             else
             {
-                dr += 1;
+                mSecondsOverdue += 1;
 
                 // If settings have not been saved (to BS ASIC flash) within 10 s - warn user
-                if (dr >= 10)
+                if (mSecondsOverdue >= 10)
                 {
                     labIpRegTimeLeft.Text = "Warning! Settings have not been saved in base station.";
                     if (tlpIpReg.BackColor == SystemColors.Control)
