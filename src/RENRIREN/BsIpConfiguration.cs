@@ -27,8 +27,8 @@ namespace RENRIREN
         }
 
         /// <summary>
-        /// Bounds for the reporting interval. ConfigValid enforces the range with 0 and
-        /// INTERVAL_MAX directly, both ends inclusive.
+        /// Bounds for the reporting interval. ConfigValid enforces the range, both ends
+        /// inclusive.
         /// </summary>
         public const int INTERVAL_MIN = 0;
         public const int INTERVAL_MAX = 255;
@@ -339,7 +339,7 @@ namespace RENRIREN
             {
                 // A value is rejected when it falls below 0 or above INTERVAL_MAX. The
                 // non-short-circuit | evaluates both sides, which has no side effect here.
-                if ((double)config.UserInterval < 0 | (double)config.UserInterval > (double)BsIpConfiguration.INTERVAL_MAX)
+                if (config.UserInterval < BsIpConfiguration.INTERVAL_MIN | config.UserInterval > BsIpConfiguration.INTERVAL_MAX)
                 {
                     Interaction.MsgBox("Invalid interval.");
                     return false;

@@ -340,7 +340,7 @@ namespace RENRIREN
                             {
                                 // The interval must fit in 0 to 255. A value outside that range is
                                 // replaced by the station's current interval.
-                                if (interval < 0 | interval > 255)
+                                if (interval < BsIpConfiguration.INTERVAL_MIN | interval > BsIpConfiguration.INTERVAL_MAX)
                                 {
                                     s.UserInterval = s.BsInterval;
                                 }
