@@ -353,14 +353,14 @@ namespace RENRIREN
 
             // Address fields are checked only in static mode. In dynamic mode the station ignores
             // them, so they may hold anything. UserDns is never checked here.
-            if (config.UserStatic == true)
+            if (config.UserStatic)
             {
                 try
                 {
                     // Parse throws on null, empty or malformed text, and the catch turns that into
                     // a rejection. The parsed value itself is discarded. It also accepts IPv6
                     // text.
-                    object inst = System.Net.IPAddress.Parse(config.UserIpaddr);
+                    System.Net.IPAddress.Parse(config.UserIpaddr);
                 }
                 catch (System.Exception ex)
                 {
@@ -370,7 +370,7 @@ namespace RENRIREN
 
                 try
                 {
-                    object inst = System.Net.IPAddress.Parse(config.UserGateway);
+                    System.Net.IPAddress.Parse(config.UserGateway);
                 }
                 catch (System.Exception ex)
                 {
@@ -380,7 +380,7 @@ namespace RENRIREN
 
                 try
                 {
-                    object inst = System.Net.IPAddress.Parse(config.UserSubnetmask);
+                    System.Net.IPAddress.Parse(config.UserSubnetmask);
                 }
                 catch (System.Exception ex)
                 {
