@@ -54,9 +54,9 @@ namespace RENRIREN
 		{
 			try
 			{
-				InfraStructureComponent.ApSettingsBS x = Common.mInfra.mBasestation.Parameters.ApSettings;
-				txtSsid.Text = x.Ssid;
-				txtPassphrase.Text = x.Passphrase;
+				InfraStructureComponent.ApSettingsBS settings = Common.mInfra.mBasestation.Parameters.ApSettings;
+				txtSsid.Text = settings.Ssid;
+				txtPassphrase.Text = settings.Passphrase;
 				StatusBar.Text = "Get AP settings OK!";
 			}
 			catch (Exception ex)
@@ -70,11 +70,10 @@ namespace RENRIREN
 		{
 			try
 			{
-				InfraStructureComponent.ApSettingsBS x;
-				x = new InfraStructureComponent.ApSettingsBS();
-				x.Ssid = txtSsid.Text;
-				x.Passphrase = txtPassphrase.Text;
-				Common.mInfra.mBasestation.Parameters.ApSettings = x;
+				InfraStructureComponent.ApSettingsBS settings = new InfraStructureComponent.ApSettingsBS();
+				settings.Ssid = txtSsid.Text;
+				settings.Passphrase = txtPassphrase.Text;
+				Common.mInfra.mBasestation.Parameters.ApSettings = settings;
 				StatusBar.Text = "Set AP settings OK!";
 			}
 			catch (Exception ex)

@@ -87,14 +87,14 @@ namespace RENRIREN
 			{
 				// Reading this property fetches the station's current settings; any failure lands
 				// in the catch below.
-				InfraStructureComponent.IpSettingsBS x = Common.mInfra.mBasestation.Parameters.IpSettings;
+				InfraStructureComponent.IpSettingsBS settings = Common.mInfra.mBasestation.Parameters.IpSettings;
 				// The checkbox means "static", so it is the inverse of Dynamic; setting it fires
 				// cbStatic_CheckedChanged, which enables or disables the address fields.
-				cbStatic.Checked = !(x.Dynamic);
-				txtInterval.Text = x.BroadcastInterval.ToString();
-				txtIpAddress.Text = x.IpAddress.ToString();
-				txtSubmask.Text = x.Mask.ToString();
-				txtGateway.Text = x.Gateway.ToString();
+				cbStatic.Checked = !(settings.Dynamic);
+				txtInterval.Text = settings.BroadcastInterval.ToString();
+				txtIpAddress.Text = settings.IpAddress.ToString();
+				txtSubmask.Text = settings.Mask.ToString();
+				txtGateway.Text = settings.Gateway.ToString();
 				StatusBar.Text = "Get IP settings OK!";
 			}
 			catch (Exception ex)
@@ -108,26 +108,25 @@ namespace RENRIREN
 		{
 			try
 			{
-				InfraStructureComponent.IpSettingsBS x;
-				x = new InfraStructureComponent.IpSettingsBS();
-				x.Dynamic = !(cbStatic.Checked);
+				InfraStructureComponent.IpSettingsBS settings = new InfraStructureComponent.IpSettingsBS();
+				settings.Dynamic = !(cbStatic.Checked);
 				// Convert.ToUInt16 throws on empty, non-numeric or out-of-range text (above 65535
 				// or negative), which aborts the Set before anything is sent.
-				x.BroadcastInterval = Convert.ToUInt16(txtInterval.Text);
+				settings.BroadcastInterval = Convert.ToUInt16(txtInterval.Text);
 				// Address fields are read only in static mode; with automatic addressing the new
 				// settings object keeps its default addresses whatever the boxes contain.
-				if (!x.Dynamic)
+				if (!settings.Dynamic)
 				{
 					// IPAddress.Parse throws on an unparsable field, which aborts the Set before
 					// anything is sent, as for the interval.
-					x.IpAddress = IPAddress.Parse(txtIpAddress.Text);
-					x.Mask = IPAddress.Parse(txtSubmask.Text);
-					x.Gateway = IPAddress.Parse(txtGateway.Text);
+					settings.IpAddress = IPAddress.Parse(txtIpAddress.Text);
+					settings.Mask = IPAddress.Parse(txtSubmask.Text);
+					settings.Gateway = IPAddress.Parse(txtGateway.Text);
 				}
 
 				// The whole settings object is assigned at once, so interval, mode and addresses
 				// are written together.
-				Common.mInfra.mBasestation.Parameters.IpSettings = x;
+				Common.mInfra.mBasestation.Parameters.IpSettings = settings;
 				StatusBar.Text = "Set IP settings OK!";
 			}
 			catch (Exception ex)
