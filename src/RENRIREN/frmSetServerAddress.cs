@@ -76,8 +76,8 @@ namespace RENRIREN
 
                     // Exactly two parts means exactly one colon, so "host:1234" passes and "a:b:c"
                     // gives three. Either side may be empty, as in ":1234".
-                    string[] array = txtBox.Text.Split(new char[] { ':' });
-                    if (array.Length != 2)
+                    string[] parts = txtBox.Text.Split(new char[] { ':' });
+                    if (parts.Length != 2)
                     {
                         Interaction.MsgBox("Server address contains more than one colon!", MsgBoxStyle.Information, null);
                         StatusBar.Text = "Server address contains more than one colon!";
@@ -91,29 +91,29 @@ namespace RENRIREN
                     // binary, so the ranges are plain character code ranges and accented letters
                     // fail. Line breaks typed into the multiline box fail too.
                     char[] charArray = txtBox.Text.ToCharArray();
-                    int num = checked(charArray.Length - 1);
-                    for (int i = 0; i <= num; i = checked(i + 1))
+                    int lastIndex = charArray.Length - 1;
+                    for (int i = 0; i <= lastIndex; i++)
                     {
-                        bool flag = (Operators.CompareString(Conversions.ToString(charArray[i]), "-", false) == 0) | (Operators.CompareString(Conversions.ToString(charArray[i]), ".", false) == 0) | (Operators.CompareString(Conversions.ToString(charArray[i]), ":", false) == 0);
-                        if (flag)
+                        bool isSeparator = (Operators.CompareString(Conversions.ToString(charArray[i]), "-", false) == 0) | (Operators.CompareString(Conversions.ToString(charArray[i]), ".", false) == 0) | (Operators.CompareString(Conversions.ToString(charArray[i]), ":", false) == 0);
+                        if (isSeparator)
                         {
                             continue;
                         }
 
-                        bool num2 = (Operators.CompareString(Conversions.ToString(charArray[i]), "0", false) >= 0) & (Operators.CompareString(Conversions.ToString(charArray[i]), "9", false) <= 0);
-                        if (num2)
+                        bool isDigit = (Operators.CompareString(Conversions.ToString(charArray[i]), "0", false) >= 0) & (Operators.CompareString(Conversions.ToString(charArray[i]), "9", false) <= 0);
+                        if (isDigit)
                         {
                             continue;
                         }
 
-                        bool flag2 = (Operators.CompareString(Conversions.ToString(charArray[i]), "a", false) >= 0) & (Operators.CompareString(Conversions.ToString(charArray[i]), "z", false) <= 0);
-                        if (flag2)
+                        bool isLowerCase = (Operators.CompareString(Conversions.ToString(charArray[i]), "a", false) >= 0) & (Operators.CompareString(Conversions.ToString(charArray[i]), "z", false) <= 0);
+                        if (isLowerCase)
                         {
                             continue;
                         }
 
-                        bool flag3 = (Operators.CompareString(Conversions.ToString(charArray[i]), "A", false) >= 0) & (Operators.CompareString(Conversions.ToString(charArray[i]), "Z", false) <= 0);
-                        if (flag3)
+                        bool isUpperCase = (Operators.CompareString(Conversions.ToString(charArray[i]), "A", false) >= 0) & (Operators.CompareString(Conversions.ToString(charArray[i]), "Z", false) <= 0);
+                        if (isUpperCase)
                         {
                             continue;
                         }
