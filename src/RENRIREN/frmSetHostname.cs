@@ -34,7 +34,6 @@ namespace RENRIREN
 			catch (Exception ex)
 			{
 				ProjectData.SetProjectError(ex);
-				Exception exc = ex;
 				My.MyProject.Forms.frmMain.txtBsHostname.Text = "n/a";
 				ProjectData.ClearProjectError();
 			}
@@ -56,8 +55,7 @@ namespace RENRIREN
 			catch (Exception ex)
 			{
 				ProjectData.SetProjectError(ex);
-				Exception exc = ex;
-				Interaction.MsgBox(exc.Message, MsgBoxStyle.Critical);
+				Interaction.MsgBox(ex.Message, MsgBoxStyle.Critical);
 				StatusBar.Text = "Failed to get hostname!";
 				ProjectData.ClearProjectError();
 			}
@@ -135,9 +133,8 @@ namespace RENRIREN
 			catch (Exception ex)
 			{
 				ProjectData.SetProjectError(ex);
-				Exception exc = ex;
-				Interaction.MsgBox(exc.Message, MsgBoxStyle.Critical);
-				StatusBar.Text = exc.Message;
+				Interaction.MsgBox(ex.Message, MsgBoxStyle.Critical);
+				StatusBar.Text = ex.Message;
 				ProjectData.ClearProjectError();
 			}
 		}

@@ -48,8 +48,7 @@ namespace RENRIREN
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                var exc = ex;
-                Interaction.MsgBox(exc.Message, MsgBoxStyle.Critical);
+                Interaction.MsgBox(ex.Message, MsgBoxStyle.Critical);
                 StatusBar.Text = "Failed to get server address!";
                 ProjectData.ClearProjectError();
             }
@@ -144,10 +143,9 @@ namespace RENRIREN
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                var exc = ex;
-                Interaction.MsgBox(exc.Message, MsgBoxStyle.Critical);
+                Interaction.MsgBox(ex.Message, MsgBoxStyle.Critical);
                 // Unlike Get, the status shows the exception text.
-                StatusBar.Text = exc.Message;
+                StatusBar.Text = ex.Message;
                 ProjectData.ClearProjectError();
             }
         }
