@@ -199,18 +199,16 @@ namespace RENRIREN
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
 			set
 			{
-				System.EventHandler value_Click = btnSet_Click;
-				var value_default = _btnSet;
-				if (value_default != null)
+				System.EventHandler handler = btnSet_Click;
+				if (_btnSet != null)
 				{
-					value_default.Click -= value_Click;
+					_btnSet.Click -= handler;
 				}
 
 				_btnSet = value;
-				value_default = _btnSet;
-				if (value_default != null)
+				if (_btnSet != null)
 				{
-					value_default.Click += value_Click;
+					_btnSet.Click += handler;
 				}
 			}
 		}
@@ -262,18 +260,16 @@ namespace RENRIREN
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
 			set
 			{
-				System.EventHandler value_Click = btnGet_Click;
-				var value_default = _btnGet;
-				if (value_default != null)
+				System.EventHandler handler = btnGet_Click;
+				if (_btnGet != null)
 				{
-					value_default.Click -= value_Click;
+					_btnGet.Click -= handler;
 				}
 
 				_btnGet = value;
-				value_default = _btnGet;
-				if (value_default != null)
+				if (_btnGet != null)
 				{
-					value_default.Click += value_Click;
+					_btnGet.Click += handler;
 				}
 			}
 		}

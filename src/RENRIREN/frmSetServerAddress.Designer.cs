@@ -156,17 +156,15 @@ namespace RENRIREN
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
 			set
 			{
-				System.EventHandler EventHandler = this.btnSet_Click;
-				var withBlock = _btnSet;
-				if (withBlock != null)
+				System.EventHandler handler = this.btnSet_Click;
+				if (_btnSet != null)
 				{
-					withBlock.Click -= EventHandler;
+					_btnSet.Click -= handler;
 				}
 				_btnSet = value;
-				withBlock = _btnSet;
-				if (withBlock != null)
+				if (_btnSet != null)
 				{
-					withBlock.Click += EventHandler;
+					_btnSet.Click += handler;
 				}
 			}
 		}
@@ -212,17 +210,15 @@ namespace RENRIREN
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
 			set
 			{
-				System.EventHandler EventHandler = this.btnGet_Click;
-				var withBlock = _btnGet;
-				if (withBlock != null)
+				System.EventHandler handler = this.btnGet_Click;
+				if (_btnGet != null)
 				{
-					withBlock.Click -= EventHandler;
+					_btnGet.Click -= handler;
 				}
 				_btnGet = value;
-				withBlock = _btnGet;
-				if (withBlock != null)
+				if (_btnGet != null)
 				{
-					withBlock.Click += EventHandler;
+					_btnGet.Click += handler;
 				}
 			}
 		}
