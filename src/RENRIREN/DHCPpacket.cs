@@ -299,71 +299,71 @@ namespace RENRIREN
             {
                 // 548 bytes in total. The fixed header is 28 + 16 + 64 + 128 = 236 bytes, and the
                 // 312-byte options block follows it.
-                byte[] array = new byte[548];
-                array[0] = this.mPacket.op;
-                array[1] = this.mPacket.htype;
-                array[2] = this.mPacket.hlen;
-                array[3] = this.mPacket.hops;
-                array[4] = this.mPacket.xid[0];
-                array[5] = this.mPacket.xid[1];
-                array[6] = this.mPacket.xid[2];
-                array[7] = this.mPacket.xid[3];
-                array[8] = this.mPacket.secs[0];
-                array[9] = this.mPacket.secs[1];
-                array[10] = this.mPacket.flags[0];
-                array[11] = this.mPacket.flags[1];
-                array[12] = this.mPacket.ciaddr[0];
-                array[13] = this.mPacket.ciaddr[1];
-                array[14] = this.mPacket.ciaddr[2];
-                array[15] = this.mPacket.ciaddr[3];
-                array[16] = this.mPacket.yiaddr[0];
-                array[17] = this.mPacket.yiaddr[1];
-                array[18] = this.mPacket.yiaddr[2];
-                array[19] = this.mPacket.yiaddr[3];
-                array[20] = this.mPacket.siaddr[0];
-                array[21] = this.mPacket.siaddr[1];
-                array[22] = this.mPacket.siaddr[2];
-                array[23] = this.mPacket.siaddr[3];
-                array[24] = this.mPacket.giaddr[0];
-                array[25] = this.mPacket.giaddr[1];
-                array[26] = this.mPacket.giaddr[2];
-                array[27] = this.mPacket.giaddr[3];
-                int num = 28;
-                int num2 = this.mPacket.chaddr.Length - 1;
+                byte[] raw = new byte[548];
+                raw[0] = this.mPacket.op;
+                raw[1] = this.mPacket.htype;
+                raw[2] = this.mPacket.hlen;
+                raw[3] = this.mPacket.hops;
+                raw[4] = this.mPacket.xid[0];
+                raw[5] = this.mPacket.xid[1];
+                raw[6] = this.mPacket.xid[2];
+                raw[7] = this.mPacket.xid[3];
+                raw[8] = this.mPacket.secs[0];
+                raw[9] = this.mPacket.secs[1];
+                raw[10] = this.mPacket.flags[0];
+                raw[11] = this.mPacket.flags[1];
+                raw[12] = this.mPacket.ciaddr[0];
+                raw[13] = this.mPacket.ciaddr[1];
+                raw[14] = this.mPacket.ciaddr[2];
+                raw[15] = this.mPacket.ciaddr[3];
+                raw[16] = this.mPacket.yiaddr[0];
+                raw[17] = this.mPacket.yiaddr[1];
+                raw[18] = this.mPacket.yiaddr[2];
+                raw[19] = this.mPacket.yiaddr[3];
+                raw[20] = this.mPacket.siaddr[0];
+                raw[21] = this.mPacket.siaddr[1];
+                raw[22] = this.mPacket.siaddr[2];
+                raw[23] = this.mPacket.siaddr[3];
+                raw[24] = this.mPacket.giaddr[0];
+                raw[25] = this.mPacket.giaddr[1];
+                raw[26] = this.mPacket.giaddr[2];
+                raw[27] = this.mPacket.giaddr[3];
+                int offset = 28;
+                int last = this.mPacket.chaddr.Length - 1;
                 int i;
-                for (i = 0; i <= num2; i++)
+                for (i = 0; i <= last; i++)
                 {
-                    array[num + i] = this.mPacket.chaddr[i];
+                    raw[offset + i] = this.mPacket.chaddr[i];
                 }
                 // Offsets depend on the actual array lengths. A chaddr that is not 16 bytes, or
                 // sname or file arrays sized differently, would shift every later field.
-                num += i;
-                num2 = this.mPacket.sname.Length - 1;
-                for (i = 0; i <= num2; i++)
+                offset += i;
+                last = this.mPacket.sname.Length - 1;
+                for (i = 0; i <= last; i++)
                 {
-                    array[num + i] = this.mPacket.sname[i];
+                    raw[offset + i] = this.mPacket.sname[i];
                 }
-                num += i;
-                num2 = this.mPacket.file.Length - 1;
-                for (i = 0; i <= num2; i++)
+                offset += i;
+                last = this.mPacket.file.Length - 1;
+                for (i = 0; i <= last; i++)
                 {
-                    array[num + i] = this.mPacket.file[i];
+                    raw[offset + i] = this.mPacket.file[i];
                 }
-                num += i;
-                num2 = this.mPacket.options.Length - 1;
-                for (i = 0; i <= num2; i++)
+                offset += i;
+                last = this.mPacket.options.Length - 1;
+                for (i = 0; i <= last; i++)
                 {
-                    array[num + i] = this.mPacket.options[i];
+                    raw[offset + i] = this.mPacket.options[i];
                 }
-                num += i;
+                offset += i;
                 // The fresh array is already zero, so this tail loop only makes explicit that the
                 // bytes after the options are zero.
-                num2 = array.Length - 1;
-                for (i = num; i <= num2; i++)
+                last = raw.Length - 1;
+                for (i = offset; i <= last; i++)
                 {
-                    array[i] = 0;
+                    raw[i] = 0;
                 }
-                return array;
+                return raw;
             }
         }
 
@@ -549,24 +549,24 @@ namespace RENRIREN
                     // fixed 64- and 128-byte fields. This is why a scan for the cookie follows
                     // rather than a jump to offset 236.
                     int i = 44;
-                    int num = 44;
+                    int fieldStart = 44;
                     while (packet[i] != 0)
                     {
-                        Array.Resize<byte>(ref this.mPacket.sname, i - num + 1);
+                        Array.Resize<byte>(ref this.mPacket.sname, i - fieldStart + 1);
                         this.mPacket.sname[this.mPacket.sname.Length - 1] = packet[i];
                         i++;
                     }
-                    Array.Resize<byte>(ref this.mPacket.sname, i - num + 1);
+                    Array.Resize<byte>(ref this.mPacket.sname, i - fieldStart + 1);
                     this.mPacket.sname[this.mPacket.sname.Length - 1] = packet[i];
                     i++;
-                    num = i;
+                    fieldStart = i;
                     while (packet[i] != 0)
                     {
-                        Array.Resize<byte>(ref this.mPacket.file, i - num + 1);
+                        Array.Resize<byte>(ref this.mPacket.file, i - fieldStart + 1);
                         this.mPacket.file[this.mPacket.file.Length - 1] = packet[i];
                         i++;
                     }
-                    Array.Resize<byte>(ref this.mPacket.file, i - num + 1);
+                    Array.Resize<byte>(ref this.mPacket.file, i - fieldStart + 1);
                     this.mPacket.file[this.mPacket.file.Length - 1] = packet[i];
                     i++;
                     int j = i;
@@ -615,43 +615,42 @@ namespace RENRIREN
         /// </summary>
         private bool ParseOptions()
         {
-            bool result = false;
-            int num = this.mPacket.options.Length - 1;
-            for (int i = 0; i <= num; i++)
+            bool keyValid = false;
+            int last = this.mPacket.options.Length - 1;
+            for (int i = 0; i <= last; i++)
             {
-                byte b = this.mPacket.options[i];
+                byte code = this.mPacket.options[i];
                 // Code 0 is not treated as padding. It is read with a length like any other code.
-                if (b == 255)
+                if (code == 255)
                 {
-                    bool result2 = result;
-                    return result2;
+                    return keyValid;
                 }
                 i++;
-                byte b2 = this.mPacket.options[i];
+                byte length = this.mPacket.options[i];
                 i++;
                 // The byte is promoted to int, so a length of 0 gives an empty array instead of
                 // wrapping around.
-                byte[] array = new byte[(int)(b2 - 1) + 1];
-                int num2 = (int)(b2 - 1);
-                for (int j = 0; j <= num2; j++)
+                byte[] data = new byte[length];
+                int lastDataIndex = length - 1;
+                for (int j = 0; j <= lastDataIndex; j++)
                 {
-                    array[j] = this.mPacket.options[i];
+                    data[j] = this.mPacket.options[i];
                     i++;
                 }
                 // Steps back one because the outer for loop increments i again. Without this, the
                 // next option's code byte would be skipped.
                 i--;
                 // A code that appears twice makes Add throw, which marks the whole packet invalid.
-                this.mOptions.Add(b, array);
-                if (b <= 6)
+                this.mOptions.Add(code, data);
+                if (code <= 6)
                 {
-                    if (b != 1)
+                    if (code != 1)
                     {
-                        if (b != 3)
+                        if (code != 3)
                         {
-                            if (b == 6)
+                            if (code == 6)
                             {
-                                if (b2 != 4)
+                                if (length != 4)
                                 {
                                     throw new Exception("Invalid DNS lenght");
                                 }
@@ -659,7 +658,7 @@ namespace RENRIREN
                                 int k = 0;
                                 do
                                 {
-                                    this.mDnsToString += (array[k]).ToString();
+                                    this.mDnsToString += (data[k]).ToString();
                                     if (k < 3)
                                     {
                                         this.mDnsToString += ".";
@@ -671,7 +670,7 @@ namespace RENRIREN
                         }
                         else
                         {
-                            if (b2 != 4)
+                            if (length != 4)
                             {
                                 throw new Exception("Invalid gateway lenght");
                             }
@@ -680,7 +679,7 @@ namespace RENRIREN
                             int k = 0;
                             do
                             {
-                                this.mGatewayToString += array[k].ToString();
+                                this.mGatewayToString += data[k].ToString();
                                 if (k < 3)
                                 {
                                     this.mGatewayToString += ".";
@@ -692,7 +691,7 @@ namespace RENRIREN
                     }
                     else
                     {
-                        if (b2 != 4)
+                        if (length != 4)
                         {
                             throw new Exception("Invalid subnet mask lenght");
                         }
@@ -700,7 +699,7 @@ namespace RENRIREN
                         int k = 0;
                         do
                         {
-                            this.mSubnetMaskToString += array[k].ToString();
+                            this.mSubnetMaskToString += data[k].ToString();
                             if (k < 3)
                             {
                                 this.mSubnetMaskToString += ".";
@@ -710,45 +709,45 @@ namespace RENRIREN
                         while (k <= 3);
                     }
                 }
-                else if (b != 12)
+                else if (code != 12)
                 {
-                    if (b == 53)
+                    if (code == 53)
                     {
-                        if (b2 != 1)
+                        if (length != 1)
                         {
                             throw new Exception("Invalid message type lenght");
                         }
-                        this.mMessType = (DHCPpacket.MESSTYPE)array[0];
+                        this.mMessType = (DHCPpacket.MESSTYPE)data[0];
                     }
                     else
                     {
-                        switch (b - 252)
+                        switch (code - 252)
                         {
                             case 0:
-                                if (b2 != 2)
+                                if (length != 2)
                                 {
                                     throw new Exception("Invalid Pricer interval lenght");
                                 }
                                 // Little-endian interval. For example, bytes 0x2C and 0x01 give 44
                                 // + 256 = 300.
-                                this.mPricerInterval = (int)(array[0] + array[1] * 256);
+                                this.mPricerInterval = data[0] + data[1] * 256;
                                 break;
 
                             case 1:
                                 {
-                                    if (b2 != 1)
+                                    if (length != 1)
                                     {
                                         throw new Exception("Invalid Pricer mode lenght");
                                     }
 
                                     // Mode must be exactly 0 for dynamic or 1 for static. Any
                                     // other value rejects the packet.
-                                    if (array[0] == 0)
+                                    if (data[0] == 0)
                                     {
                                         this.mPricerStatic = false;
 
                                     }
-                                    else if (array[0] == 1)
+                                    else if (data[0] == 1)
                                     {
                                         this.mPricerStatic = true;
 
@@ -762,21 +761,21 @@ namespace RENRIREN
                                 }
                             case 2:
                                 {
-                                    if (b2 != 8)
+                                    if (length != 8)
                                     {
                                         throw new Exception("Invalid Pricer key lenght");
                                     }
                                     int l = DHCPpacket.PricerKey.Length - 1;
                                     for (int m = 0; m <= l; m++)
                                     {
-                                        if (array[m] != DHCPpacket.PricerKey[m])
+                                        if (data[m] != DHCPpacket.PricerKey[m])
                                         {
                                             throw new Exception("Invalid Pricer key");
                                         }
                                     }
                                     // Only reached when the whole key matches. This is the only
                                     // place that makes the result true.
-                                    result = true;
+                                    keyValid = true;
                                     break;
                                 }
                         }
@@ -786,22 +785,21 @@ namespace RENRIREN
                 {
                     // The hostname is built one character per byte, with no terminator handling.
                     // Any zero bytes inside the option become characters in the name.
-                    if (b2 < 1)
+                    if (length < 1)
                     {
                         throw new Exception("Invalid host name lenght");
                     }
                     this.mHostnameToString = "";
-                    int num3 = (int)(b2 - 1);
-                    for (int k = 0; k <= num3; k++)
+                    int lastNameIndex = length - 1;
+                    for (int k = 0; k <= lastNameIndex; k++)
                     {
-                        this.mHostnameToString += Conversions.ToString(Strings.Chr((int)array[k]));
+                        this.mHostnameToString += Conversions.ToString(Strings.Chr(data[k]));
                     }
                 }
             }
             // Reached when the options run out without a 255 end marker. The key result still
             // stands.
-            bool result3 = result;
-            return result3;
+            return keyValid;
         }
 
         #endregion
