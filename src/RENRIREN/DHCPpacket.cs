@@ -148,7 +148,7 @@ namespace RENRIREN
 
             // Seeds option 53, the DHCP message type. It goes into mOptions directly, so the
             // options buffer is not built until the indexer setter runs.
-            this.mOptions.Add(0x35, new byte[] { (byte)answerType });
+            this.mOptions.Add((byte)OPT.DHCP_MESSAGE_TYPE, new byte[] { (byte)answerType });
         }
 
         public byte[] xid
@@ -289,7 +289,7 @@ namespace RENRIREN
                     }
                     i += current.Value.Length;
                 }
-                this.mPacket.options[i] = 0xFF;
+                this.mPacket.options[i] = (byte)OPT.END_OPTION;
             }
         }
 
@@ -621,7 +621,7 @@ namespace RENRIREN
             {
                 byte code = this.mPacket.options[i];
                 // Code 0 is not treated as padding. It is read with a length like any other code.
-                if (code == 255)
+                if (code == (byte)OPT.END_OPTION)
                 {
                     return keyValid;
                 }
@@ -644,11 +644,11 @@ namespace RENRIREN
                 this.mOptions.Add(code, data);
                 if (code <= 6)
                 {
-                    if (code != 1)
+                    if (code != (byte)OPT.SUBNET_MASK)
                     {
-                        if (code != 3)
+                        if (code != (byte)OPT.DEFAULT_GATEWAY)
                         {
-                            if (code == 6)
+                            if (code == (byte)OPT.DNS_SERVER)
                             {
                                 if (length != 4)
                                 {
@@ -709,9 +709,9 @@ namespace RENRIREN
                         while (k <= 3);
                     }
                 }
-                else if (code != 12)
+                else if (code != (byte)OPT.HOST_NAME)
                 {
-                    if (code == 53)
+                    if (code == (byte)OPT.DHCP_MESSAGE_TYPE)
                     {
                         if (length != 1)
                         {

@@ -213,40 +213,40 @@ namespace RENRIREN
             response.siaddr = this.mIPAddress.GetAddressBytes();
             response.chaddr = packet.chaddr;
 
-            response[54] = this.mIPAddress.GetAddressBytes();
+            response[(byte)DHCPpacket.OPT.DHCP_SERVER] = this.mIPAddress.GetAddressBytes();
             // The checked cast throws OverflowException for an interval below 0 or above 65535
             // instead of silently truncating it.
             Byte[] temp = Utility.U16AsByteArray(checked((ushort)config.UserInterval));
             // The two interval bytes are swapped, so the reply carries the high byte first; this
             // presumes U16AsByteArray returns the low byte first. A UserInterval of 300 becomes
             // 0x01, 0x2C.
-            response[252] = new byte[] { temp[1], temp[0] };
-            response[254] = DHCPpacket.PricerKey;
+            response[(byte)DHCPpacket.OPT.PRICER_INTERVAL] = new byte[] { temp[1], temp[0] };
+            response[(byte)DHCPpacket.OPT.PRICER_KEY] = DHCPpacket.PricerKey;
 
             if (config.UserStatic)
             {
                 response.yiaddr = IPAddress.Parse(config.UserIpaddr).GetAddressBytes();
-                response[253] = new byte[] { 1 };
+                response[(byte)DHCPpacket.OPT.PRICER_MODE] = new byte[] { 1 };
                 temp = IPAddress.Parse(config.UserSubnetmask).GetAddressBytes();
-                response[1] = temp;
+                response[(byte)DHCPpacket.OPT.SUBNET_MASK] = temp;
                 temp = IPAddress.Parse(config.UserGateway).GetAddressBytes();
-                response[3] = temp;
+                response[(byte)DHCPpacket.OPT.DEFAULT_GATEWAY] = temp;
                 // DNS is optional; without it the reply has no option 6.
                 if (config.UserDns != null)
                 {
                     temp = IPAddress.Parse(config.UserDns).GetAddressBytes();
-                    response[6] = temp;
+                    response[(byte)DHCPpacket.OPT.DNS_SERVER] = temp;
                 }
 
                 // Lease time option with fixed bytes, sent only for a static setup.
-                response[51] = new byte[] { 30, 19, 56, 0 };
+                response[(byte)DHCPpacket.OPT.LEASE_TIME] = new byte[] { 30, 19, 56, 0 };
 
             }
             else
             {
                 // Automatic setup offers an all-zero address and marks option 253 as not static.
                 response.yiaddr = new Byte[4];
-                response[253] = new byte[] { 0 };
+                response[(byte)DHCPpacket.OPT.PRICER_MODE] = new byte[] { 0 };
             }
 
 
@@ -263,10 +263,10 @@ namespace RENRIREN
             discover.yiaddr = new Byte[4];
             discover.siaddr = this.mIPAddress.GetAddressBytes();
             discover.chaddr = this.mMACAddress.GetAddressBytes();
-            discover[54] = this.mIPAddress.GetAddressBytes();
-            discover[252] = new byte[] { 0, 120 };
-            discover[254] = DHCPpacket.PricerKey;
-            discover[253] = new byte[] { 0 };
+            discover[(byte)DHCPpacket.OPT.DHCP_SERVER] = this.mIPAddress.GetAddressBytes();
+            discover[(byte)DHCPpacket.OPT.PRICER_INTERVAL] = new byte[] { 0, 120 };
+            discover[(byte)DHCPpacket.OPT.PRICER_KEY] = DHCPpacket.PricerKey;
+            discover[(byte)DHCPpacket.OPT.PRICER_MODE] = new byte[] { 0 };
 
             System.Threading.Thread.Sleep(100);
             this._UDPClient.Send(discover.Raw, discover.Raw.Length, this._Broadcast);
