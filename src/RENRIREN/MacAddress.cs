@@ -25,19 +25,19 @@ namespace RENRIREN
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
 			set
 			{
-				DoWorkEventHandler value1 = new DoWorkEventHandler(mWorker_DoWork);
-				ProgressChangedEventHandler value2 = new ProgressChangedEventHandler(ProgressChanged);
+				DoWorkEventHandler doWork = new DoWorkEventHandler(mWorker_DoWork);
+				ProgressChangedEventHandler progressChanged = new ProgressChangedEventHandler(ProgressChanged);
 				if (this._mWorker != null)
 				{
-					this._mWorker.DoWork -= value1;
-					this._mWorker.ProgressChanged -= value2;
+					this._mWorker.DoWork -= doWork;
+					this._mWorker.ProgressChanged -= progressChanged;
 				}
 
 				this._mWorker = value;
 				if (this._mWorker != null)
 				{
-					this._mWorker.DoWork += value1;
-					this._mWorker.ProgressChanged += value2;
+					this._mWorker.DoWork += doWork;
+					this._mWorker.ProgressChanged += progressChanged;
 				}
 			}
 		}
@@ -97,8 +97,7 @@ namespace RENRIREN
 						bsConName = bsConName.Substring(0, pos);
 					}
 					string hostname = My.MyProject.Forms.frmMain.txtBsHostname.Text;
-					string macAdr = null;
-					macAdr = Common.mIpRegForm.GetMacAddress(bsConName, hostname);
+					string macAdr = Common.mIpRegForm.GetMacAddress(bsConName, hostname);
 					My.MyProject.Forms.frmMain.txtBsMacAddress.Text = macAdr;
 				}
 				else

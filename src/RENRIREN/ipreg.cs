@@ -39,15 +39,15 @@ namespace RENRIREN
             [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
             set
             {
-                DoWorkEventHandler value2 = new DoWorkEventHandler(mWorker_DoWork);
+                DoWorkEventHandler doWork = new DoWorkEventHandler(mWorker_DoWork);
                 if (_mWorker != null)
                 {
-                    _mWorker.DoWork -= value2;
+                    _mWorker.DoWork -= doWork;
                 }
                 _mWorker = value;
                 if (_mWorker != null)
                 {
-                    _mWorker.DoWork += value2;
+                    _mWorker.DoWork += doWork;
                 }
             }
         }
