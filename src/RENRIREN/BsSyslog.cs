@@ -165,12 +165,11 @@ namespace RENRIREN
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                Exception exr = ex;
                 try
                 {
                     // The cast throws for non-socket exceptions; the inner catch swallows that,
                     // and execution falls through to report the original exception.
-                    var sEx = (SocketException)exr;
+                    var sEx = (SocketException)ex;
                     // Interrupted is what Receive raises when Cancel closes the socket, so it ends
                     // the thread quietly without reporting an error.
                     if (sEx.ErrorCode == (int)SocketError.Interrupted)
@@ -183,12 +182,11 @@ namespace RENRIREN
                 catch (Exception ex2)
                 {
                     ProjectData.SetProjectError(ex2);
-                    Exception _ = ex2;
                     ProjectData.ClearProjectError();
                 }
                 _UDPClient.Close();
                 // Stored for RunWorkerCompleted, which reports it rather than disconnecting.
-                mException = exr;
+                mException = ex;
                 mWorker.CancelAsync();
                 ProjectData.ClearProjectError();
             }
