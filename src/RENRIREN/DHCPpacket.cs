@@ -218,9 +218,9 @@ namespace RENRIREN
                     if (value.Length < 16)
                     {
                         List<byte> list = new List<byte>();
-                        int num = value.Length - 1;
+                        int last = value.Length - 1;
                         int i;
-                        for (i = 0; i <= num; i++)
+                        for (i = 0; i <= last; i++)
                         {
                             list.Add(value[i]);
                         }
@@ -268,9 +268,9 @@ namespace RENRIREN
                 // fills 0 to 6, and the end marker goes at 7. Options are written in dictionary
                 // enumeration order.
                 this.mPacket.options = new byte[312];
-                int num = MagicCookie.Length - 1;
+                int last = MagicCookie.Length - 1;
                 int i;
-                for (i = 0; i <= num; i++)
+                for (i = 0; i <= last; i++)
                 {
                     mPacket.options[i] = this.MagicCookie[i];
                 }
@@ -282,8 +282,8 @@ namespace RENRIREN
                     // 255 bytes.
                     this.mPacket.options[i + 1] = (byte)current.Value.Length;
                     i += 2;
-                    int num2 = current.Value.Length - 1;
-                    for (int j = 0; j <= num2; j++)
+                    int lastValueIndex = current.Value.Length - 1;
+                    for (int j = 0; j <= lastValueIndex; j++)
                     {
                         this.mPacket.options[i + j] = current.Value[j];
                     }
