@@ -433,25 +433,25 @@ namespace RENRIREN
             [global::System.Diagnostics.DebuggerNonUserCode()]
             set
             {
-                var eventHandler = new global::System.EventHandler(dgvIpReg_CurrentCellChanged);
-                var eventHandler1 = new global::System.Windows.Forms.DataGridViewCellEventHandler(dgvIpReg_CellEndEdit);
-                var eventHandler2 = new global::System.Windows.Forms.DataGridViewCellMouseEventHandler(dgvIpReg_CellMouseDown);
-                var eventHandler3 = new global::System.EventHandler(dgvIpReg_CurrentCellDirtyStateChanged);
+                var currentCellChanged = new global::System.EventHandler(dgvIpReg_CurrentCellChanged);
+                var cellEndEdit = new global::System.Windows.Forms.DataGridViewCellEventHandler(dgvIpReg_CellEndEdit);
+                var cellMouseDown = new global::System.Windows.Forms.DataGridViewCellMouseEventHandler(dgvIpReg_CellMouseDown);
+                var dirtyStateChanged = new global::System.EventHandler(dgvIpReg_CurrentCellDirtyStateChanged);
                 if (_dgvIpReg != null)
                 {
-                    _dgvIpReg.CurrentCellChanged -= eventHandler;
-                    _dgvIpReg.CellEndEdit -= eventHandler1;
-                    _dgvIpReg.CellMouseDown -= eventHandler2;
-                    _dgvIpReg.CurrentCellDirtyStateChanged -= eventHandler3;
+                    _dgvIpReg.CurrentCellChanged -= currentCellChanged;
+                    _dgvIpReg.CellEndEdit -= cellEndEdit;
+                    _dgvIpReg.CellMouseDown -= cellMouseDown;
+                    _dgvIpReg.CurrentCellDirtyStateChanged -= dirtyStateChanged;
                 }
 
                 _dgvIpReg = value;
                 if (_dgvIpReg != null)
                 {
-                    _dgvIpReg.CurrentCellChanged += eventHandler;
-                    _dgvIpReg.CellEndEdit += eventHandler1;
-                    _dgvIpReg.CellMouseDown += eventHandler2;
-                    _dgvIpReg.CurrentCellDirtyStateChanged += eventHandler3;
+                    _dgvIpReg.CurrentCellChanged += currentCellChanged;
+                    _dgvIpReg.CellEndEdit += cellEndEdit;
+                    _dgvIpReg.CellMouseDown += cellMouseDown;
+                    _dgvIpReg.CurrentCellDirtyStateChanged += dirtyStateChanged;
                 }
             }
         }
