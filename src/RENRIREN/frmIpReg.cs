@@ -230,14 +230,14 @@ namespace RENRIREN
             {
                 int row = e.RowIndex;
                 BsIpConfiguration s = mBsIpConfigs[row];
-                var tmp = dgvIpReg[e.ColumnIndex, row].Value;
+                var cellValue = dgvIpReg[e.ColumnIndex, row].Value;
                 switch (e.ColumnIndex)
                 {
                     case (int)COL.IPADDR:
                         {
                             try
                             {
-                                string ip = IPAddress.Parse(Conversions.ToString(tmp)).ToString();
+                                string ip = IPAddress.Parse(Conversions.ToString(cellValue)).ToString();
                                 // The check compares the current User value with the Bs value, not
                                 // the parsed text. The bound cell has already written the edit
                                 // into UserIpaddr, so a changed value is normalised and flagged
@@ -264,7 +264,7 @@ namespace RENRIREN
                         {
                             try
                             {
-                                string submask = IPAddress.Parse(Conversions.ToString(tmp)).ToString();
+                                string submask = IPAddress.Parse(Conversions.ToString(cellValue)).ToString();
                                 if (string.Compare(s.UserSubnetmask, s.BsSubnetmask, false) == 0)
                                 {
                                     // Cell value not changed
@@ -286,7 +286,7 @@ namespace RENRIREN
                         {
                             try
                             {
-                                string gw = IPAddress.Parse(Conversions.ToString(tmp)).ToString();
+                                string gw = IPAddress.Parse(Conversions.ToString(cellValue)).ToString();
                                 if (string.Compare(s.UserGateway, s.BsGateway, false) == 0)
                                 {
                                     // Cell value not changed
@@ -308,7 +308,7 @@ namespace RENRIREN
 
                             try
                             {
-                                string dns = IPAddress.Parse(Conversions.ToString(tmp)).ToString();
+                                string dns = IPAddress.Parse(Conversions.ToString(cellValue)).ToString();
                                 if (string.Compare(s.UserDns, s.BsDns, false) == 0)
                                 {
                                     // Cell value not changed
@@ -335,7 +335,7 @@ namespace RENRIREN
                         {
                             // Conversions.ToInteger throws on text that is not a number, and this
                             // handler has no catch.
-                            int interval = Conversions.ToInteger(tmp);
+                            int interval = Conversions.ToInteger(cellValue);
                             if (Versioned.IsNumeric(interval))
                             {
                                 // The interval must fit in 0 to 255. A value outside that range is
@@ -369,7 +369,7 @@ namespace RENRIREN
                         {
                             // A checkbox cell gives a bool, and the bound property has already
                             // been set by the time this runs.
-                            s.UserStatic = Conversions.ToBoolean(tmp);
+                            s.UserStatic = Conversions.ToBoolean(cellValue);
                             if (s.UserStatic == s.BsStatic)
                             {
                                 // Cell value not changed
