@@ -139,22 +139,22 @@ namespace RENRIREN
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			set
 			{
-				DoWorkEventHandler withEventsField_mWorker_DoWork = mWorker_DoWork;
-				ProgressChangedEventHandler withEventsField_mWorker_ProgressChanged = ProgressChanged;
-				RunWorkerCompletedEventHandler withEventsField_mWorker_RunWorkerCompleted = RunWorkerCompleted;
+				DoWorkEventHandler doWorkHandler = mWorker_DoWork;
+				ProgressChangedEventHandler progressChangedHandler = ProgressChanged;
+				RunWorkerCompletedEventHandler completedHandler = RunWorkerCompleted;
 				if (_mWorker != null)
 				{
-					_mWorker.DoWork -= withEventsField_mWorker_DoWork;
-					_mWorker.ProgressChanged -= withEventsField_mWorker_ProgressChanged;
-					_mWorker.RunWorkerCompleted -= withEventsField_mWorker_RunWorkerCompleted;
+					_mWorker.DoWork -= doWorkHandler;
+					_mWorker.ProgressChanged -= progressChangedHandler;
+					_mWorker.RunWorkerCompleted -= completedHandler;
 				}
 
 				_mWorker = value;
 				if (_mWorker != null)
 				{
-					_mWorker.DoWork += withEventsField_mWorker_DoWork;
-					_mWorker.ProgressChanged += withEventsField_mWorker_ProgressChanged;
-					_mWorker.RunWorkerCompleted += withEventsField_mWorker_RunWorkerCompleted;
+					_mWorker.DoWork += doWorkHandler;
+					_mWorker.ProgressChanged += progressChangedHandler;
+					_mWorker.RunWorkerCompleted += completedHandler;
 				}
 			}
 		}

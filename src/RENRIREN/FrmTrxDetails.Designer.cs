@@ -560,16 +560,16 @@ namespace RENRIREN
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
             set
             {
-                var withEventsField__txtIqOffset_KeyPress = new System.Windows.Forms.KeyPressEventHandler(txtIqOffset_KeyPress);
+                var handler = new System.Windows.Forms.KeyPressEventHandler(txtIqOffset_KeyPress);
                 if (_txtIqOffset != null)
                 {
-                    _txtIqOffset.KeyPress -= withEventsField__txtIqOffset_KeyPress;
+                    _txtIqOffset.KeyPress -= handler;
                 }
 
                 _txtIqOffset = value;
                 if (_txtIqOffset != null)
                 {
-                    _txtIqOffset.KeyPress += withEventsField__txtIqOffset_KeyPress;
+                    _txtIqOffset.KeyPress += handler;
                 }
             }
         }
@@ -587,16 +587,16 @@ namespace RENRIREN
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
             set
             {
-                var withEventsField__txtMultiplier_KeyPress = new System.Windows.Forms.KeyPressEventHandler(txtMultiplier_KeyPress);
+                var handler = new System.Windows.Forms.KeyPressEventHandler(txtMultiplier_KeyPress);
                 if (_txtMultiplier != null)
                 {
-                    _txtMultiplier.KeyPress -= withEventsField__txtMultiplier_KeyPress;
+                    _txtMultiplier.KeyPress -= handler;
                 }
 
                 _txtMultiplier = value;
                 if (_txtMultiplier != null)
                 {
-                    _txtMultiplier.KeyPress += withEventsField__txtMultiplier_KeyPress;
+                    _txtMultiplier.KeyPress += handler;
                 }
             }
         }
@@ -749,16 +749,16 @@ namespace RENRIREN
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
             set
             {
-                var withEventsField__btnSetMultiplier_Click = new System.EventHandler(btnSetMultiplier_Click);
+                var handler = new System.EventHandler(btnSetMultiplier_Click);
                 if (_btnSetMultiplier != null)
                 {
-                    _btnSetMultiplier.Click -= withEventsField__btnSetMultiplier_Click;
+                    _btnSetMultiplier.Click -= handler;
                 }
 
                 _btnSetMultiplier = value;
                 if (_btnSetMultiplier != null)
                 {
-                    _btnSetMultiplier.Click += withEventsField__btnSetMultiplier_Click;
+                    _btnSetMultiplier.Click += handler;
                 }
             }
         }
@@ -806,16 +806,16 @@ namespace RENRIREN
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
             set
             {
-                var withEventsField__btnExit_Click = new System.EventHandler(btnExit_Click);
+                var handler = new System.EventHandler(btnExit_Click);
                 if (_btnExit != null)
                 {
-                    _btnExit.Click -= withEventsField__btnExit_Click;
+                    _btnExit.Click -= handler;
                 }
 
                 _btnExit = value;
                 if (_btnExit != null)
                 {
-                    _btnExit.Click += withEventsField__btnExit_Click;
+                    _btnExit.Click += handler;
                 }
             }
         }
@@ -863,16 +863,16 @@ namespace RENRIREN
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
             set
             {
-                var withEventsField__btnSetIQOffset_Click = new System.EventHandler(btnSetIQOffset_Click);
+                var handler = new System.EventHandler(btnSetIQOffset_Click);
                 if (_btnSetIQOffset != null)
                 {
-                    _btnSetIQOffset.Click -= withEventsField__btnSetIQOffset_Click;
+                    _btnSetIQOffset.Click -= handler;
                 }
 
                 _btnSetIQOffset = value;
                 if (_btnSetIQOffset != null)
                 {
-                    _btnSetIQOffset.Click += withEventsField__btnSetIQOffset_Click;
+                    _btnSetIQOffset.Click += handler;
                 }
             }
         }

@@ -261,18 +261,16 @@ namespace RENRIREN
             [MethodImpl(MethodImplOptions.Synchronized)]
             set
             {
-                EventHandler value_Click = btnStartFwUpgrade_Click;
-                var _btnStartFwUpgrade_Click = _btnStartFwUpgrade;
-                if (_btnStartFwUpgrade_Click != null)
+                EventHandler handler = btnStartFwUpgrade_Click;
+                if (_btnStartFwUpgrade != null)
                 {
-                    _btnStartFwUpgrade_Click.Click -= value_Click;
+                    _btnStartFwUpgrade.Click -= handler;
                 }
 
                 _btnStartFwUpgrade = value;
-                _btnStartFwUpgrade_Click = _btnStartFwUpgrade;
-                if (_btnStartFwUpgrade_Click != null)
+                if (_btnStartFwUpgrade != null)
                 {
-                    _btnStartFwUpgrade_Click.Click += value_Click;
+                    _btnStartFwUpgrade.Click += handler;
                 }
             }
         }
@@ -301,18 +299,16 @@ namespace RENRIREN
             [MethodImpl(MethodImplOptions.Synchronized)]
             set
             {
-                EventHandler value_CheckedChanged = rb_CheckedChanged;
-                var _rbBeacon_CheckedChanged = _rbBeacon;
-                if (_rbBeacon_CheckedChanged != null)
+                EventHandler handler = rb_CheckedChanged;
+                if (_rbBeacon != null)
                 {
-                    _rbBeacon_CheckedChanged.CheckedChanged -= value_CheckedChanged;
+                    _rbBeacon.CheckedChanged -= handler;
                 }
 
                 _rbBeacon = value;
-                _rbBeacon_CheckedChanged = _rbBeacon;
-                if (_rbBeacon_CheckedChanged != null)
+                if (_rbBeacon != null)
                 {
-                    _rbBeacon_CheckedChanged.CheckedChanged += value_CheckedChanged;
+                    _rbBeacon.CheckedChanged += handler;
                 }
             }
         }
@@ -327,18 +323,16 @@ namespace RENRIREN
             [MethodImpl(MethodImplOptions.Synchronized)]
             set
             {
-                EventHandler value_CheckedChanged = rb_CheckedChanged;
-                var _rbTRX50_CheckedChanged = _rbTRX50;
-                if (_rbTRX50_CheckedChanged != null)
+                EventHandler handler = rb_CheckedChanged;
+                if (_rbTRX50 != null)
                 {
-                    _rbTRX50_CheckedChanged.CheckedChanged -= value_CheckedChanged;
+                    _rbTRX50.CheckedChanged -= handler;
                 }
 
                 _rbTRX50 = value;
-                _rbTRX50_CheckedChanged = _rbTRX50;
-                if (_rbTRX50_CheckedChanged != null)
+                if (_rbTRX50 != null)
                 {
-                    _rbTRX50_CheckedChanged.CheckedChanged += value_CheckedChanged;
+                    _rbTRX50.CheckedChanged += handler;
                 }
             }
         }
@@ -353,18 +347,16 @@ namespace RENRIREN
             [MethodImpl(MethodImplOptions.Synchronized)]
             set
             {
-                EventHandler value_CheckedChanged = rb_CheckedChanged;
-                var _rbBS_CheckedChanged = _rbBS;
-                if (_rbBS_CheckedChanged != null)
+                EventHandler handler = rb_CheckedChanged;
+                if (_rbBS != null)
                 {
-                    _rbBS_CheckedChanged.CheckedChanged -= value_CheckedChanged;
+                    _rbBS.CheckedChanged -= handler;
                 }
 
                 _rbBS = value;
-                _rbBS_CheckedChanged = _rbBS;
-                if (_rbBS_CheckedChanged != null)
+                if (_rbBS != null)
                 {
-                    _rbBS_CheckedChanged.CheckedChanged += value_CheckedChanged;
+                    _rbBS.CheckedChanged += handler;
                 }
             }
         }
@@ -379,18 +371,16 @@ namespace RENRIREN
             [MethodImpl(MethodImplOptions.Synchronized)]
             set
             {
-                EventHandler value_Click = btnSelectFw_Click;
-                var _btnSelectFw_Click = _btnSelectFw;
-                if (_btnSelectFw_Click != null)
+                EventHandler handler = btnSelectFw_Click;
+                if (_btnSelectFw != null)
                 {
-                    _btnSelectFw_Click.Click -= value_Click;
+                    _btnSelectFw.Click -= handler;
                 }
 
                 _btnSelectFw = value;
-                _btnSelectFw_Click = _btnSelectFw;
-                if (_btnSelectFw_Click != null)
+                if (_btnSelectFw != null)
                 {
-                    _btnSelectFw_Click.Click += value_Click;
+                    _btnSelectFw.Click += handler;
                 }
             }
         }
@@ -419,22 +409,22 @@ namespace RENRIREN
             [MethodImpl(MethodImplOptions.Synchronized)]
             set
             {
-                DoWorkEventHandler value_DoWork = mWorker_DoWork;
-                ProgressChangedEventHandler value_ProgressChanged = ProgressChanged;
-                RunWorkerCompletedEventHandler value_RunWorkerCompleted = RunWorkerCompleted;
+                DoWorkEventHandler doWorkHandler = mWorker_DoWork;
+                ProgressChangedEventHandler progressChangedHandler = ProgressChanged;
+                RunWorkerCompletedEventHandler completedHandler = RunWorkerCompleted;
                 if (_mWorker != null)
                 {
-                    _mWorker.DoWork -= value_DoWork;
-                    _mWorker.ProgressChanged -= value_ProgressChanged;
-                    _mWorker.RunWorkerCompleted -= value_RunWorkerCompleted;
+                    _mWorker.DoWork -= doWorkHandler;
+                    _mWorker.ProgressChanged -= progressChangedHandler;
+                    _mWorker.RunWorkerCompleted -= completedHandler;
                 }
 
                 _mWorker = value;
                 if (_mWorker != null)
                 {
-                    _mWorker.DoWork += value_DoWork;
-                    _mWorker.ProgressChanged += value_ProgressChanged;
-                    _mWorker.RunWorkerCompleted += value_RunWorkerCompleted;
+                    _mWorker.DoWork += doWorkHandler;
+                    _mWorker.ProgressChanged += progressChangedHandler;
+                    _mWorker.RunWorkerCompleted += completedHandler;
                 }
             }
         }

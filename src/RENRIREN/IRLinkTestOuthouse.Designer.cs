@@ -257,15 +257,13 @@ namespace RENRIREN
 			get { return _cbIrltAckStrenght; }
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			set {
-				System.EventHandler CheckedChangedEventHandler = cbIrltAckStrenght_CheckedChanged;
-				var checkBox = _cbIrltAckStrenght;
-				if (checkBox != null) {
-					checkBox.CheckedChanged -= CheckedChangedEventHandler;
+				System.EventHandler handler = cbIrltAckStrenght_CheckedChanged;
+				if (_cbIrltAckStrenght != null) {
+					_cbIrltAckStrenght.CheckedChanged -= handler;
 				}
 				_cbIrltAckStrenght = value;
-				checkBox = _cbIrltAckStrenght;
-				if (checkBox != null) {
-					checkBox.CheckedChanged += CheckedChangedEventHandler;
+				if (_cbIrltAckStrenght != null) {
+					_cbIrltAckStrenght.CheckedChanged += handler;
 				}
 			}
 		}
@@ -296,15 +294,13 @@ namespace RENRIREN
 			get { return _btnEditTestLabels; }
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			set {
-				System.EventHandler ClickEventHandler = btnEditTestLabels_Click;
-				var button = _btnEditTestLabels;
-				if (button != null) {
-					button.Click -= ClickEventHandler;
+				System.EventHandler handler = btnEditTestLabels_Click;
+				if (_btnEditTestLabels != null) {
+					_btnEditTestLabels.Click -= handler;
 				}
 				_btnEditTestLabels = value;
-				button = _btnEditTestLabels;
-				if (button != null) {
-					button.Click += ClickEventHandler;
+				if (_btnEditTestLabels != null) {
+					_btnEditTestLabels.Click += handler;
 				}
 			}
 		}
@@ -370,15 +366,13 @@ namespace RENRIREN
 			get { return _btnIrLinkTest; }
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			set {
-				System.EventHandler ClickEventHandler = btnIrLinkTest_Click;
-				var button = _btnIrLinkTest;
-				if (button != null) {
-					button.Click -= ClickEventHandler;
+				System.EventHandler handler = btnIrLinkTest_Click;
+				if (_btnIrLinkTest != null) {
+					_btnIrLinkTest.Click -= handler;
 				}
 				_btnIrLinkTest = value;
-				button = _btnIrLinkTest;
-				if (button != null) {
-					button.Click += ClickEventHandler;
+				if (_btnIrLinkTest != null) {
+					_btnIrLinkTest.Click += handler;
 				}
 			}
 		}

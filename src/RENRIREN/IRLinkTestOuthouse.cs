@@ -264,21 +264,19 @@ namespace RENRIREN
 			get { return _mWorker; }
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			set {
-				System.ComponentModel.DoWorkEventHandler DoWorkEventHandler = mWorker_DoWork;
-				System.ComponentModel.ProgressChangedEventHandler ProgressChangedEventHandler = ProgressChanged;
-				System.ComponentModel.RunWorkerCompletedEventHandler RunWorkerCompletedEventHandler = RunWorkerCompleted;
-				var worker = _mWorker;
-				if (worker != null) {
-					worker.DoWork -= DoWorkEventHandler;
-					worker.ProgressChanged -= ProgressChangedEventHandler;
-					worker.RunWorkerCompleted -= RunWorkerCompletedEventHandler;
+				System.ComponentModel.DoWorkEventHandler doWorkHandler = mWorker_DoWork;
+				System.ComponentModel.ProgressChangedEventHandler progressChangedHandler = ProgressChanged;
+				System.ComponentModel.RunWorkerCompletedEventHandler completedHandler = RunWorkerCompleted;
+				if (_mWorker != null) {
+					_mWorker.DoWork -= doWorkHandler;
+					_mWorker.ProgressChanged -= progressChangedHandler;
+					_mWorker.RunWorkerCompleted -= completedHandler;
 				}
 				_mWorker = value;
-				worker = _mWorker;
-				if (worker != null) {
-					worker.DoWork += DoWorkEventHandler;
-					worker.ProgressChanged += ProgressChangedEventHandler;
-					worker.RunWorkerCompleted += RunWorkerCompletedEventHandler;
+				if (_mWorker != null) {
+					_mWorker.DoWork += doWorkHandler;
+					_mWorker.ProgressChanged += progressChangedHandler;
+					_mWorker.RunWorkerCompleted += completedHandler;
 				}
 			}
 		}

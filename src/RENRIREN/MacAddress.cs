@@ -25,19 +25,19 @@ namespace RENRIREN
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
 			set
 			{
-				DoWorkEventHandler doWork = new DoWorkEventHandler(mWorker_DoWork);
-				ProgressChangedEventHandler progressChanged = new ProgressChangedEventHandler(ProgressChanged);
+				DoWorkEventHandler doWorkHandler = new DoWorkEventHandler(mWorker_DoWork);
+				ProgressChangedEventHandler progressChangedHandler = new ProgressChangedEventHandler(ProgressChanged);
 				if (this._mWorker != null)
 				{
-					this._mWorker.DoWork -= doWork;
-					this._mWorker.ProgressChanged -= progressChanged;
+					this._mWorker.DoWork -= doWorkHandler;
+					this._mWorker.ProgressChanged -= progressChangedHandler;
 				}
 
 				this._mWorker = value;
 				if (this._mWorker != null)
 				{
-					this._mWorker.DoWork += doWork;
-					this._mWorker.ProgressChanged += progressChanged;
+					this._mWorker.DoWork += doWorkHandler;
+					this._mWorker.ProgressChanged += progressChangedHandler;
 				}
 			}
 		}

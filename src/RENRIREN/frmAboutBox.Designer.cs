@@ -133,18 +133,16 @@ namespace RENRIREN
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
 			set
 			{
-				System.EventHandler value_Click = OKButton_Click;
-				var value_default = _OKButton;
-				if (value_default != null)
+				System.EventHandler handler = OKButton_Click;
+				if (_OKButton != null)
 				{
-					value_default.Click -= value_Click;
+					_OKButton.Click -= handler;
 				}
 
 				_OKButton = value;
-				value_default = _OKButton;
-				if (value_default != null)
+				if (_OKButton != null)
 				{
-					value_default.Click += value_Click;
+					_OKButton.Click += handler;
 				}
 			}
 		}

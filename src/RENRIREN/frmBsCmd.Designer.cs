@@ -220,15 +220,15 @@ namespace RENRIREN
             [MethodImpl(MethodImplOptions.Synchronized)]
             set
             {
-                EventHandler value_Click = new EventHandler(btnSend_Click);
+                EventHandler handler = new EventHandler(btnSend_Click);
                 if (_btnSend != null)
                 {
-                    _btnSend.Click -= value_Click;
+                    _btnSend.Click -= handler;
                 }
                 _btnSend = value;
                 if (_btnSend != null)
                 {
-                    _btnSend.Click += value_Click;
+                    _btnSend.Click += handler;
                 }
             }
         }

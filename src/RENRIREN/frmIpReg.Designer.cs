@@ -335,16 +335,16 @@ namespace RENRIREN
             [global::System.Diagnostics.DebuggerNonUserCode()]
             set
             {
-                var eventHandler = new global::System.EventHandler(btnIpRegRestart_Click);
+                var handler = new global::System.EventHandler(btnIpRegRestart_Click);
                 if (_btnIpRegRestart != null)
                 {
-                    _btnIpRegRestart.Click -= eventHandler;
+                    _btnIpRegRestart.Click -= handler;
                 }
 
                 _btnIpRegRestart = value;
                 if (_btnIpRegRestart != null)
                 {
-                    _btnIpRegRestart.Click += eventHandler;
+                    _btnIpRegRestart.Click += handler;
                 }
             }
         }
@@ -362,16 +362,16 @@ namespace RENRIREN
             [global::System.Diagnostics.DebuggerNonUserCode()]
             set
             {
-                var eventHandler = new global::System.EventHandler(btnIpRegApply_Click);
+                var handler = new global::System.EventHandler(btnIpRegApply_Click);
                 if (_btnIpRegApply != null)
                 {
-                    _btnIpRegApply.Click -= eventHandler;
+                    _btnIpRegApply.Click -= handler;
                 }
 
                 _btnIpRegApply = value;
                 if (_btnIpRegApply != null)
                 {
-                    _btnIpRegApply.Click += eventHandler;
+                    _btnIpRegApply.Click += handler;
                 }
             }
         }
@@ -406,16 +406,16 @@ namespace RENRIREN
             [global::System.Diagnostics.DebuggerNonUserCode()]
             set
             {
-                var eventHandler = new global::System.EventHandler(IpRegTimer_Tick);
+                var handler = new global::System.EventHandler(IpRegTimer_Tick);
                 if (_IpRegTimer != null)
                 {
-                    _IpRegTimer.Tick -= eventHandler;
+                    _IpRegTimer.Tick -= handler;
                 }
 
                 _IpRegTimer = value;
                 if (_IpRegTimer != null)
                 {
-                    _IpRegTimer.Tick += eventHandler;
+                    _IpRegTimer.Tick += handler;
                 }
             }
         }
@@ -433,25 +433,25 @@ namespace RENRIREN
             [global::System.Diagnostics.DebuggerNonUserCode()]
             set
             {
-                var currentCellChanged = new global::System.EventHandler(dgvIpReg_CurrentCellChanged);
-                var cellEndEdit = new global::System.Windows.Forms.DataGridViewCellEventHandler(dgvIpReg_CellEndEdit);
-                var cellMouseDown = new global::System.Windows.Forms.DataGridViewCellMouseEventHandler(dgvIpReg_CellMouseDown);
-                var dirtyStateChanged = new global::System.EventHandler(dgvIpReg_CurrentCellDirtyStateChanged);
+                var currentCellChangedHandler = new global::System.EventHandler(dgvIpReg_CurrentCellChanged);
+                var cellEndEditHandler = new global::System.Windows.Forms.DataGridViewCellEventHandler(dgvIpReg_CellEndEdit);
+                var cellMouseDownHandler = new global::System.Windows.Forms.DataGridViewCellMouseEventHandler(dgvIpReg_CellMouseDown);
+                var currentCellDirtyStateChangedHandler = new global::System.EventHandler(dgvIpReg_CurrentCellDirtyStateChanged);
                 if (_dgvIpReg != null)
                 {
-                    _dgvIpReg.CurrentCellChanged -= currentCellChanged;
-                    _dgvIpReg.CellEndEdit -= cellEndEdit;
-                    _dgvIpReg.CellMouseDown -= cellMouseDown;
-                    _dgvIpReg.CurrentCellDirtyStateChanged -= dirtyStateChanged;
+                    _dgvIpReg.CurrentCellChanged -= currentCellChangedHandler;
+                    _dgvIpReg.CellEndEdit -= cellEndEditHandler;
+                    _dgvIpReg.CellMouseDown -= cellMouseDownHandler;
+                    _dgvIpReg.CurrentCellDirtyStateChanged -= currentCellDirtyStateChangedHandler;
                 }
 
                 _dgvIpReg = value;
                 if (_dgvIpReg != null)
                 {
-                    _dgvIpReg.CurrentCellChanged += currentCellChanged;
-                    _dgvIpReg.CellEndEdit += cellEndEdit;
-                    _dgvIpReg.CellMouseDown += cellMouseDown;
-                    _dgvIpReg.CurrentCellDirtyStateChanged += dirtyStateChanged;
+                    _dgvIpReg.CurrentCellChanged += currentCellChangedHandler;
+                    _dgvIpReg.CellEndEdit += cellEndEditHandler;
+                    _dgvIpReg.CellMouseDown += cellMouseDownHandler;
+                    _dgvIpReg.CurrentCellDirtyStateChanged += currentCellDirtyStateChangedHandler;
                 }
             }
         }
@@ -469,16 +469,16 @@ namespace RENRIREN
             [global::System.Diagnostics.DebuggerNonUserCode()]
             set
             {
-                var eventHandler = new global::System.Windows.Forms.ToolStripItemClickedEventHandler(ContextMenuUndo_ItemClicked);
+                var handler = new global::System.Windows.Forms.ToolStripItemClickedEventHandler(ContextMenuUndo_ItemClicked);
                 if (_ContextMenuUndo != null)
                 {
-                    _ContextMenuUndo.ItemClicked -= eventHandler;
+                    _ContextMenuUndo.ItemClicked -= handler;
                 }
 
                 _ContextMenuUndo = value;
                 if (_ContextMenuUndo != null)
                 {
-                    _ContextMenuUndo.ItemClicked += eventHandler;
+                    _ContextMenuUndo.ItemClicked += handler;
                 }
             }
         }

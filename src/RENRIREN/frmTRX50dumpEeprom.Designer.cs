@@ -183,17 +183,17 @@ namespace RENRIREN
 
             [MethodImpl(MethodImplOptions.Synchronized)]
             set {
-                EventHandler value_Click = new EventHandler(this.btnPath_Click);
+                EventHandler handler = new EventHandler(this.btnPath_Click);
                 if (_btnPath != null)
                 {
-                _btnPath.Click -= value_Click;
+                _btnPath.Click -= handler;
                 }
 
                 _btnPath = value;
 
                 if (_btnPath != null)
                 {
-                _btnPath.Click += value_Click;
+                _btnPath.Click += handler;
                 }
             }
         }
@@ -211,17 +211,17 @@ namespace RENRIREN
             
             [MethodImpl(MethodImplOptions.Synchronized)]
             set {
-                EventHandler value_Click = new EventHandler(this.btnSend_Click);
+                EventHandler handler = new EventHandler(this.btnSend_Click);
                 if (_btnSend != null)
                 {
-                _btnSend.Click -= value_Click;
+                _btnSend.Click -= handler;
                 }
 
                 _btnSend = value;
 
                 if (_btnSend != null)
                 {
-                _btnSend.Click += value_Click;
+                _btnSend.Click += handler;
                 }
             }
         }

@@ -343,16 +343,16 @@ namespace RENRIREN
                 // exactly one subscription follows whichever control the field holds. The new
                 // delegate has the same target and method as the earlier one, so it compares equal
                 // and -= removes it.
-                EventHandler value_CheckedChanged = new EventHandler(rbTRX50Params_CheckedChanged);
+                EventHandler handler = new EventHandler(rbTRX50Params_CheckedChanged);
                 if (_rbTRX50Params != null)
                 {
-                    _rbTRX50Params.CheckedChanged -= value_CheckedChanged;
+                    _rbTRX50Params.CheckedChanged -= handler;
                 }
 
                 _rbTRX50Params = value;
                 if (_rbTRX50Params != null)
                 {
-                    _rbTRX50Params.CheckedChanged += value_CheckedChanged;
+                    _rbTRX50Params.CheckedChanged += handler;
                 }
             }
         }
@@ -367,16 +367,16 @@ namespace RENRIREN
             [MethodImpl(MethodImplOptions.Synchronized)]
             set
             {
-                EventHandler value_Click = new EventHandler(btnTrxRefreshTable_Click);
+                EventHandler handler = new EventHandler(btnTrxRefreshTable_Click);
                 if (_btnTrxRefreshTable != null)
                 {
-                    _btnTrxRefreshTable.Click -= value_Click;
+                    _btnTrxRefreshTable.Click -= handler;
                 }
 
                 _btnTrxRefreshTable = value;
                 if (_btnTrxRefreshTable != null)
                 {
-                    _btnTrxRefreshTable.Click += value_Click;
+                    _btnTrxRefreshTable.Click += handler;
                 }
             }
         }
@@ -393,19 +393,19 @@ namespace RENRIREN
             {
                 // Both grid handlers move together with the grid instance. Assigning another grid
                 // detaches CellClick and VisibleChanged from the old one.
-                DataGridViewCellEventHandler value_CellClick = new DataGridViewCellEventHandler(dgvTrx_CellClick);
-                EventHandler value_VisibleChanged = new EventHandler(dgvTrx_VisibleChanged);
+                DataGridViewCellEventHandler cellClickHandler = new DataGridViewCellEventHandler(dgvTrx_CellClick);
+                EventHandler visibleChangedHandler = new EventHandler(dgvTrx_VisibleChanged);
                 if (_dgvTrx != null)
                 {
-                    _dgvTrx.CellClick -= value_CellClick;
-                    _dgvTrx.VisibleChanged -= value_VisibleChanged;
+                    _dgvTrx.CellClick -= cellClickHandler;
+                    _dgvTrx.VisibleChanged -= visibleChangedHandler;
                 }
 
                 _dgvTrx = value;
                 if (_dgvTrx != null)
                 {
-                    _dgvTrx.CellClick += value_CellClick;
-                    _dgvTrx.VisibleChanged += value_VisibleChanged;
+                    _dgvTrx.CellClick += cellClickHandler;
+                    _dgvTrx.VisibleChanged += visibleChangedHandler;
                 }
             }
         }
@@ -647,16 +647,16 @@ namespace RENRIREN
             [MethodImpl(MethodImplOptions.Synchronized)]
             set
             {
-                EventHandler value_CheckedChanged = new EventHandler(rbGeneral_CheckedChanged);
+                EventHandler handler = new EventHandler(rbGeneral_CheckedChanged);
                 if (_rbGeneral != null)
                 {
-                    _rbGeneral.CheckedChanged -= value_CheckedChanged;
+                    _rbGeneral.CheckedChanged -= handler;
                 }
 
                 _rbGeneral = value;
                 if (_rbGeneral != null)
                 {
-                    _rbGeneral.CheckedChanged += value_CheckedChanged;
+                    _rbGeneral.CheckedChanged += handler;
                 }
             }
         }
@@ -671,16 +671,16 @@ namespace RENRIREN
             [MethodImpl(MethodImplOptions.Synchronized)]
             set
             {
-                EventHandler value_CheckedChanged = new EventHandler(rbThresholds_CheckedChanged);
+                EventHandler handler = new EventHandler(rbThresholds_CheckedChanged);
                 if (_rbThresholds != null)
                 {
-                    _rbThresholds.CheckedChanged -= value_CheckedChanged;
+                    _rbThresholds.CheckedChanged -= handler;
                 }
 
                 _rbThresholds = value;
                 if (_rbThresholds != null)
                 {
-                    _rbThresholds.CheckedChanged += value_CheckedChanged;
+                    _rbThresholds.CheckedChanged += handler;
                 }
             }
         }
@@ -695,16 +695,16 @@ namespace RENRIREN
             [MethodImpl(MethodImplOptions.Synchronized)]
             set
             {
-                EventHandler value_CheckedChanged = new EventHandler(rbAll_CheckedChanged);
+                EventHandler handler = new EventHandler(rbAll_CheckedChanged);
                 if (_rbAll != null)
                 {
-                    _rbAll.CheckedChanged -= value_CheckedChanged;
+                    _rbAll.CheckedChanged -= handler;
                 }
 
                 _rbAll = value;
                 if (_rbAll != null)
                 {
-                    _rbAll.CheckedChanged += value_CheckedChanged;
+                    _rbAll.CheckedChanged += handler;
                 }
             }
         }

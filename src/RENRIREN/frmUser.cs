@@ -72,15 +72,15 @@ namespace RENRIREN
             [MethodImpl(MethodImplOptions.Synchronized)]
             set
             {
-                KeyPressEventHandler eventHandler = new KeyPressEventHandler(txtUser_KeyPress);
+                KeyPressEventHandler handler = new KeyPressEventHandler(txtUser_KeyPress);
                 if (_txtUser != null)
                 {
-                    _txtUser.KeyPress -= eventHandler;
+                    _txtUser.KeyPress -= handler;
                 }
                 _txtUser = value;
                 if (_txtUser != null)
                 {
-                    _txtUser.KeyPress += eventHandler;
+                    _txtUser.KeyPress += handler;
                 }
             }
         }
@@ -94,15 +94,15 @@ namespace RENRIREN
             [MethodImpl(MethodImplOptions.Synchronized)]
             set
             {
-                KeyPressEventHandler eventHandler = new KeyPressEventHandler(txtStore_KeyPress);
+                KeyPressEventHandler handler = new KeyPressEventHandler(txtStore_KeyPress);
                 if (_txtStore != null)
                 {
-                    _txtStore.KeyPress -= eventHandler;
+                    _txtStore.KeyPress -= handler;
                 }
                 _txtStore = value;
                 if (_txtStore != null)
                 {
-                    _txtStore.KeyPress += eventHandler;
+                    _txtStore.KeyPress += handler;
                 }
             }
         }
@@ -142,15 +142,15 @@ namespace RENRIREN
             [MethodImpl(MethodImplOptions.Synchronized)]
             set
             {
-                EventHandler eventHandler = new EventHandler(butOk_Click);
+                EventHandler handler = new EventHandler(butOk_Click);
                 if (_butOk != null)
                 {
-                    _butOk.Click -= eventHandler;
+                    _butOk.Click -= handler;
                 }
                 _butOk = value;
                 if (_butOk != null)
                 {
-                    _butOk.Click += eventHandler;
+                    _butOk.Click += handler;
                 }
             }
         }
@@ -164,15 +164,15 @@ namespace RENRIREN
             [MethodImpl(MethodImplOptions.Synchronized)]
             set
             {
-                EventHandler eventHandler = new EventHandler(butCancel_Click);
+                EventHandler handler = new EventHandler(butCancel_Click);
                 if (_butCancel != null)
                 {
-                    _butCancel.Click -= eventHandler;
+                    _butCancel.Click -= handler;
                 }
                 _butCancel = value;
                 if (_butCancel != null)
                 {
-                    _butCancel.Click += eventHandler;
+                    _butCancel.Click += handler;
                 }
             }
         }

@@ -39,15 +39,15 @@ namespace RENRIREN
             [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
             set
             {
-                DoWorkEventHandler doWork = new DoWorkEventHandler(mWorker_DoWork);
+                DoWorkEventHandler doWorkHandler = new DoWorkEventHandler(mWorker_DoWork);
                 if (_mWorker != null)
                 {
-                    _mWorker.DoWork -= doWork;
+                    _mWorker.DoWork -= doWorkHandler;
                 }
                 _mWorker = value;
                 if (_mWorker != null)
                 {
-                    _mWorker.DoWork += doWork;
+                    _mWorker.DoWork += doWorkHandler;
                 }
             }
         }
