@@ -900,7 +900,7 @@ namespace InfraStructureCmdRsp
         public override BSRequestFrame AsBSRequestFrame {
 			get {
 				BSRequestFrame bsRequestFrame = new BSRequestFrame();
-				int i = default(int);
+				int i = 0;
 
 				//first byte of request frame is the command
 				bsRequestFrame.Command = (byte) Command;
@@ -1003,7 +1003,7 @@ namespace InfraStructureCmdRsp
 		public override CommPackets.BSRequestFrame AsBSRequestFrame {
 			get {
 				CommPackets.BSRequestFrame bsRequestFrame = new CommPackets.BSRequestFrame();
-				int i = default(int);
+				int i = 0;
 
 				//first byte of request frame is the command
 				bsRequestFrame.Command = (byte) Command;
@@ -1137,7 +1137,7 @@ namespace InfraStructureCmdRsp
 			mbByteData = (byte[]) Utils.CopyArray(mbByteData, new byte[mbDataLen + 1]);
 			mbByteData[mbDataLen] = value;
 			mbDataLen += 1;
-			return default(int);
+			return 0;
 		}
 	}
 	#endregion // HWTest class copy
