@@ -101,7 +101,7 @@ namespace RENRIREN
 		{
 			get
 			{
-				var ret = default(bool);
+				bool ret = false;
 				
 				if (this.mBasestation == null)
 				{
@@ -132,7 +132,7 @@ namespace RENRIREN
 		{
 			get
 			{
-				var ret = default(bool[]);
+				bool[] ret = null;
 				
 				if (this.mBasestation == null)
 				{
@@ -151,7 +151,7 @@ namespace RENRIREN
 		{
 			get
 			{
-				var ret = default(bool[]);
+				bool[] ret = null;
 				
 				if (this.mBasestation == null)
 				{
@@ -170,7 +170,7 @@ namespace RENRIREN
 		{
 			get
 			{
-				var ret = default(bool);
+				bool ret = false;
 				
 				if (this.mBasestation == null)
 				{
@@ -204,7 +204,7 @@ namespace RENRIREN
 		{
 			get
 			{
-				var ret = default(bool);
+				bool ret = false;
 				
 				if (this.mBasestation == null)
 				{
@@ -739,7 +739,7 @@ namespace RENRIREN
 		/// </summary>
 		private bool BootBS()
 		{
-			var address = default(int);
+			int address = 0;
 			// Reused for every record, so each record can carry at most 33 data bytes, and bytes
 			// from a longer earlier record stay after a shorter one. WriteMem is given the real
 			// count.
@@ -850,7 +850,7 @@ namespace RENRIREN
 		/// </summary>
 		private bool ScanForTrx()
 		{
-			var port = default(byte);
+			byte port = 0;
 			bool found_trx = false;
 			byte trxtype = 0;
 			
@@ -1110,7 +1110,7 @@ namespace RENRIREN
 		/// </summary>
 		private bool BootTRXC()
 		{
-			var address = default(int);
+			int address = 0;
 			
 			try
 			{
@@ -1130,13 +1130,13 @@ namespace RENRIREN
 				
 				// A queue depth of 1 sends records one at a time.
 				this.mBasestation.CommandQueue.CommandDepth = 1;
-				var cnt = default(int);
+				int cnt = 0;
 				
 				Common.AppendStatusDelimiter();
 				Common.AppendStatus("Booting transceivers...", true);
 				var contents = Utility.ReadHexFile(filename, ref address);
 				
-				var data = default(byte[]);
+				byte[] data = null;
 				foreach (ArrayList srec in contents)
 				{
 					var srec_data_end = srec.Count - 2;
@@ -1550,7 +1550,7 @@ namespace RENRIREN
 		/// </summary>
 		public bool ScanForBeacons()
 		{
-			var port = default(byte);
+			byte port = 0;
 			bool found_beacon = false;
 			
 			try
@@ -1745,7 +1745,7 @@ namespace RENRIREN
 			}
 			
 			// Find out if beacon is already in grid view table
-			var rowIndex = default(int);
+			int rowIndex = 0;
 			if (MyProject.Forms.frmMain.dgvBeacon.Rows.Count > index)
 			{
 				var loopTo1 = MyProject.Forms.frmMain.dgvBeacon.Rows.Count - 1;
