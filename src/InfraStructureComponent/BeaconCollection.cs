@@ -155,8 +155,7 @@ namespace InfraStructureComponent
                     // ' get data lines skipping address and length bytes
                     byte[] lData = new byte[line.Count - 1];
                     int i;
-                    int loopTo = line.Count - 2;
-                    for (i = 0; i <= loopTo; i++)
+                    for (i = 0; i < line.Count - 1; i++)
                         lData[i] = Microsoft.VisualBasic.CompilerServices.Conversions.ToByte(line[1 + i]);
                     int lAddress = Microsoft.VisualBasic.CompilerServices.Conversions.ToInteger(line[0]);
                     // ' Write address

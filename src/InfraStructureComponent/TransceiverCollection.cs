@@ -155,8 +155,7 @@ namespace InfraStructureComponent
                     byte[] lData = new byte[line.Count - 1];
                     int i;
                     // line[0] is the address. The remaining Count - 1 entries are data bytes.
-                    int loopTo = line.Count - 2;
-                    for (i = 0; i <= loopTo; i++)
+                    for (i = 0; i < line.Count - 1; i++)
                         lData[i] = Microsoft.VisualBasic.CompilerServices.Conversions.ToByte(line[1 + i]);
                     int lAddress = Microsoft.VisualBasic.CompilerServices.Conversions.ToInteger(line[0]);
                     // ' Write address
@@ -235,8 +234,7 @@ namespace InfraStructureComponent
                 }
 
                 int[] mask = new int[noOfBeam];
-                int loopTo = noOfBeam - 1;
-                for (int j = 0; j <= loopTo; j++)
+                for (int j = 0; j < noOfBeam; j++)
                 {
                     // i carries over between groups, so units are taken in list order without
                     // overlap.
