@@ -317,8 +317,7 @@ namespace RENRIREN
 					// The text always ends with '|', so Split yields an empty last element that
 					// the loop skips. For example, "A|B|" adds two rows.
 					var acks = moreacks.Split(new char[] { '|' });
-					var loopTo = acks.Length - 2;
-					for (int i = 0; i <= loopTo; i++)
+					for (int i = 0; i < acks.Length - 1; i++)
 					{
 						ListViewItem logItem = new ListViewItem(tstamp, miAckResponses);
 						logItem.SubItems.Add(acks[i]);

@@ -780,7 +780,7 @@ namespace RENRIREN
 					{
 						// Build the data array
 						var srec_data_end = (srec.Count - 2);
-						for (int i = 0, loopTo = srec_data_end; i <= loopTo; i++)
+						for (int i = 0; i <= srec_data_end; i++)
 						{
 							data[i] = Conversions.ToByte(srec[1 + i]);
 						}
@@ -1142,7 +1142,7 @@ namespace RENRIREN
 					var srec_data_end = srec.Count - 2;
 					// Sized per record, so each WriteMem gets exactly that record's data bytes.
 					data = new byte[srec_data_end + 1];
-					for (int i = 0, loopTo = srec_data_end; i <= loopTo; i++)
+					for (int i = 0; i <= srec_data_end; i++)
 					{
 						data[i] = Conversions.ToByte(srec[1 + i]);
 					}

@@ -83,8 +83,7 @@ namespace RENRIREN
             {
                 // Rows are only built when mBatchSize is above 0. This relies on mBatchSize never
                 // exceeding the length of mBatch.
-                int loopTo = mBatchSize - 1;
-                for (int i = 0; i <= loopTo; i++)
+                for (int i = 0; i < mBatchSize; i++)
                     ListBoxBatch.Items.Add(Conversions.ToString(i + 1) + "\t" + mBatch[i]);
             }
 
@@ -108,8 +107,7 @@ namespace RENRIREN
             // long, so Mid starts at 20 - 16 = 4 and takes 17 characters. This assumes every
             // stored code is exactly 17 characters long.
             mBatch = new string[mBatchSize];
-            int loopTo = mBatchSize - 1;
-            for (int i = 0; i <= loopTo; i++)
+            for (int i = 0; i < mBatchSize; i++)
                 mBatch[i] = Strings.Mid(Conversions.ToString(ListBoxBatch.Items[i]), Strings.Len(RuntimeHelpers.GetObjectValue(ListBoxBatch.Items[i])) - 16, 17);
             DialogResult = DialogResult.OK;
         }
@@ -356,9 +354,8 @@ namespace RENRIREN
                     // resets mBatch to null and mBatchSize to 0, so nothing partial is kept.
                     if (mBatch != null)
                     {
-                        int loopTo = mBatchSize - 1;
                         i = 0;
-                        for (; i <= loopTo; i++)
+                        for (; i < mBatchSize; i++)
                         {
                             bool ok = ValidateBarcode(ref mBatch[i]);
                             if (ok)
@@ -434,8 +431,7 @@ namespace RENRIREN
                 // This uses the same last-17-characters extraction as ButtonOK_Click. Keep the two
                 // in step if the row format or the code length changes.
                 mBatch = new string[mBatchSize];
-                int loopTo = mBatchSize - 1;
-                for (int i = 0; i <= loopTo; i++)
+                for (int i = 0; i < mBatchSize; i++)
                     mBatch[i] = Strings.Mid(Conversions.ToString(ListBoxBatch.Items[i]), Strings.Len(RuntimeHelpers.GetObjectValue(ListBoxBatch.Items[i])) - 16, 17);
                 if (Operators.CompareString(MySettingsProperty.Settings.BatchFilePath, "n/a", false) != 0)
                 {
@@ -451,8 +447,7 @@ namespace RENRIREN
                     // with CRLF endings. ParseBatchFile reads this same layout back.
                     File.WriteAllText(SaveFileDialog.FileName, "ESL batch" + Constants.vbCrLf);
                     File.AppendAllText(SaveFileDialog.FileName, mBatchSize + Constants.vbCrLf);
-                    int loopTo1 = mBatchSize - 1;
-                    for (int i = 0; i <= loopTo1; i++)
+                    for (int i = 0; i < mBatchSize; i++)
                         File.AppendAllText(SaveFileDialog.FileName, mBatch[i] + Constants.vbCrLf);
                     MySettingsProperty.Settings.BatchFilePath = Path.GetDirectoryName(SaveFileDialog.FileName);
                     MySettingsProperty.Settings.Save();

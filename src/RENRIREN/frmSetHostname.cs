@@ -81,11 +81,10 @@ namespace RENRIREN
 
 					char[] ch = txtSet.Text.ToCharArray();
 					int intLoop = 0;
-					int loopTo = ch.Length - 1;
 					// CompareString with false compares by character code, so only ASCII hyphens,
 					// digits and letters pass. The first other character is selected and nothing
 					// is sent.
-					for (intLoop = 0; intLoop <= loopTo; intLoop++)
+					for (intLoop = 0; intLoop < ch.Length; intLoop++)
 					{
 						// valid characters: - a..z A..Z 0..9
 						if (Operators.CompareString(Conversions.ToString(ch[intLoop]), "-", false) == 0)
