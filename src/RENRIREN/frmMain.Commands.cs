@@ -35,7 +35,7 @@ namespace RENRIREN
                     {
                         Common.AppendStatus("Resetting transceivers...", true);
                         byte rspCnt = 0;
-                        CommPackets.BSResponseFrame RspF = Common.mInfra.mBasestation.Commands.SendCommand(default_TrxParams, ref rspCnt);
+                        Common.mInfra.mBasestation.Commands.SendCommand(default_TrxParams, ref rspCnt);
                     }
                     catch (Exception ex)
                     {
@@ -47,7 +47,7 @@ namespace RENRIREN
                     {
                         System.Threading.Thread.Sleep(100);
                         byte rspCnt = 0;
-                        CommPackets.BSResponseFrame RspF = Common.mInfra.mBasestation.Commands.SendCommand(default_TrxParams, ref rspCnt);
+                        Common.mInfra.mBasestation.Commands.SendCommand(default_TrxParams, ref rspCnt);
                     }
                     catch (Exception ex)
                     {
@@ -62,7 +62,7 @@ namespace RENRIREN
                     {
                         Common.AppendStatus("Trigger TRX enumeration in BSE3...", true);
                         byte rspCnt = 0;
-                        CommPackets.BSResponseFrame RspF = Common.mInfra.mBasestation.Commands.SendCommand(default_TrxParams, ref rspCnt);
+                        Common.mInfra.mBasestation.Commands.SendCommand(default_TrxParams, ref rspCnt);
                     }
                     catch (Exception ex)
                     {
@@ -303,7 +303,7 @@ namespace RENRIREN
                     packet.AddDataByte(localCmdPkt[i]);
 
                 byte rspCnt = 0;
-                CommPackets.BSResponseFrame RspF = Common.mInfra.mBasestation.Commands.SendCommand(packet, ref rspCnt);
+                Common.mInfra.mBasestation.Commands.SendCommand(packet, ref rspCnt);
 
                 Common.mTransceiversForm.RefreshTrxParameters();
             }
@@ -352,7 +352,7 @@ namespace RENRIREN
                     packet.AddDataByte(localCmdPkt[i]);
 
                 byte rspCnt = 0;
-                CommPackets.BSResponseFrame RspF = Common.mInfra.mBasestation.Commands.SendCommand(packet, ref rspCnt);
+                Common.mInfra.mBasestation.Commands.SendCommand(packet, ref rspCnt);
 
                 Common.mTransceiversForm.RefreshTrxParameters();
             }
