@@ -672,7 +672,6 @@ namespace InfraStructureComponent
 			}
 			catch (Exception ex)
 			{
-				ProjectData.SetProjectError(ex);
 				MyTrace.TraceEvent(TraceEventType.Error, 1, "Boot failed, exception=" + ex.Message);
 				MyTrace.Trace.Switch.Level = level;
 				throw ex;
@@ -712,16 +711,14 @@ namespace InfraStructureComponent
 			{
 				responseFrame = serCommFrame.CreateBSResponse();
 			}
-			catch (Exception ex)
+			catch (Exception)
 			{
-				ProjectData.SetProjectError(ex);
 				byte[] bytes = serCommFrame.AsByteBuffer();
 				BaseStation.CorruptFrameReceivedEventHandler corruptFrameReceivedEventHandler = this.CorruptFrameReceivedEvent;
 				if (corruptFrameReceivedEventHandler != null)
 				{
 					corruptFrameReceivedEventHandler(bytes);
 				}
-				ProjectData.ClearProjectError();
 				return;
 			}
 			BaseStation.FrameReceivedEventHandler frameReceivedEventHandler = this.FrameReceivedEvent;
@@ -822,11 +819,9 @@ namespace InfraStructureComponent
 							scanForTRXReceivedEventHandler(mess);
 						}
 					}
-					catch (Exception ex)
+					catch (Exception)
 					{
-						ProjectData.SetProjectError(ex);
 						MyTrace.TraceEvent(TraceEventType.Information, 1, "Scan for TRX: Not found on port:" + Conversion.Str(port) + " (exception)");
-						ProjectData.ClearProjectError();
 					}
 					port++;
 				}
@@ -880,11 +875,9 @@ namespace InfraStructureComponent
 								MyTrace.TraceEvent(TraceEventType.Information, 1, string.Concat(new string[]{"Scan for TRX: Not found on port:", Conversion.Str(i + 1), " (response=", Conversion.Str(responseFrame.Exception), ")"}));
 							}
 						}
-						catch (Exception ex)
+						catch (Exception)
 						{
-							ProjectData.SetProjectError(ex);
 							MyTrace.TraceEvent(TraceEventType.Information, 1, "Scan for TRX: Not found on port:" + Conversion.Str(i + 1) + " (exception)");
-							ProjectData.ClearProjectError();
 						}
 					}
 				}
@@ -927,17 +920,13 @@ namespace InfraStructureComponent
 							worker.ReportProgress((int)Math.Round((double)(port + 1) / MAX_NOF_PORTS * 100.0), "Scanning");
 						}
 					}
-					catch (QueueTimeoutException ex)
+					catch (QueueTimeoutException)
 					{
-						ProjectData.SetProjectError(ex);
 						MyTrace.TraceEvent(TraceEventType.Information, 1, "Scan for TRX: Not found on port:" + Conversion.Str(port) + " (exception)");
-						ProjectData.ClearProjectError();
 					}
-					catch (Exception ex)
+					catch (Exception)
 					{
-						ProjectData.SetProjectError(ex);
 						MyTrace.TraceEvent(TraceEventType.Information, 1, "Scan for TRX: Not found on port:" + Conversion.Str(port) + " (exception)");
-						ProjectData.ClearProjectError();
 					}
 					port++;
 				}
