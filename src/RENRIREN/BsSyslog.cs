@@ -51,7 +51,6 @@ namespace RENRIREN
             }
             catch (Exception ex)
             {
-                ProjectData.SetProjectError(ex);
                 var se = ex as SocketException;
                 // A second listener on port 514 is not treated as fatal: the socket is closed and
                 // the constructor returns without a running worker.
@@ -61,7 +60,6 @@ namespace RENRIREN
                     Common.AppendStatus("Another syslog listener is already running, syslog thread not started...", false);
                     if (!(_UDPClient == null))
                         _UDPClient.Close();
-                    ProjectData.ClearProjectError();
                     return;
                 }
                 if (!(_UDPClient == null))
@@ -164,7 +162,6 @@ namespace RENRIREN
             }
             catch (Exception ex)
             {
-                ProjectData.SetProjectError(ex);
                 try
                 {
                     // The cast throws for non-socket exceptions; the inner catch swallows that,
@@ -175,20 +172,16 @@ namespace RENRIREN
                     if (sEx.ErrorCode == (int)SocketError.Interrupted)
                     {
                         _UDPClient.Close();
-                        ProjectData.ClearProjectError();
                         return;
                     }
                 }
-                catch (Exception ex2)
+                catch (Exception)
                 {
-                    ProjectData.SetProjectError(ex2);
-                    ProjectData.ClearProjectError();
                 }
                 _UDPClient.Close();
                 // Stored for RunWorkerCompleted, which reports it rather than disconnecting.
                 mException = ex;
                 mWorker.CancelAsync();
-                ProjectData.ClearProjectError();
             }
         }
 

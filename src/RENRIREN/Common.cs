@@ -224,11 +224,8 @@ namespace RENRIREN
                 // shorter string FirmwareVersion stays null, and the build checks below fail.
                 FirmwareVersion = MyProject.Forms.frmMain.txtBsSwid.Text.Substring(12, 4);
             }
-            catch (Exception ex)
+            catch (Exception)
             {
-                ProjectData.SetProjectError(ex);
-                Exception exp = ex;
-                ProjectData.ClearProjectError();
             }
 
             if (mInfra.mBasestation.Type == InfraStructureComponent.eBSTYPE.BSE3)
@@ -463,11 +460,8 @@ namespace RENRIREN
                     FileSystem.FileOpen(hFile, sFile, OpenMode.Binary, OpenAccess.ReadWrite, Microsoft.VisualBasic.OpenShare.LockReadWrite, -1);
                     FileSystem.FileClose(new int[] { hFile });
                 }
-                catch (Exception ex)
+                catch (Exception)
                 {
-                    ProjectData.SetProjectError(ex);
-                    var exp = ex;
-                    ProjectData.ClearProjectError();
                     return true;
                 }
             }

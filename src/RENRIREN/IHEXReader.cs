@@ -85,11 +85,9 @@ namespace RENRIREN
 						{
 							byteCount = Conversions.ToByte("&H" + Strings.Mid(recordLine, startPos, 2));
 						}
-						catch (Exception ex)
+						catch (Exception)
 						{
-							ProjectData.SetProjectError(ex);
 							IHEXReader.CreateError(file, lineNumber, "Error reading byte count.");
-							ProjectData.ClearProjectError();
 						}
 						checked
 						{
@@ -101,22 +99,18 @@ namespace RENRIREN
 								address = Conversions.ToInteger("&H0000" + Strings.Mid(recordLine, startPos, 4));
 								address += baseAddress;
 							}
-							catch (Exception ex)
+							catch (Exception)
 							{
-								ProjectData.SetProjectError(ex);
 								IHEXReader.CreateError(file, lineNumber, "Error reading address.");
-								ProjectData.ClearProjectError();
 							}
 							startPos += 4;
 							try
 							{
 								recordType = Conversions.ToByte("&H" + Strings.Mid(recordLine, startPos, 2));
 							}
-							catch (Exception ex)
+							catch (Exception)
 							{
-								ProjectData.SetProjectError(ex);
 								IHEXReader.CreateError(file, lineNumber, "Error reading record type.");
-								ProjectData.ClearProjectError();
 							}
 							startPos += 2;
 							// Type 05 is accepted but ignored. Type 01 (end of file) does not stop
@@ -146,11 +140,9 @@ namespace RENRIREN
 										i += 1;
 									}
 								}
-								catch (Exception ex)
+								catch (Exception)
 								{
-									ProjectData.SetProjectError(ex);
 									IHEXReader.CreateError(file, lineNumber, "Data error.");
-									ProjectData.ClearProjectError();
 								}
 								// currentAddress is advanced but never read.
 								if (currentAddress < 0)

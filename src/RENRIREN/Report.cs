@@ -56,9 +56,7 @@ namespace RENRIREN
 			}
 			catch (Exception ex)
 			{
-				ProjectData.SetProjectError(ex);
 				MessageBox.Show("View test report exception: " + ex.Message, "RENRIREN", MessageBoxButtons.OK);
-				ProjectData.ClearProjectError();
 			}
 		}
 
@@ -75,9 +73,7 @@ namespace RENRIREN
 			}
 			catch (Exception ex)
 			{
-				ProjectData.SetProjectError(ex);
 				MessageBox.Show("Create TRX statistics report exception: " + ex.Message, "RENRIREN", MessageBoxButtons.OK);
-				ProjectData.ClearProjectError();
 			}
 		}
 
@@ -98,9 +94,7 @@ namespace RENRIREN
 			}
 			catch (Exception ex)
 			{
-				ProjectData.SetProjectError(ex);
 				MessageBox.Show("Create FAT report exception: " + ex.Message, "RENRIREN", MessageBoxButtons.OK);
-				ProjectData.ClearProjectError();
 			}
 		}
 
@@ -116,9 +110,7 @@ namespace RENRIREN
 			}
 			catch (Exception ex)
 			{
-				ProjectData.SetProjectError(ex);
 				MessageBox.Show("Create IRLT report exception: " + ex.Message, "RENRIREN", MessageBoxButtons.OK);
-				ProjectData.ClearProjectError();
 			}
 		}
 

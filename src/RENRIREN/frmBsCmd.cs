@@ -79,9 +79,7 @@ namespace RENRIREN
 
             catch (Exception ex)
             {
-                ProjectData.SetProjectError(ex);
                 Interaction.MsgBox(ex.Message, MsgBoxStyle.Critical);
-                ProjectData.ClearProjectError();
             }
         }
     }

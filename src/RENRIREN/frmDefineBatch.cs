@@ -151,7 +151,6 @@ namespace RENRIREN
             }
             catch (Exception ex)
             {
-                ProjectData.SetProjectError(ex);
                 throw new Exception("DefineBatch.ButtonNew: " + ex.Message);
             }
         }
@@ -191,7 +190,6 @@ namespace RENRIREN
             }
             catch (Exception ex)
             {
-                ProjectData.SetProjectError(ex);
                 throw new Exception("DefineBatch.ButtonLoad: " + ex.Message);
             }
         }
@@ -278,9 +276,7 @@ namespace RENRIREN
             }
             catch (Exception ex)
             {
-                ProjectData.SetProjectError(ex);
                 MessageBox.Show(ex.Message, "RENRIREN", MessageBoxButtons.OK);
-                ProjectData.ClearProjectError();
                 return false;
             }
             return true;
@@ -375,7 +371,6 @@ namespace RENRIREN
 
                 catch (MalformedLineException ex)
                 {
-                    ProjectData.SetProjectError(ex);
                     throw new Exception("Parse of batchfile " + mBatchFile + " failed! Line " + ex.Message + " is not valid.");
                 }
             }
@@ -410,7 +405,6 @@ namespace RENRIREN
             }
             catch (Exception ex)
             {
-                ProjectData.SetProjectError(ex);
                 throw new Exception("DefineBatch.LoadBatchFromFile: " + ex.Message);
             }
         }
@@ -456,7 +450,6 @@ namespace RENRIREN
             }
             catch (Exception ex)
             {
-                ProjectData.SetProjectError(ex);
                 throw new Exception(ex.Message);
             }
             return false;

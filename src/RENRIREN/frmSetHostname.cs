@@ -31,11 +31,9 @@ namespace RENRIREN
 					My.MyProject.Forms.frmMain.txtBsHostname.Text = Common.mInfra.mBasestation.Parameters.HwID.Trim();
 				}
 			}
-			catch (Exception ex)
+			catch (Exception)
 			{
-				ProjectData.SetProjectError(ex);
 				My.MyProject.Forms.frmMain.txtBsHostname.Text = "n/a";
-				ProjectData.ClearProjectError();
 			}
 		}
 
@@ -54,10 +52,8 @@ namespace RENRIREN
 			}
 			catch (Exception ex)
 			{
-				ProjectData.SetProjectError(ex);
 				Interaction.MsgBox(ex.Message, MsgBoxStyle.Critical);
 				StatusBar.Text = "Failed to get hostname!";
-				ProjectData.ClearProjectError();
 			}
 		}
 
@@ -131,10 +127,8 @@ namespace RENRIREN
 			}
 			catch (Exception ex)
 			{
-				ProjectData.SetProjectError(ex);
 				Interaction.MsgBox(ex.Message, MsgBoxStyle.Critical);
 				StatusBar.Text = ex.Message;
-				ProjectData.ClearProjectError();
 			}
 		}
 	}

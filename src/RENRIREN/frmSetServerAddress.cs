@@ -47,10 +47,8 @@ namespace RENRIREN
             }
             catch (Exception ex)
             {
-                ProjectData.SetProjectError(ex);
                 Interaction.MsgBox(ex.Message, MsgBoxStyle.Critical);
                 StatusBar.Text = "Failed to get server address!";
-                ProjectData.ClearProjectError();
             }
         }
 
@@ -142,11 +140,9 @@ namespace RENRIREN
             }
             catch (Exception ex)
             {
-                ProjectData.SetProjectError(ex);
                 Interaction.MsgBox(ex.Message, MsgBoxStyle.Critical);
                 // Unlike Get, the status shows the exception text.
                 StatusBar.Text = ex.Message;
-                ProjectData.ClearProjectError();
             }
         }
     }

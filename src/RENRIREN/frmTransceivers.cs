@@ -810,10 +810,8 @@ namespace RENRIREN
             {
                 // SetProjectError and ClearProjectError keep the Visual Basic Err state matched
                 // around the handled exception.
-                ProjectData.SetProjectError(ex);
                 Common.AppendStatus("Exception: " + ex.Message, true);
                 Common.AppendStatus("Refreshing transceiver parameters failed...", false);
-                ProjectData.ClearProjectError();
             }
             finally
             {
@@ -861,9 +859,7 @@ namespace RENRIREN
             }
             catch (Exception ex)
             {
-                ProjectData.SetProjectError(ex);
                 Common.AppendStatus("TRX details exception: " + ex.Message, true);
-                ProjectData.ClearProjectError();
             }
         }
 

@@ -140,12 +140,10 @@ namespace RENRIREN
 			}
 			catch (Exception ex)
 			{
-				ProjectData.SetProjectError(ex);
 				checked
 				{
 					res = DialogResult.Abort;
 					Interaction.MsgBox(ex.Message, Constants.vbCritical);
-					ProjectData.ClearProjectError();
 				}
 			}
 			finally
