@@ -1421,21 +1421,21 @@ namespace RENRIREN
 			if (rowIndex >= 0)
 			{
 				// Update row in table
-				Common.mTransceiversForm.dgvTrx[0, rowIndex].Value = RuntimeHelpers.GetObjectValue(newRow[0]);
-				Common.mTransceiversForm.dgvTrx[1, rowIndex].Value = RuntimeHelpers.GetObjectValue(newRow[1]);
-				Common.mTransceiversForm.dgvTrx[2, rowIndex].Value = RuntimeHelpers.GetObjectValue(newRow[2]);
-				Common.mTransceiversForm.dgvTrx[3, rowIndex].Value = RuntimeHelpers.GetObjectValue(newRow[3]);
-				Common.mTransceiversForm.dgvTrx[4, rowIndex].Value = RuntimeHelpers.GetObjectValue(newRow[4]);
-				Common.mTransceiversForm.dgvTrx[5, rowIndex].Value = RuntimeHelpers.GetObjectValue(newRow[5]);
-				Common.mTransceiversForm.dgvTrx[6, rowIndex].Value = RuntimeHelpers.GetObjectValue(newRow[6]);
-				Common.mTransceiversForm.dgvTrx[7, rowIndex].Value = RuntimeHelpers.GetObjectValue(newRow[7]);
-				Common.mTransceiversForm.dgvTrx[8, rowIndex].Value = RuntimeHelpers.GetObjectValue(newRow[8]);
-				Common.mTransceiversForm.dgvTrx[9, rowIndex].Value = RuntimeHelpers.GetObjectValue(newRow[9]);
-				Common.mTransceiversForm.dgvTrx[10, rowIndex].Value = RuntimeHelpers.GetObjectValue(newRow[10]);
-				Common.mTransceiversForm.dgvTrx[11, rowIndex].Value = RuntimeHelpers.GetObjectValue(newRow[11]);
-				Common.mTransceiversForm.dgvTrx[12, rowIndex].Value = RuntimeHelpers.GetObjectValue(newRow[12]);
-				Common.mTransceiversForm.dgvTrx[13, rowIndex].Value = RuntimeHelpers.GetObjectValue(newRow[13]);
-				Common.mTransceiversForm.dgvTrx[14, rowIndex].Value = RuntimeHelpers.GetObjectValue(newRow[14]);
+				Common.mTransceiversForm.dgvTrx[0, rowIndex].Value = newRow[0];
+				Common.mTransceiversForm.dgvTrx[1, rowIndex].Value = newRow[1];
+				Common.mTransceiversForm.dgvTrx[2, rowIndex].Value = newRow[2];
+				Common.mTransceiversForm.dgvTrx[3, rowIndex].Value = newRow[3];
+				Common.mTransceiversForm.dgvTrx[4, rowIndex].Value = newRow[4];
+				Common.mTransceiversForm.dgvTrx[5, rowIndex].Value = newRow[5];
+				Common.mTransceiversForm.dgvTrx[6, rowIndex].Value = newRow[6];
+				Common.mTransceiversForm.dgvTrx[7, rowIndex].Value = newRow[7];
+				Common.mTransceiversForm.dgvTrx[8, rowIndex].Value = newRow[8];
+				Common.mTransceiversForm.dgvTrx[9, rowIndex].Value = newRow[9];
+				Common.mTransceiversForm.dgvTrx[10, rowIndex].Value = newRow[10];
+				Common.mTransceiversForm.dgvTrx[11, rowIndex].Value = newRow[11];
+				Common.mTransceiversForm.dgvTrx[12, rowIndex].Value = newRow[12];
+				Common.mTransceiversForm.dgvTrx[13, rowIndex].Value = newRow[13];
+				Common.mTransceiversForm.dgvTrx[14, rowIndex].Value = newRow[14];
 			}
 			else
 			{
@@ -1758,13 +1758,13 @@ namespace RENRIREN
 					}
 				}
 				// Update row
-				MyProject.Forms.frmMain.dgvBeacon[0, rowIndex].Value = RuntimeHelpers.GetObjectValue(newRow[0]);
-				MyProject.Forms.frmMain.dgvBeacon[1, rowIndex].Value = RuntimeHelpers.GetObjectValue(newRow[1]);
-				MyProject.Forms.frmMain.dgvBeacon[2, rowIndex].Value = RuntimeHelpers.GetObjectValue(newRow[2]);
-				MyProject.Forms.frmMain.dgvBeacon[3, rowIndex].Value = RuntimeHelpers.GetObjectValue(newRow[3]);
-				MyProject.Forms.frmMain.dgvBeacon[4, rowIndex].Value = RuntimeHelpers.GetObjectValue(newRow[4]);
-				MyProject.Forms.frmMain.dgvBeacon[5, rowIndex].Value = RuntimeHelpers.GetObjectValue(newRow[5]);
-				MyProject.Forms.frmMain.dgvBeacon[6, rowIndex].Value = RuntimeHelpers.GetObjectValue(newRow[6]);
+				MyProject.Forms.frmMain.dgvBeacon[0, rowIndex].Value = newRow[0];
+				MyProject.Forms.frmMain.dgvBeacon[1, rowIndex].Value = newRow[1];
+				MyProject.Forms.frmMain.dgvBeacon[2, rowIndex].Value = newRow[2];
+				MyProject.Forms.frmMain.dgvBeacon[3, rowIndex].Value = newRow[3];
+				MyProject.Forms.frmMain.dgvBeacon[4, rowIndex].Value = newRow[4];
+				MyProject.Forms.frmMain.dgvBeacon[5, rowIndex].Value = newRow[5];
+				MyProject.Forms.frmMain.dgvBeacon[6, rowIndex].Value = newRow[6];
 			}
 			else
 			{

@@ -108,7 +108,7 @@ namespace RENRIREN
             // stored code is exactly 17 characters long.
             mBatch = new string[mBatchSize];
             for (int i = 0; i < mBatchSize; i++)
-                mBatch[i] = Strings.Mid(Conversions.ToString(ListBoxBatch.Items[i]), Strings.Len(RuntimeHelpers.GetObjectValue(ListBoxBatch.Items[i])) - 16, 17);
+                mBatch[i] = Strings.Mid(Conversions.ToString(ListBoxBatch.Items[i]), Strings.Len(ListBoxBatch.Items[i]) - 16, 17);
             DialogResult = DialogResult.OK;
         }
 
@@ -426,7 +426,7 @@ namespace RENRIREN
                 // in step if the row format or the code length changes.
                 mBatch = new string[mBatchSize];
                 for (int i = 0; i < mBatchSize; i++)
-                    mBatch[i] = Strings.Mid(Conversions.ToString(ListBoxBatch.Items[i]), Strings.Len(RuntimeHelpers.GetObjectValue(ListBoxBatch.Items[i])) - 16, 17);
+                    mBatch[i] = Strings.Mid(Conversions.ToString(ListBoxBatch.Items[i]), Strings.Len(ListBoxBatch.Items[i]) - 16, 17);
                 if (Operators.CompareString(MySettingsProperty.Settings.BatchFilePath, "n/a", false) != 0)
                 {
                     SaveFileDialog.InitialDirectory = MySettingsProperty.Settings.BatchFilePath;
