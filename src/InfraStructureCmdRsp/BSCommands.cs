@@ -590,7 +590,7 @@ namespace InfraStructureCmdRsp
 			CommandQueue.Timeout = 4000;
 			byte reqId = 0;
 			SendCommand(bsIrTxMask, ref reqId);
-			CommandQueue.Timeout = 5000;
+			CommandQueue.Timeout = CommQueue.TIMEOUT_DEFAULT;
 			return true;
 		}
 
@@ -607,7 +607,7 @@ namespace InfraStructureCmdRsp
 
 			byte reqId = 0;
 			SendCommand(bsTxMask, ref reqId);
-			CommandQueue.Timeout = 5000;
+			CommandQueue.Timeout = CommQueue.TIMEOUT_DEFAULT;
 			return true;
 		}
 
@@ -621,7 +621,7 @@ namespace InfraStructureCmdRsp
 			//wait longer for answer
 			byte reqId = 0;
 			BSResponseFrame response = SendCommand(hwTest, ref reqId);
-			CommandQueue.Timeout = 5000;
+			CommandQueue.Timeout = CommQueue.TIMEOUT_DEFAULT;
 			return response;
 		}
 
@@ -634,7 +634,7 @@ namespace InfraStructureCmdRsp
 			//wait longer for answer
 			byte reqId =0;
 			BSResponseFrame response = SendCommand(hwTest, ref reqId);
-			CommandQueue.Timeout = 5000;
+			CommandQueue.Timeout = CommQueue.TIMEOUT_DEFAULT;
 			return response;
 		}
 
@@ -650,7 +650,7 @@ namespace InfraStructureCmdRsp
 			CommandQueue.Timeout = 4000;
 			byte reqId = 0;
 			SendCommand(bsIrRxMask, ref reqId);
-			CommandQueue.Timeout = 5000;
+			CommandQueue.Timeout = CommQueue.TIMEOUT_DEFAULT;
 			return true;
 		}
 
@@ -682,7 +682,7 @@ namespace InfraStructureCmdRsp
 						WaitForResponse = false;
 						break;
 					default:
-						CommandQueue.Timeout = 5000;
+						CommandQueue.Timeout = CommQueue.TIMEOUT_DEFAULT;
 						break;
 				}
 			}
@@ -691,7 +691,7 @@ namespace InfraStructureCmdRsp
 			byte reqId =0;
 			BSResponseFrame bsRes = SendCommand(bsSetPar, ref reqId);
 			// Every path, including 9000 and 7000, ends with the timeout back at 5000.
-			CommandQueue.Timeout = 5000;
+			CommandQueue.Timeout = CommQueue.TIMEOUT_DEFAULT;
 
 			// store response
 			ResponseFrame = bsRes;
