@@ -578,7 +578,7 @@ namespace RENRIREN
             byte pktTransId = utransid[0];
 
             CommPackets.BSRequestFrame rf = new CommPackets.BSRequestFrame();
-            mBasestation.CommandQueue.Timeout = 5000; // 5 sec
+            mBasestation.CommandQueue.Timeout = LowLevelComm.CommQueue.TIMEOUT_DEFAULT; // 5 sec
 
             if (ImageType == eBSE32ImageType.KERNEL)
             {
@@ -738,7 +738,7 @@ namespace RENRIREN
                 }
                 catch (System.Exception ex)
                 {
-                    mBasestation.CommandQueue.Timeout = 5000; // 5 sec
+                    mBasestation.CommandQueue.Timeout = LowLevelComm.CommQueue.TIMEOUT_DEFAULT; // 5 sec
                     mException = ex;
                     // StopFwUpgrade sets mCancelled as well as requesting cancellation. DoWork
                     // therefore skips the remaining images and the environment switch, and the
@@ -774,7 +774,7 @@ namespace RENRIREN
             CommPackets.BSRequestFrame rf = new CommPackets.BSRequestFrame();
             mWorker.ReportProgress(100, "Switching environment");
             rf.Command = (byte)eBSE32Cmd.TD_SWITCHENV;
-            mBasestation.CommandQueue.Timeout = 5000; // 5 sec
+            mBasestation.CommandQueue.Timeout = LowLevelComm.CommQueue.TIMEOUT_DEFAULT; // 5 sec
             try
             {
                 byte rspStatus;

@@ -447,7 +447,7 @@ namespace RENRIREN
 					// with the library default.
 					this.mBasestation.Commands.WaitForResponse = true;
 					this.mBasestation.ConnectTo(this.mEthernetBS);
-					this.mBasestation.CommandQueue.Timeout = 5000;
+					this.mBasestation.CommandQueue.Timeout = CommQueue.TIMEOUT_DEFAULT;
 					Common.AppendStatus("Connection established...", true);
 					Common.AppendStatusDelimiter();
 					Common.AppendStatus("Getting BS information on " + this.mEthernetBS.ServerName + ":" + this.mEthernetBS.ServerPort, false);
@@ -492,7 +492,7 @@ namespace RENRIREN
 							this.mUsingMoxa = false;
 						}
 						this.mBasestation.ConnectTo(this.mEthernetBS);
-						this.mBasestation.CommandQueue.Timeout = 5000;
+						this.mBasestation.CommandQueue.Timeout = CommQueue.TIMEOUT_DEFAULT;
 						Common.AppendStatus("Connection established...", true);
 						Common.AppendStatusDelimiter();
 						Common.AppendStatus("Getting BS information on " + this.mEthernetBS.ServerName + ":" + this.mEthernetBS.ServerPort, false);
@@ -543,7 +543,7 @@ namespace RENRIREN
 					this.mEthernetBS = null;
 					this.mBasestation.Commands.WaitForResponse = true;
 					this.mBasestation.ConnectToSerial(comPort, 19200, 8, StopBits.One, Parity.None);
-					this.mBasestation.CommandQueue.Timeout = 5000;
+					this.mBasestation.CommandQueue.Timeout = CommQueue.TIMEOUT_DEFAULT;
 					Common.AppendStatus("Connection established...", true);
 					Common.AppendStatusDelimiter();
 					Common.AppendStatus("Getting BS information 19200 on " + comPort, false);
@@ -576,7 +576,7 @@ namespace RENRIREN
                         Common.AppendStatus("Exception: " + ex.Message, false);
 						try{
 							this.mBasestation.ConnectToSerial(comPort, 9600, 8, StopBits.One, Parity.None);
-							this.mBasestation.CommandQueue.Timeout = 5000;
+							this.mBasestation.CommandQueue.Timeout = CommQueue.TIMEOUT_DEFAULT;
 							Common.AppendStatusDelimiter();
 							Common.AppendStatus("Getting BS information 9600 on " + comPort, false);
                             this.mBsOperState = this.mBasestation.Parameters.OperState;
