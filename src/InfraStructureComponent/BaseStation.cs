@@ -75,17 +75,15 @@ namespace InfraStructureComponent
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			set
 			{
-				CommInterface.BytesReceivedEventHandler bytesReceivedHandler = new CommInterface.BytesReceivedEventHandler(this.moInterface_BytesReceived);
-				CommInterface moInterface = this._moInterface;
-				if (moInterface != null)
+				CommInterface.BytesReceivedEventHandler handler = new CommInterface.BytesReceivedEventHandler(this.moInterface_BytesReceived);
+				if (this._moInterface != null)
 				{
-					moInterface.BytesReceived -= bytesReceivedHandler;
+					this._moInterface.BytesReceived -= handler;
 				}
 				this._moInterface = value;
-				moInterface = this._moInterface;
-				if (moInterface != null)
+				if (this._moInterface != null)
 				{
-					moInterface.BytesReceived += bytesReceivedHandler;
+					this._moInterface.BytesReceived += handler;
 				}
 			}
 		}
@@ -106,18 +104,16 @@ namespace InfraStructureComponent
 			{
 				CommQueue.ExceptionEventHandler exceptionHandler = new CommQueue.ExceptionEventHandler(this.moQueue_Exception);
 				CommQueue.FrameReceivedEventHandler frameReceivedHandler = new CommQueue.FrameReceivedEventHandler(this.moQueue_FrameReceived);
-				CommQueue moQueue = this._moQueue;
-				if (moQueue != null)
+				if (this._moQueue != null)
 				{
-					moQueue.Exception -= exceptionHandler;
-					moQueue.FrameReceived -= frameReceivedHandler;
+					this._moQueue.Exception -= exceptionHandler;
+					this._moQueue.FrameReceived -= frameReceivedHandler;
 				}
 				this._moQueue = value;
-				moQueue = this._moQueue;
-				if (moQueue != null)
+				if (this._moQueue != null)
 				{
-					moQueue.Exception += exceptionHandler;
-					moQueue.FrameReceived += frameReceivedHandler;
+					this._moQueue.Exception += exceptionHandler;
+					this._moQueue.FrameReceived += frameReceivedHandler;
 				}
 			}
 		}
