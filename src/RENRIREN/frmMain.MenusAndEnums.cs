@@ -67,16 +67,14 @@ return this._HighSpeedFELToolStripMenuItem;
     // handler. Assigning null only unhooks. Assigning the same item again still leaves exactly one
     // subscription.
     EventHandler handler = this.HighSpeedFELToolStripMenuItem_Click;
-    ToolStripMenuItem item = this._HighSpeedFELToolStripMenuItem;
-if (item != null)
+if (this._HighSpeedFELToolStripMenuItem != null)
 {
-item.Click -= handler;
+this._HighSpeedFELToolStripMenuItem.Click -= handler;
 }
 this._HighSpeedFELToolStripMenuItem = value;
-item = this._HighSpeedFELToolStripMenuItem;
-if (item != null)
+if (this._HighSpeedFELToolStripMenuItem != null)
 {
-item.Click += handler;
+this._HighSpeedFELToolStripMenuItem.Click += handler;
 }
 }
 }
@@ -91,16 +89,14 @@ return this._EnableBeaconSupportToolStripMenuItem;
     set
 {
     EventHandler handler = this.EnableBeaconSupportToolStripMenuItem_Click;
-    ToolStripMenuItem item = this._EnableBeaconSupportToolStripMenuItem;
-if (item != null)
+if (this._EnableBeaconSupportToolStripMenuItem != null)
 {
-item.Click -= handler;
+this._EnableBeaconSupportToolStripMenuItem.Click -= handler;
 }
 this._EnableBeaconSupportToolStripMenuItem = value;
-item = this._EnableBeaconSupportToolStripMenuItem;
-if (item != null)
+if (this._EnableBeaconSupportToolStripMenuItem != null)
 {
-item.Click += handler;
+this._EnableBeaconSupportToolStripMenuItem.Click += handler;
 }
 }
 }
@@ -117,16 +113,14 @@ return this._btnRebootTrx;
     // Same replace-and-rehook pattern as the menu items, so setting btnRebootTrx to a new Button
     // moves the reboot handler with it.
     EventHandler handler = this.btnRebootTrx_Click;
-    Button item = this._btnRebootTrx;
-if (item != null)
+if (this._btnRebootTrx != null)
 {
-item.Click -= handler;
+this._btnRebootTrx.Click -= handler;
 }
 this._btnRebootTrx = value;
-item = this._btnRebootTrx;
-if (item != null)
+if (this._btnRebootTrx != null)
 {
-item.Click += handler;
+this._btnRebootTrx.Click += handler;
 }
 }
 }
@@ -141,16 +135,14 @@ return this._GetStatisticsToolStripMenuItem;
     set
 {
     EventHandler handler = this.GetStatisticsToolStripMenuItem_Click;
-    ToolStripMenuItem item = this._GetStatisticsToolStripMenuItem;
-if (item != null)
+if (this._GetStatisticsToolStripMenuItem != null)
 {
-item.Click -= handler;
+this._GetStatisticsToolStripMenuItem.Click -= handler;
 }
 this._GetStatisticsToolStripMenuItem = value;
-item = this._GetStatisticsToolStripMenuItem;
-if (item != null)
+if (this._GetStatisticsToolStripMenuItem != null)
 {
-item.Click += handler;
+this._GetStatisticsToolStripMenuItem.Click += handler;
 }
 }
 }
@@ -178,16 +170,14 @@ return this._APSettingsToolStripMenuItem;
     set
 {
     EventHandler handler = this.APSettingsToolStripMenuItem_Click;
-    ToolStripMenuItem item = this._APSettingsToolStripMenuItem;
-if (item != null)
+if (this._APSettingsToolStripMenuItem != null)
 {
-item.Click -= handler;
+this._APSettingsToolStripMenuItem.Click -= handler;
 }
 this._APSettingsToolStripMenuItem = value;
-item = this._APSettingsToolStripMenuItem;
-if (item != null)
+if (this._APSettingsToolStripMenuItem != null)
 {
-item.Click += handler;
+this._APSettingsToolStripMenuItem.Click += handler;
 }
 }
 }
@@ -202,16 +192,14 @@ return this._IPSettingsToolStripMenuItem;
     set
 {
     EventHandler handler = this.IPSettingsToolStripMenuItem_Click;
-    ToolStripMenuItem item = this._IPSettingsToolStripMenuItem;
-if (item != null)
+if (this._IPSettingsToolStripMenuItem != null)
 {
-item.Click -= handler;
+this._IPSettingsToolStripMenuItem.Click -= handler;
 }
 this._IPSettingsToolStripMenuItem = value;
-item = this._IPSettingsToolStripMenuItem;
-if (item != null)
+if (this._IPSettingsToolStripMenuItem != null)
 {
-item.Click += handler;
+this._IPSettingsToolStripMenuItem.Click += handler;
 }
 }
 }
@@ -241,16 +229,14 @@ return this._IRLTE5ToolStripMenuItem;
     // Shares IRLTToolStripMenuItem_Click with IRLTDefaultToolStripMenuItem, so the handler can
     // tell the two items apart only through its sender.
     EventHandler handler = this.IRLTToolStripMenuItem_Click;
-    ToolStripMenuItem item = this._IRLTE5ToolStripMenuItem;
-if (item != null)
+if (this._IRLTE5ToolStripMenuItem != null)
 {
-item.Click -= handler;
+this._IRLTE5ToolStripMenuItem.Click -= handler;
 }
 this._IRLTE5ToolStripMenuItem = value;
-item = this._IRLTE5ToolStripMenuItem;
-if (item != null)
+if (this._IRLTE5ToolStripMenuItem != null)
 {
-item.Click += handler;
+this._IRLTE5ToolStripMenuItem.Click += handler;
 }
 }
 }
@@ -267,16 +253,14 @@ return this._IRLTDefaultToolStripMenuItem;
     // Same handler as IRLTE5ToolStripMenuItem. Unhooking here leaves the other item's subscription
     // in place, because each item keeps its own Click list.
     EventHandler handler = this.IRLTToolStripMenuItem_Click;
-    ToolStripMenuItem item = this._IRLTDefaultToolStripMenuItem;
-if (item != null)
+if (this._IRLTDefaultToolStripMenuItem != null)
 {
-item.Click -= handler;
+this._IRLTDefaultToolStripMenuItem.Click -= handler;
 }
 this._IRLTDefaultToolStripMenuItem = value;
-item = this._IRLTDefaultToolStripMenuItem;
-if (item != null)
+if (this._IRLTDefaultToolStripMenuItem != null)
 {
-item.Click += handler;
+this._IRLTDefaultToolStripMenuItem.Click += handler;
 }
 }
 }
@@ -291,16 +275,14 @@ return this._SetServerAddressToolStripMenuItem;
     set
 {
     EventHandler handler = this.SetServerAddressToolStripMenuItem_Click;
-    ToolStripMenuItem item = this._SetServerAddressToolStripMenuItem;
-if (item != null)
+if (this._SetServerAddressToolStripMenuItem != null)
 {
-item.Click -= handler;
+this._SetServerAddressToolStripMenuItem.Click -= handler;
 }
 this._SetServerAddressToolStripMenuItem = value;
-item = this._SetServerAddressToolStripMenuItem;
-if (item != null)
+if (this._SetServerAddressToolStripMenuItem != null)
 {
-item.Click += handler;
+this._SetServerAddressToolStripMenuItem.Click += handler;
 }
 }
 }
